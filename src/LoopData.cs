@@ -1,0 +1,9 @@
+namespace Renrorio
+{
+ class LoopData
+ {
+  public int             iLoop;
+  public Element         eAutoLoopActiveFlag = new Element();
+  public Element         eAutoLoopNumber = new Element();
+ }
+}

@@ -1,0 +1,9 @@
+namespace Renrorio
+{
+    class WireFlow
+    {
+        public WireFlow()
+        {
+        }
+    }
+}

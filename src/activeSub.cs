@@ -1,0 +1,7 @@
+namespace Renrorio
+{
+    class activeSub
+    {
+        public int iSub = 0;
+    }
+}

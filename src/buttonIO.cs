@@ -1,0 +1,172 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Drawing.Drawing2D;
+
+namespace Renrorio
+{
+	public class buttonIO : System.Windows.Forms.UserControl
+	{
+		private System.ComponentModel.IContainer components = null;
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				if (components != null)
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose(disposing);
+		}
+		public string sTitle = null;
+		public int iDigitalIn = -1;
+		public int iDigitalOut = -1;
+		public int iAnalogInU16 = -1;
+		public int iExpansions = -1;
+		public bool bSelected = false;
+
+		public buttonIO()
+		{
+
+			this.SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.DoubleBuffer, true);
+			InitializeComponent();
+		}
+
+		private void InitializeComponent()
+		{
+			this.SuspendLayout();
+			// 
+			// buttonIO
+			// 
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.Name = "buttonIO";
+			this.Paint += new System.Windows.Forms.PaintEventHandler(this.buttonIO_Paint);
+			this.ResumeLayout(false);
+
+		}
+		private void buttonIO_Paint(object sender, PaintEventArgs e)
+		{
+			e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
+			float width = this.Width / 25;
+			int borderDiameter = (int)(width / 2);
+
+			GraphicsPath Rectangle1Path = drawingMain.getRoundedRectangle(borderDiameter, borderDiameter,
+				 this.Width / 8, this.Width - (int)width, this.Height - (int)width);
+
+			int textHeight = 1;		//Default the size to one and loop to find the biggest font that will fit.
+			while (new Font("Tahoma", textHeight + 1, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0))).GetHeight() < (int)(this.Height - width) / 6)
+			{
+				textHeight++;
+			}
+
+			Font textFont = new Font("Tahoma", textHeight, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+
+			int startY = (int)((this.Height - textFont.GetHeight() * 5) / 2);
+
+			SolidBrush fillBrush = new SolidBrush(Color.FromArgb(220, 220, 220));
+			SolidBrush textBrush = new SolidBrush(Color.FromArgb(102, 102, 102));
+			if (bSelected)
+			{
+				fillBrush = new SolidBrush(Color.FromArgb(0, 160, 198));
+				textBrush = new SolidBrush(Color.FromArgb(255, 255, 255));
+
+			}
+			Pen OutlinePen = new Pen(Brushes.Black, width);
+
+			e.Graphics.FillPath(fillBrush, Rectangle1Path);
+			e.Graphics.DrawPath(OutlinePen, Rectangle1Path);
+
+			if (sTitle != null)
+			{
+				int upperStringWidth = drawingMain.getStringWidth(sTitle, textFont, e.Graphics);
+				e.Graphics.DrawString(sTitle, textFont, Brushes.Black, this.Width / 2 - upperStringWidth / 2, startY);
+			}
+			if (iDigitalIn > -1)
+			{
+				string tmp = iDigitalIn.ToString() + " digital in";
+				int upperStringWidth = drawingMain.getStringWidth(tmp, textFont, e.Graphics);
+				e.Graphics.DrawString(tmp, textFont, textBrush, this.Width / 2 - upperStringWidth / 2, textFont.GetHeight() + startY);
+			}
+			if (iDigitalOut > -1)
+			{
+				string tmp = iDigitalOut.ToString() + " digital Out";
+				int upperStringWidth = drawingMain.getStringWidth(tmp, textFont, e.Graphics);
+				e.Graphics.DrawString(tmp, textFont, textBrush, this.Width / 2 - upperStringWidth / 2, textFont.GetHeight() * 2 + startY);
+			}
+			if (iAnalogInU16 > -1)
+			{
+				string tmp = iAnalogInU16.ToString() + " analog in";
+				int upperStringWidth = drawingMain.getStringWidth(tmp, textFont, e.Graphics);
+				e.Graphics.DrawString(tmp, textFont, textBrush, this.Width / 2 - upperStringWidth / 2, textFont.GetHeight() * 3 + startY);
+			}
+			if (iExpansions > -1)
+			{
+				string tmp = iExpansions.ToString() + " expansions";
+				int upperStringWidth = drawingMain.getStringWidth(tmp, textFont, e.Graphics);
+				e.Graphics.DrawString(tmp, textFont, textBrush, this.Width / 2 - upperStringWidth / 2, textFont.GetHeight() * 4 + startY);
+			}
+		}
+		public bool Selected
+		{
+			get { return bSelected; }
+			set
+			{
+				if (bSelected != value)
+				{
+					bSelected = value;
+					Refresh();
+				}
+
+			}
+		}
+		public String Title
+		{
+			get { return sTitle; }
+			set
+			{
+				sTitle = value;
+				Refresh();
+			}
+		}
+		public int DigitalIn
+		{
+			get { return iDigitalIn; }
+			set
+			{
+				iDigitalIn = value;
+				Refresh();
+			}
+		}
+		public int DigitalOut
+		{
+			get { return iDigitalOut; }
+			set
+			{
+				iDigitalOut = value;
+				Refresh();
+			}
+		}
+		public int AnalogIn
+		{
+			get { return iAnalogInU16; }
+			set
+			{
+				iAnalogInU16 = value;
+				Refresh();
+			}
+		}
+		public int Expansions
+		{
+			get { return iExpansions; }
+			set
+			{
+				iExpansions = value;
+				Refresh();
+			}
+		}
+	}
+}

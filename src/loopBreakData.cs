@@ -1,0 +1,9 @@
+namespace Renrorio
+{
+	internal class loopBreakData
+	{
+		public loopBreakData()
+		{
+		}
+	}
+}

@@ -1,0 +1,8 @@
+namespace Renrorio
+{
+    public class warningCell
+    {
+        public loopNextCountErrors myError;
+        public cell myCell = new cell();
+    }
+}
