@@ -4,7 +4,6 @@ using System.Drawing.Printing;
 using System.Net.Sockets;
 using System.Xml.Schema;
 using System.Net.NetworkInformation;
-using HidLibrary;
 
 namespace Renrorio
 {

@@ -13,8 +13,6 @@ using System.IO;
 using System.Xml.XPath;
 using System.Collections.Generic;
 using System.Linq;
-using Extensions;
-using Controller;
 
 namespace Renrorio {
     public class DataLogNewOrExisting : Form {

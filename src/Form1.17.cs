@@ -9,7 +9,6 @@ using System.Net.Sockets;
 using System.Net.NetworkInformation;
 using System.Management;
 using Renrorio;
-using HidLibrary;
 
 
 namespace Renrorio
@@ -58,15 +57,6 @@ namespace Renrorio
             stopped = 1, running
         }
 
-        public enum tagDecOrHex
-        {
-            dec = 0, hex
-        }
-
-        public enum tagNameOrValue
-        {
-            name = 0, value
-        }
 
         public delegate void DelegateProjectDoubleClick(Object sender);
 

@@ -23,17 +23,14 @@ namespace Renrorio
     {
         public ProgramSettings mySettings = new ProgramSettings();
         System.Timers.Timer timerBreakPoint = new System.Timers.Timer();
-        const string PROGRAM_MUTEX_NAME = "vBuilder";
         public ArrayList alWarnings = new ArrayList();
         private ArrayList alDebugList = new ArrayList();
         private DateTime PastTimeTextChanged = default(DateTime);
         private FileSystemWatcher myFileSystemWatcher = new FileSystemWatcher();
-        public Form2 ladderWithFocus;
         public bool bTVProjectClicked = true;
 
         private String sProjectLastFocusChange = "";
 
-        public tagNameOrValue myTagNameOrValue;
         public float fScale = 0.8f;
 
         public String sProjectDirectory = "";
@@ -59,13 +56,10 @@ namespace Renrorio
         private int iSpaceAtBottomOfPage = 30;
 
         private drawingMain myDrawingMain = new drawingMain();
-        private bool mutexWasCreated;
-        private Mutex m;
 
         //remote comm stuff
         private bool bConnectValid = true;
         public UDPTools myUDPTools = new UDPTools();
-        private bool bDataLogSetupMatches;
 
         public MemoryBounds myMemoryBounds = new MemoryBounds();
         private ArrayList alValuesToCheck = new ArrayList();
@@ -94,7 +88,6 @@ namespace Renrorio
         public ArrayList alElementsWatchList = new ArrayList();
 
         private int iArrayOffset = 2;
-        private System.IO.FileInfo startupFileInfo;
 
         public String sLastThing = "";
 
@@ -115,8 +108,6 @@ namespace Renrorio
         private ArrayList alMessagesSinceProgramPressed = new ArrayList();
 
         public int iRungCallStackSelected = -1;
-        public COM_Form myCOMForm;
-        private panelWarning panelWarning1;
 
         private System.Timers.Timer timerSaveMessage = new System.Timers.Timer();
 
@@ -132,9 +123,7 @@ namespace Renrorio
         //run time stuff here
         private ArrayList alRecentRecieved = new ArrayList();
 
-        public panelBar panelBar1;
 
-        public bool _bDebugMode;
 
         public bool bDebugMode
         {
@@ -157,13 +146,6 @@ namespace Renrorio
             }
         }
 
-        private ToolStripStatusLabel toolStripSpring;
-        private Label labelNumberOf;
-        private Label labelName;
-        public SubEntriesWithEmbedded subEntriesWithEmbedded1;
-        public DataGridView gridWatch;
-        public ToolStripSplitButton bnLeaf;
-        private ToolStripStatusLabel labelLastSavedTime;
 
         public Form1(String sInputFile)
         {

@@ -13,10 +13,6 @@ using System.Dynamic;
 
 namespace Renrorio {
     public partial class Form1 : System.Windows.Forms.Form {
-        public Form2 ladderProject;
-        public ArrayList alLeafs;
-        public ArrayList alRemoteConnections;
-        public Dictionary<string, ESub> dictESubs;
         private void addModuleConfigMessages(ArrayList alPathsToSendOut)
         {
             for (int i = 0; i < alLeafs.Count; i++)

@@ -11,9 +11,7 @@ using System.Net.NetworkInformation;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using Renrorio.BreakpointPanels;
 using Renrorio.Properties;
-using Renrorio.Unit_Config;
 
 namespace Renrorio
 {

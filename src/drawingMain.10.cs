@@ -2,7 +2,6 @@ using System.Collections;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using WhaleCls;
 namespace Renrorio
 {
     partial class drawingMain

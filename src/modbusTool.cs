@@ -15,14 +15,6 @@ using System.Drawing;
 
 namespace Renrorio
 {
-    /// <summary>
-    /// Each signature leads with the row's iNumber so one parent handler can serve many rows; the
-    /// text delegates also carry the picker's current string.
-    /// </summary>
-    public delegate void delegateModbusTextAltered ( int iNumber, string sValue );
-    public delegate void delegateModbusTextCommit ( int iNumber, string sValue );
-    public delegate void delegateModbusAddressAltered ( int iNumber );
-    public delegate void delegateModbusUDStartValueChange ( int iNumber );
 
     public partial class modbusTool : UserControl
     {

@@ -6,7 +6,6 @@ namespace Renrorio
     using System.Drawing.Drawing2D;
     using System.Windows.Forms;
 
-    public delegate void delegateTabChange(panelBar.tabPage newTab);
     public class panelBar : Panel
     {
         public enum tabPage
