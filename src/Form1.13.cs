@@ -795,7 +795,7 @@ namespace Renrorio
                                     Leaf aLeaf = (Leaf)alLeafs[iLeafIndex];
                                     if (aLeaf.ioButton != null)
                                     {
-                                        ArrayList alWires = ((cESub)dictESubs[aLeaf.ioButton.sESub]).alSWTKs;
+                                        ArrayList alWires = ((ESub)dictESubs[aLeaf.ioButton.sESub]).alSWTKs;
                                         if (alWires.Count > 0)
                                         {
                                             ArrayList aMessage = new ArrayList();

@@ -271,17 +271,17 @@ namespace Renrorio
                 writer.WriteStartElement("Modbus");
                 if (ladderToSave.bIsProject || ladderToSave.bIsEmbeddedSub)
                 {
-                    this.writeElement("eModbusIDNumber", ladderToSave.eModbusIDNumber, writer, ladderToSave.dictTagsSoftwareLocal);
+                    writeElement("eModbusIDNumber", ladderToSave.eModbusIDNumber, writer, ladderToSave.dictTagsSoftwareLocal);
                 }
                 writer.WriteEndElement();
 
                 //write inputs                
                 writer.WriteStartElement("SubroutineInputs");
-                this.writeAttribute("cellsHeigh", ladderToSave.iSubInputParameterCellsHigh, writer);
+                writeAttribute("cellsHeigh", ladderToSave.iSubInputParameterCellsHigh, writer);
                 for (int i = 0; i < ladderToSave.myConfigInputsData.alElements.Count; i++)
                 {
                     Element e = (Element)ladderToSave.myConfigInputsData.alElements[i];
-                    this.writeElement("Input", e, writer, ladderToSave.dictTagsSoftwareLocal);
+                    writeElement("Input", e, writer, ladderToSave.dictTagsSoftwareLocal);
                 }
                 writer.WriteEndElement();
                 
@@ -293,16 +293,16 @@ namespace Renrorio
                 {
                     cell cTemp = (cell)ladderToSave.alCells[i];
                     writer.WriteStartElement(cTemp.CellType.ToString());
-                    this.writeAttribute("rung",cTemp.iRung,writer);
-                    this.writeAttribute("row", cTemp.iRow, writer);
-                    this.writeAttribute("column", cTemp.iColumn, writer);
-                    this.writeAttribute("cellsHeigh", cTemp.iCellHeightOverride, writer);
-                    this.writeAttribute("iSortedIndex", cTemp.iSortedIndex, writer);
+                    writeAttribute("rung",cTemp.iRung,writer);
+                    writeAttribute("row", cTemp.iRow, writer);
+                    writeAttribute("column", cTemp.iColumn, writer);
+                    writeAttribute("cellsHeigh", cTemp.iCellHeightOverride, writer);
+                    writeAttribute("iSortedIndex", cTemp.iSortedIndex, writer);
 
                     if(cTemp.iCellsWideOverride > -1)
-                        this.writeAttribute("iCellsWideOverride", cTemp.iCellsWideOverride, writer);
+                        writeAttribute("iCellsWideOverride", cTemp.iCellsWideOverride, writer);
                     if(String.Compare(cTemp.sDescription, "") != 0)
-                        this.writeAttribute("sDescription", cTemp.sDescription, writer);
+                        writeAttribute("sDescription", cTemp.sDescription, writer);
 
                     switch (cTemp.CellType)
                     {
@@ -315,7 +315,7 @@ namespace Renrorio
                         case cell.types.coilSet:
                         case cell.types.coilReset:                            
                             ConnectionSingle cs = (ConnectionSingle)cTemp.specific;                                                        
-                            this.writeElement("eAddress1", cs.eAddress1, writer, ladderToSave.dictTagsSoftwareLocal);                            
+                            writeElement("eAddress1", cs.eAddress1, writer, ladderToSave.dictTagsSoftwareLocal);                            
                             break;
                         case cell.types.Less:
                         case cell.types.Greater:
@@ -324,8 +324,8 @@ namespace Renrorio
                         case cell.types.Equal:
                         case cell.types.NotEqual:
                             ConnectionDouble cd= (ConnectionDouble)cTemp.specific;                            
-                            this.writeElement("eAddress1", cd.eAddress1, writer, ladderToSave.dictTagsSoftwareLocal);
-                            this.writeElement("eAddress2", cd.eAddress2, writer, ladderToSave.dictTagsSoftwareLocal);
+                            writeElement("eAddress1", cd.eAddress1, writer, ladderToSave.dictTagsSoftwareLocal);
+                            writeElement("eAddress2", cd.eAddress2, writer, ladderToSave.dictTagsSoftwareLocal);
                             break;
                         case cell.types.coilLoop:
                             {
@@ -335,37 +335,37 @@ namespace Renrorio
                             break;
                         case cell.types.coilCopy:
                             CopyData cd1 = (CopyData)cTemp.specific;
-                            this.writeAttribute("CopyType", cd1.myType.ToString(), writer);
+                            writeAttribute("CopyType", cd1.myType.ToString(), writer);
                             for(int j = 0;j < cd1.alElementSource.Count;j++)
-                                this.writeElement("eKeySource",(Element)cd1.alElementSource[j],writer, true, ladderToSave.dictTagsSoftwareLocal);
+                                writeElement("eKeySource",(Element)cd1.alElementSource[j],writer, true, ladderToSave.dictTagsSoftwareLocal);
                             for (int j = 0; j < cd1.alElementDestination.Count; j++)
-                                this.writeElement("eKeyDestination", (Element)cd1.alElementDestination[j], writer, true, ladderToSave.dictTagsSoftwareLocal);
+                                writeElement("eKeyDestination", (Element)cd1.alElementDestination[j], writer, true, ladderToSave.dictTagsSoftwareLocal);
                             break;
                         case cell.types.coilCounter:
                             counterDataRemix p = (counterDataRemix)cTemp.specific;
-                            this.writeAttribute("direction", p.direction.ToString(), writer);
+                            writeAttribute("direction", p.direction.ToString(), writer);
                             writeElement("eCounter", p.eCounter, writer, ladderToSave.dictTagsSoftwareLocal);
                             writeElement("eBitCausesCount", p.eBitCausesCount, writer, ladderToSave.dictTagsSoftwareLocal);
-                            this.writeBool("bRisingEdgeTrigger", p.bRisingEdgeTrigger, writer);
+                            writeBool("bRisingEdgeTrigger", p.bRisingEdgeTrigger, writer);
                             break;
                         case cell.types.coilCalc:
                             CalcData clcd = (CalcData)cTemp.specific;
-                            this.writeElement("eStoreIn", clcd.eStoreIn, writer, ladderToSave.dictTagsSoftwareLocal);
+                            writeElement("eStoreIn", clcd.eStoreIn, writer, ladderToSave.dictTagsSoftwareLocal);
                             writer.WriteStartElement("Equation");
                             for (int k = 0; k < clcd.alElementMath.Count; k++)
                             {
                                 Element e = (Element)clcd.alElementMath[k];                                
                                 if (!Element.getIsBlank(e))
                                 {
-                                        this.writeElement("mathElement", e, writer, ladderToSave.dictTagsSoftwareLocal);
+                                        writeElement("mathElement", e, writer, ladderToSave.dictTagsSoftwareLocal);
                                 }
                             }
                             writer.WriteEndElement();
                             break;
                         case cell.types.coilDataLog:
                             DataLogToolData dl = (DataLogToolData)cTemp.specific;
-                            this.writeAttribute("myDataLogToolType", dl.myDataLogToolType.ToString(), writer);
-                            this.writeAttribute("Log", dl.sLog, writer);
+                            writeAttribute("myDataLogToolType", dl.myDataLogToolType.ToString(), writer);
+                            writeAttribute("Log", dl.sLog, writer);
                             if (dl.myDataLogToolType == DataLogToolData.dataLogToolType.writeRequest)
                             {
                                 writeElement("eRecordNumber", dl.eRecordNumber, writer, ladderToSave.dictTagsSoftwareLocal);
@@ -374,7 +374,7 @@ namespace Renrorio
                                 for(int j =0;j < dl.alElements.Count;j++)
                                 {
                                     Element e = (Element)dl.alElements[j];
-                                    this.writeElement("eElement", e,writer, ladderToSave.dictTagsSoftwareLocal);
+                                    writeElement("eElement", e,writer, ladderToSave.dictTagsSoftwareLocal);
                                 }
                             }
                             else if (dl.myDataLogToolType == DataLogToolData.dataLogToolType.readRequest)
@@ -389,7 +389,7 @@ namespace Renrorio
                                 for (int j = 0; j < dl.alElements.Count; j++)
                                 {
                                     Element e = (Element)dl.alElements[j];
-                                    this.writeElement("eElement", e, writer, ladderToSave.dictTagsSoftwareLocal);
+                                    writeElement("eElement", e, writer, ladderToSave.dictTagsSoftwareLocal);
                                 }
                                 writeElement("eYear", dl.eYear, writer, ladderToSave.dictTagsSoftwareLocal);
                                 writeElement("eMonth", dl.eMonth, writer, ladderToSave.dictTagsSoftwareLocal);
@@ -403,15 +403,15 @@ namespace Renrorio
                             break;
                         case cell.types.coilDrum:
                             DrumData drm = (DrumData)cTemp.specific;
-                            this.writeAttribute("timeUnit", drm.timeUnit.ToString(), writer);
-                            this.writeBool("bContinuousMode", drm.bContinuousMode, writer);
-                            this.writeElement("eKeyCompletionBit", drm.eKeyCompletionBit, writer, ladderToSave.dictTagsSoftwareLocal);
-                            this.writeElement("eKeyCurrentStep", drm.eKeyCurrentStep, writer, ladderToSave.dictTagsSoftwareLocal);
-                            this.writeElement("eKeyLoopCount", drm.eKeyLoopCount, writer, ladderToSave.dictTagsSoftwareLocal);
-                            this.writeElement("eKeyTimerValue", drm.eKeyTimerValue, writer, ladderToSave.dictTagsSoftwareLocal);
+                            writeAttribute("timeUnit", drm.timeUnit.ToString(), writer);
+                            writeBool("bContinuousMode", drm.bContinuousMode, writer);
+                            writeElement("eKeyCompletionBit", drm.eKeyCompletionBit, writer, ladderToSave.dictTagsSoftwareLocal);
+                            writeElement("eKeyCurrentStep", drm.eKeyCurrentStep, writer, ladderToSave.dictTagsSoftwareLocal);
+                            writeElement("eKeyLoopCount", drm.eKeyLoopCount, writer, ladderToSave.dictTagsSoftwareLocal);
+                            writeElement("eKeyTimerValue", drm.eKeyTimerValue, writer, ladderToSave.dictTagsSoftwareLocal);
                             for (int j = 0; j < drm.alElementOutputs.Count; j++)
                             {
-                                this.writeElement("alKeyOutputs" + j.ToString(), (Element)drm.alElementOutputs[j], writer, ladderToSave.dictTagsSoftwareLocal);
+                                writeElement("alKeyOutputs" + j.ToString(), (Element)drm.alElementOutputs[j], writer, ladderToSave.dictTagsSoftwareLocal);
                             }
                             for (int j = 0; j < drm.alElementInputs.Count; j++)
                             {
@@ -420,197 +420,197 @@ namespace Renrorio
                             break;
                         case cell.types.coilFilter:
                             FilterData fltr = (FilterData)cTemp.specific;
-                            this.writeAttribute("filterMode", fltr.mode.ToString(), writer);
-                            this.writeAttribute("iWeight", fltr.iWeight.ToString(), writer);
-                            this.writeAttribute("timeUnit", Units.getTimeUnitsAsString(fltr.timeUnit), writer);
-                            this.writeElement("eKeyInput", fltr.eKeyInput, writer, ladderToSave.dictTagsSoftwareLocal);
-                            this.writeElement("eKeyOutput", fltr.eKeyOutput, writer, ladderToSave.dictTagsSoftwareLocal);
-                            this.writeElement("eKeyTimeBetweenSamples", fltr.eKeyTimeBetweenSamples, writer, ladderToSave.dictTagsSoftwareLocal);
+                            writeAttribute("filterMode", fltr.mode.ToString(), writer);
+                            writeAttribute("iWeight", fltr.iWeight.ToString(), writer);
+                            writeAttribute("timeUnit", Units.getTimeUnitsAsString(fltr.timeUnit), writer);
+                            writeElement("eKeyInput", fltr.eKeyInput, writer, ladderToSave.dictTagsSoftwareLocal);
+                            writeElement("eKeyOutput", fltr.eKeyOutput, writer, ladderToSave.dictTagsSoftwareLocal);
+                            writeElement("eKeyTimeBetweenSamples", fltr.eKeyTimeBetweenSamples, writer, ladderToSave.dictTagsSoftwareLocal);
                             break;
                         case cell.types.coilPID:
                             PIDData pid = (PIDData)cTemp.specific;
-                            this.writeAttribute("iSampleRate", pid.iSampleRate.ToString(), writer);
-                            this.writeAttribute("myPIDType", pid.myPIDType.ToString(), writer);
-                            this.writeBool("bFreezeBias", pid.bFreezeBias, writer);
-                            this.writeElement("eKeyDerivative", pid.eKeyDerivative, writer, ladderToSave.dictTagsSoftwareLocal);
-                            this.writeElement("eKeyInputMax", pid.eKeyInputMax, writer, ladderToSave.dictTagsSoftwareLocal);
-                            this.writeElement("eKeyInputMin", pid.eKeyInputMin, writer, ladderToSave.dictTagsSoftwareLocal);
-                            this.writeElement("eKeyIntegral", pid.eKeyIntegral, writer, ladderToSave.dictTagsSoftwareLocal);
-                            this.writeElement("eKeyResetValue", pid.eKeyResetValue, writer, ladderToSave.dictTagsSoftwareLocal);
-                            this.writeElement("eKeyOutput", pid.eKeyOutput, writer, ladderToSave.dictTagsSoftwareLocal);
-                            this.writeElement("eKeyOutputMax", pid.eKeyOutputMax, writer, ladderToSave.dictTagsSoftwareLocal);
-                            this.writeElement("eKeyOutputMin", pid.eKeyOutputMin, writer, ladderToSave.dictTagsSoftwareLocal);
-                            this.writeElement("eKeyProcessVariable", pid.eKeyProcessVariable, writer, ladderToSave.dictTagsSoftwareLocal);
-                            this.writeElement("eKeyProportional", pid.eKeyProportional, writer, ladderToSave.dictTagsSoftwareLocal);
-                            this.writeElement("eKeySetPoint", pid.eKeySetPoint, writer, ladderToSave.dictTagsSoftwareLocal);
+                            writeAttribute("iSampleRate", pid.iSampleRate.ToString(), writer);
+                            writeAttribute("myPIDType", pid.myPIDType.ToString(), writer);
+                            writeBool("bFreezeBias", pid.bFreezeBias, writer);
+                            writeElement("eKeyDerivative", pid.eKeyDerivative, writer, ladderToSave.dictTagsSoftwareLocal);
+                            writeElement("eKeyInputMax", pid.eKeyInputMax, writer, ladderToSave.dictTagsSoftwareLocal);
+                            writeElement("eKeyInputMin", pid.eKeyInputMin, writer, ladderToSave.dictTagsSoftwareLocal);
+                            writeElement("eKeyIntegral", pid.eKeyIntegral, writer, ladderToSave.dictTagsSoftwareLocal);
+                            writeElement("eKeyResetValue", pid.eKeyResetValue, writer, ladderToSave.dictTagsSoftwareLocal);
+                            writeElement("eKeyOutput", pid.eKeyOutput, writer, ladderToSave.dictTagsSoftwareLocal);
+                            writeElement("eKeyOutputMax", pid.eKeyOutputMax, writer, ladderToSave.dictTagsSoftwareLocal);
+                            writeElement("eKeyOutputMin", pid.eKeyOutputMin, writer, ladderToSave.dictTagsSoftwareLocal);
+                            writeElement("eKeyProcessVariable", pid.eKeyProcessVariable, writer, ladderToSave.dictTagsSoftwareLocal);
+                            writeElement("eKeyProportional", pid.eKeyProportional, writer, ladderToSave.dictTagsSoftwareLocal);
+                            writeElement("eKeySetPoint", pid.eKeySetPoint, writer, ladderToSave.dictTagsSoftwareLocal);
                             break;
                         case cell.types.PWM:
                             PWMData pwm = (PWMData)cTemp.specific;
-                            this.writeAttribute("myPWMType", pwm.myPWMType.ToString(), writer);
-                            this.writeElement("ePeriod", pwm.ePeriod, writer, ladderToSave.dictTagsSoftwareLocal);
-                            this.writeElement("eOutput", pwm.eOutput, writer, ladderToSave.dictTagsSoftwareLocal);
-                            this.writeElement("eOnTime", pwm.eOnTime, writer, ladderToSave.dictTagsSoftwareLocal);
-                            this.writeElement("eNumOfPulses", pwm.eNumOfPulses, writer, ladderToSave.dictTagsSoftwareLocal);
-                            this.writeBool("bContinuous", pwm.bContinuous, writer);
+                            writeAttribute("myPWMType", pwm.myPWMType.ToString(), writer);
+                            writeElement("ePeriod", pwm.ePeriod, writer, ladderToSave.dictTagsSoftwareLocal);
+                            writeElement("eOutput", pwm.eOutput, writer, ladderToSave.dictTagsSoftwareLocal);
+                            writeElement("eOnTime", pwm.eOnTime, writer, ladderToSave.dictTagsSoftwareLocal);
+                            writeElement("eNumOfPulses", pwm.eNumOfPulses, writer, ladderToSave.dictTagsSoftwareLocal);
+                            writeBool("bContinuous", pwm.bContinuous, writer);
                             break;
                         case cell.types.coilRamp:
                             rampData rmp = (rampData)cTemp.specific;
-                            this.writeAttribute("myRampType", rmp.myRampType.ToString(), writer);
-                            this.writeElement("eAccelerationRate", rmp.eAccelerationRate, writer, ladderToSave.dictTagsSoftwareLocal);
-                            this.writeElement("eRampTo", rmp.eRampTo, writer, ladderToSave.dictTagsSoftwareLocal);
-                            this.writeElement("eOutput", rmp.eOutput, writer, ladderToSave.dictTagsSoftwareLocal);
-                            this.writeElement("eSoftStartLength", rmp.eSoftStartLength, writer, ladderToSave.dictTagsSoftwareLocal);
+                            writeAttribute("myRampType", rmp.myRampType.ToString(), writer);
+                            writeElement("eAccelerationRate", rmp.eAccelerationRate, writer, ladderToSave.dictTagsSoftwareLocal);
+                            writeElement("eRampTo", rmp.eRampTo, writer, ladderToSave.dictTagsSoftwareLocal);
+                            writeElement("eOutput", rmp.eOutput, writer, ladderToSave.dictTagsSoftwareLocal);
+                            writeElement("eSoftStartLength", rmp.eSoftStartLength, writer, ladderToSave.dictTagsSoftwareLocal);
                             break;
                         case cell.types.coilSerialComm:
                             SerialData sd = (SerialData)cTemp.specific;
-                            this.writeAttribute("sSerialPort", sd.sSerialPort.ToString(), writer);
-                            this.writeAttribute("mySerialMsgType", sd.mySerialMsgType.ToString(), writer);
+                            writeAttribute("sSerialPort", sd.sSerialPort.ToString(), writer);
+                            writeAttribute("mySerialMsgType", sd.mySerialMsgType.ToString(), writer);
                             if (sd.mySerialMsgType == SerialData.SerialMessageType.Send)
                             {
-                                this.writeElement("eSendArray", sd.eSendArray, writer, ladderToSave.dictTagsSoftwareLocal);
-                                this.writeElement("eSendNumberOfBytes", sd.eSendNumberOfBytes, writer, ladderToSave.dictTagsSoftwareLocal);
-                                this.writeElement("eSendDoneBit", sd.eSendDoneBit, writer, ladderToSave.dictTagsSoftwareLocal);
+                                writeElement("eSendArray", sd.eSendArray, writer, ladderToSave.dictTagsSoftwareLocal);
+                                writeElement("eSendNumberOfBytes", sd.eSendNumberOfBytes, writer, ladderToSave.dictTagsSoftwareLocal);
+                                writeElement("eSendDoneBit", sd.eSendDoneBit, writer, ladderToSave.dictTagsSoftwareLocal);
 
                             }
                             else
                             {
-                                this.writeElement("eReceiveBytesRX", sd.eReceiveBytesRX, writer, ladderToSave.dictTagsSoftwareLocal);
-                                this.writeElement("eReceiveArray", sd.eReceiveArray, writer, ladderToSave.dictTagsSoftwareLocal);
-                                this.writeElement("eReceiveAvailableBit", sd.eReceiveAvailableBit, writer, ladderToSave.dictTagsSoftwareLocal);
-                                this.writeElement("eReceiveMinBreak", sd.eReceiveMinBreak, writer, ladderToSave.dictTagsSoftwareLocal);
-                                this.writeElement("eReceiveStartChar", sd.eReceiveStartChar, writer, ladderToSave.dictTagsSoftwareLocal);                                
+                                writeElement("eReceiveBytesRX", sd.eReceiveBytesRX, writer, ladderToSave.dictTagsSoftwareLocal);
+                                writeElement("eReceiveArray", sd.eReceiveArray, writer, ladderToSave.dictTagsSoftwareLocal);
+                                writeElement("eReceiveAvailableBit", sd.eReceiveAvailableBit, writer, ladderToSave.dictTagsSoftwareLocal);
+                                writeElement("eReceiveMinBreak", sd.eReceiveMinBreak, writer, ladderToSave.dictTagsSoftwareLocal);
+                                writeElement("eReceiveStartChar", sd.eReceiveStartChar, writer, ladderToSave.dictTagsSoftwareLocal);                                
                             }
                             break;
                         case cell.types.coilScale:
                             ScaleData sca = (ScaleData)cTemp.specific;
-                            this.writeElement("eInput", sca.eInput, writer, ladderToSave.dictTagsSoftwareLocal);
-                            this.writeElement("eOutput", sca.eOutput, writer, ladderToSave.dictTagsSoftwareLocal);
+                            writeElement("eInput", sca.eInput, writer, ladderToSave.dictTagsSoftwareLocal);
+                            writeElement("eOutput", sca.eOutput, writer, ladderToSave.dictTagsSoftwareLocal);
                             for (int j = 0; j < sca.alElementInputValues.Count; j++)
                             {
-                                this.writeElement("eInputValue", (Element)sca.alElementInputValues[j], writer, ladderToSave.dictTagsSoftwareLocal);
-                                this.writeElement("eOutputValue", (Element)sca.alElementOutputValues[j], writer, ladderToSave.dictTagsSoftwareLocal);
+                                writeElement("eInputValue", (Element)sca.alElementInputValues[j], writer, ladderToSave.dictTagsSoftwareLocal);
+                                writeElement("eOutputValue", (Element)sca.alElementOutputValues[j], writer, ladderToSave.dictTagsSoftwareLocal);
                             }
                             break;
                         case cell.types.coilShiftRotate:
                             {
                                 shiftRotateData srd = (shiftRotateData)cTemp.specific;
-                                this.writeAttribute("mySRType", srd.mySRType.ToString(), writer);
-                                this.writeAttribute("myDirection",srd.myDirection.ToString(),writer);
-                                this.writeBool("bExcludeSignBit", srd.bExcludeSignBit, writer);
+                                writeAttribute("mySRType", srd.mySRType.ToString(), writer);
+                                writeAttribute("myDirection",srd.myDirection.ToString(),writer);
+                                writeBool("bExcludeSignBit", srd.bExcludeSignBit, writer);
                                 if (srd.mySRType == shiftRotateData.ShiftRotateType.Shift)
                                 {
-                                    this.writeElement("eInputBit", srd.eInputBit, writer, ladderToSave.dictTagsSoftwareLocal);
+                                    writeElement("eInputBit", srd.eInputBit, writer, ladderToSave.dictTagsSoftwareLocal);
                                 }
-                                this.writeElement("eNumberOfBits", srd.eNumberOfBits, writer, ladderToSave.dictTagsSoftwareLocal);
-                                this.writeElement("eOutput", srd.eOutput, writer, ladderToSave.dictTagsSoftwareLocal);                                                  
+                                writeElement("eNumberOfBits", srd.eNumberOfBits, writer, ladderToSave.dictTagsSoftwareLocal);
+                                writeElement("eOutput", srd.eOutput, writer, ladderToSave.dictTagsSoftwareLocal);                                                  
                             }
                             break;
                         case cell.types.coilSubroutine:
                             SubOutData subout = (SubOutData)cTemp.specific;
-                            this.writeAttribute("SubroutineName", subout.sFileNameShort, writer);       
-                            this.writeAttribute("bIsEmbeddedSub", subout.bIsEmbeddedSub, writer);
+                            writeAttribute("SubroutineName", subout.sFileNameShort, writer);       
+                            writeAttribute("bIsEmbeddedSub", subout.bIsEmbeddedSub, writer);
                             if (subout.bIsEmbeddedSub && (String.Compare(subout.sEmbeddedDevice, "") != 0))
                             {
-                                this.writeAttribute("sEmbeddedDevice", subout.sEmbeddedDevice, writer);                                
+                                writeAttribute("sEmbeddedDevice", subout.sEmbeddedDevice, writer);                                
                             }
                             if (String.Compare(subout.eKeyDataSetNumber.sAddress, "") != 0)
                             {
-                                this.writeElement("eKeyDataSetNumber", subout.eKeyDataSetNumber, writer, ladderToSave.dictTagsSoftwareLocal);
+                                writeElement("eKeyDataSetNumber", subout.eKeyDataSetNumber, writer, ladderToSave.dictTagsSoftwareLocal);
                             }
                             for (int j = 0; j < subout.alElementKeys.Count; j++)
                             {
-                                this.writeElement("eLocal", (Element)subout.alElementKeys[j], writer, ladderToSave.dictTagsSoftwareLocal);
-                                this.writeElement("eSub", (Element)subout.alElementSubKeys[j], writer, ladderToSave.dictTagsSoftwareLocal);
-                                this.writeBool("bPassByRefOrFromEmbedded", (Boolean)subout.alIsPassedByRefOrFromEmbedded[j], writer);
+                                writeElement("eLocal", (Element)subout.alElementKeys[j], writer, ladderToSave.dictTagsSoftwareLocal);
+                                writeElement("eSub", (Element)subout.alElementSubKeys[j], writer, ladderToSave.dictTagsSoftwareLocal);
+                                writeBool("bPassByRefOrFromEmbedded", (Boolean)subout.alIsPassedByRefOrFromEmbedded[j], writer);
                             }
                             break;
                         case cell.types.coilStatistics:
                             StatisticsData stat = (StatisticsData)cTemp.specific;
-                            this.writeAttribute("myType",stat.myType.ToString(),writer);                            
-                            this.writeElement("eAutoLastState", stat.eAutoLastState, writer,ladderToSave.dictTagsSoftwareLocal);
-                            this.writeElement("eMaximum", stat.eMaximum, writer,ladderToSave.dictTagsSoftwareLocal);
-                            this.writeElement("eMinimum", stat.eMinimum, writer,ladderToSave.dictTagsSoftwareLocal);
-                            this.writeElement("eInput", (Element)stat.alInputElements[0], writer,ladderToSave.dictTagsSoftwareLocal);
+                            writeAttribute("myType",stat.myType.ToString(),writer);                            
+                            writeElement("eAutoLastState", stat.eAutoLastState, writer,ladderToSave.dictTagsSoftwareLocal);
+                            writeElement("eMaximum", stat.eMaximum, writer,ladderToSave.dictTagsSoftwareLocal);
+                            writeElement("eMinimum", stat.eMinimum, writer,ladderToSave.dictTagsSoftwareLocal);
+                            writeElement("eInput", (Element)stat.alInputElements[0], writer,ladderToSave.dictTagsSoftwareLocal);
                             if (stat.myType == StatisticsData.Type.multiple)
                             {
                                 for (int j = 1; j < stat.alInputElements.Count; j++)
                                 {
-                                    this.writeElement("eInput", (Element)stat.alInputElements[j], writer,ladderToSave.dictTagsSoftwareLocal);
+                                    writeElement("eInput", (Element)stat.alInputElements[j], writer,ladderToSave.dictTagsSoftwareLocal);
                                 }                                
-                                this.writeElement("eAverage", stat.eAverage, writer,ladderToSave.dictTagsSoftwareLocal);
-                                this.writeElement("eMedian", stat.eMedian, writer,ladderToSave.dictTagsSoftwareLocal);
+                                writeElement("eAverage", stat.eAverage, writer,ladderToSave.dictTagsSoftwareLocal);
+                                writeElement("eMedian", stat.eMedian, writer,ladderToSave.dictTagsSoftwareLocal);
                             }
                             
                             break;
                         case cell.types.coilTimer:
                             TimerData tmr = (TimerData)cTemp.specific;
-                            this.writeAttribute("myType", tmr.myType.ToString(), writer);
+                            writeAttribute("myType", tmr.myType.ToString(), writer);
                             if (tmr.myType == TimerData.Type.Timer)
                             {
-                                this.writeAttribute("myTimerCommand", tmr.myTimerCommand.ToString(), writer);
-                                this.writeElement("eKeyTimer", tmr.eKeyTimer, writer, ladderToSave.dictTagsSoftwareLocal);
+                                writeAttribute("myTimerCommand", tmr.myTimerCommand.ToString(), writer);
+                                writeElement("eKeyTimer", tmr.eKeyTimer, writer, ladderToSave.dictTagsSoftwareLocal);
                             }
                             else
                             {
                                 
-                                this.writeAttribute("myReadOrSet",tmr.myReadOrSet.ToString(),writer);
-                                this.writeElement("eYear",tmr.eYear,writer,ladderToSave.dictTagsSoftwareLocal);
-                                this.writeElement("eMonth", tmr.eMonth,writer,ladderToSave.dictTagsSoftwareLocal);
-                                this.writeElement("eDay", tmr.eDay,writer,ladderToSave.dictTagsSoftwareLocal);
-                                this.writeElement("eHour",tmr.eHour,writer,ladderToSave.dictTagsSoftwareLocal);
-                                this.writeElement("eMinute", tmr.eMinute,writer,ladderToSave.dictTagsSoftwareLocal);
-                                this.writeElement("eSecond",tmr.eSecond,writer,ladderToSave.dictTagsSoftwareLocal);
+                                writeAttribute("myReadOrSet",tmr.myReadOrSet.ToString(),writer);
+                                writeElement("eYear",tmr.eYear,writer,ladderToSave.dictTagsSoftwareLocal);
+                                writeElement("eMonth", tmr.eMonth,writer,ladderToSave.dictTagsSoftwareLocal);
+                                writeElement("eDay", tmr.eDay,writer,ladderToSave.dictTagsSoftwareLocal);
+                                writeElement("eHour",tmr.eHour,writer,ladderToSave.dictTagsSoftwareLocal);
+                                writeElement("eMinute", tmr.eMinute,writer,ladderToSave.dictTagsSoftwareLocal);
+                                writeElement("eSecond",tmr.eSecond,writer,ladderToSave.dictTagsSoftwareLocal);
                                 if (tmr.myReadOrSet == TimerData.ReadOrSet.Read)
                                 {
-                                    this.writeElement("eDayOfWeek", tmr.eDayOfWeek, writer, ladderToSave.dictTagsSoftwareLocal);
+                                    writeElement("eDayOfWeek", tmr.eDayOfWeek, writer, ladderToSave.dictTagsSoftwareLocal);
                                 }
                             }
                             break;
                         case cell.types.motionIn:
                             MotionInData motIn = (MotionInData)cTemp.specific;
-                            this.writeAttribute("myAction", motIn.myAction.ToString(),writer);
-                            this.writeAttribute("myCauseToCount", motIn.myCauseToCount.ToString(),writer);
-                            this.writeElement("eCountValue", motIn.eCountValue,writer,ladderToSave.dictTagsSoftwareLocal);                            
+                            writeAttribute("myAction", motIn.myAction.ToString(),writer);
+                            writeAttribute("myCauseToCount", motIn.myCauseToCount.ToString(),writer);
+                            writeElement("eCountValue", motIn.eCountValue,writer,ladderToSave.dictTagsSoftwareLocal);                            
                             break;
                         case cell.types.motionOut:
                             MotionOutData motOut = (MotionOutData)cTemp.specific;
-                            this.writeAttribute("iMotorNumber", motOut.iMotorNumber.ToString(), writer);
-                            this.writeBool("bStart", motOut.bStart,writer);
+                            writeAttribute("iMotorNumber", motOut.iMotorNumber.ToString(), writer);
+                            writeBool("bStart", motOut.bStart,writer);
                             if (motOut.bStart)
                             {
-                                this.writeElement("eMoveTo", motOut.eMoveTo,writer,ladderToSave.dictTagsSoftwareLocal);
-                                this.writeElement("eAcceleration", motOut.eAcceleration,writer,ladderToSave.dictTagsSoftwareLocal);
-                                this.writeElement("eSoftStart", motOut.eSoftStart,writer,ladderToSave.dictTagsSoftwareLocal);
-                                this.writeElement("eStepperLocation",motOut.eStepperLocation,writer,ladderToSave.dictTagsSoftwareLocal);
+                                writeElement("eMoveTo", motOut.eMoveTo,writer,ladderToSave.dictTagsSoftwareLocal);
+                                writeElement("eAcceleration", motOut.eAcceleration,writer,ladderToSave.dictTagsSoftwareLocal);
+                                writeElement("eSoftStart", motOut.eSoftStart,writer,ladderToSave.dictTagsSoftwareLocal);
+                                writeElement("eStepperLocation",motOut.eStepperLocation,writer,ladderToSave.dictTagsSoftwareLocal);
                             }
-                            this.writeBool("bStoreLocationOfTransition", motOut.bStoreLocationOfTransition,writer);
+                            writeBool("bStoreLocationOfTransition", motOut.bStoreLocationOfTransition,writer);
                             if (motOut.bStoreLocationOfTransition)
                             {
-                                this.writeElement("eTransitionDigitalInput", motOut.eTransitionDigitalInput, writer, ladderToSave.dictTagsSoftwareLocal);
-                                this.writeElement("eTransitionLocation", motOut.eTransitionLocation, writer, ladderToSave.dictTagsSoftwareLocal);
-                                this.writeElement("eTransitionDetectedBit", motOut.eTransitionDetectedBit, writer, ladderToSave.dictTagsSoftwareLocal);
-                                this.writeBool("bRisingEdgeTrigger", motOut.bRisingEdgeTrigger, writer);
+                                writeElement("eTransitionDigitalInput", motOut.eTransitionDigitalInput, writer, ladderToSave.dictTagsSoftwareLocal);
+                                writeElement("eTransitionLocation", motOut.eTransitionLocation, writer, ladderToSave.dictTagsSoftwareLocal);
+                                writeElement("eTransitionDetectedBit", motOut.eTransitionDetectedBit, writer, ladderToSave.dictTagsSoftwareLocal);
+                                writeBool("bRisingEdgeTrigger", motOut.bRisingEdgeTrigger, writer);
                             }
                             break;                        
                         case cell.types.TimerCompare:
                             TimerCompareData tcm = (TimerCompareData)cTemp.specific;
-                            this.writeAttribute("timerCompareType", tcm.timerCompareType.ToString(), writer);
-                            this.writeAttribute("timeUnit", Units.getTimeUnitsAsString(tcm.timeUnit), writer);
-                            this.writeElement("eKeyTimerValue", tcm.eKeyTimerValue, writer, ladderToSave.dictTagsSoftwareLocal);
-                            this.writeElement("eKeyDuration", tcm.eKeyDuration, writer, ladderToSave.dictTagsSoftwareLocal);
+                            writeAttribute("timerCompareType", tcm.timerCompareType.ToString(), writer);
+                            writeAttribute("timeUnit", Units.getTimeUnitsAsString(tcm.timeUnit), writer);
+                            writeElement("eKeyTimerValue", tcm.eKeyTimerValue, writer, ladderToSave.dictTagsSoftwareLocal);
+                            writeElement("eKeyDuration", tcm.eKeyDuration, writer, ladderToSave.dictTagsSoftwareLocal);
                             break;
                         case cell.types.flowComment:
                             NoteData note = (NoteData)cTemp.specific;
-                            this.writeAttribute("sTextUnformatted", note.sTextUnformatted.ToString(), writer);
-                            this.writeAttribute("sText", note.sText.ToString(), writer);
-                            this.writeBool("bDown",note.bDown,writer);
-                            this.writeBool("bLeft",note.bLeft,writer);
-                            this.writeBool("bLeftDown",note.bLeftDown,writer);
-                            this.writeBool("bLeftUp",note.bLeftUp,writer);
-                            this.writeBool("bRight",note.bRight,writer);
-                            this.writeBool("bRightDown",note.bRightDown,writer);
-                            this.writeBool("bRightUp",note.bRightUp,writer);
-                            this.writeBool("bUp",note.bUp,writer);
+                            writeAttribute("sTextUnformatted", note.sTextUnformatted.ToString(), writer);
+                            writeAttribute("sText", note.sText.ToString(), writer);
+                            writeBool("bDown",note.bDown,writer);
+                            writeBool("bLeft",note.bLeft,writer);
+                            writeBool("bLeftDown",note.bLeftDown,writer);
+                            writeBool("bLeftUp",note.bLeftUp,writer);
+                            writeBool("bRight",note.bRight,writer);
+                            writeBool("bRightDown",note.bRightDown,writer);
+                            writeBool("bRightUp",note.bRightUp,writer);
+                            writeBool("bUp",note.bUp,writer);
                             break;
                     }
                     writer.WriteEndElement();
@@ -696,19 +696,19 @@ namespace Renrorio
                     { 
                         writer.WriteStartElement("RemoteConnection");
                         remoteConnection rc = (remoteConnection)ladderProject.dictTagsSoftwareLocal.alRemoteConnections[i];
-                        this.writeAttribute("ip", rc.ipRemoteAddress.ToString(), writer);
-                        this.writeAttribute("dataFrequency", rc.uiDataCurrent.ToString(), writer);
-                        this.writeAttribute("linkFrequency", rc.uiLinkActive.ToString(), writer);
+                        writeAttribute("ip", rc.ipRemoteAddress.ToString(), writer);
+                        writeAttribute("dataFrequency", rc.uiDataCurrent.ToString(), writer);
+                        writeAttribute("linkFrequency", rc.uiLinkActive.ToString(), writer);
 
-                        this.writeElement("dataFail", rc.elDataCurrent, writer, ladderProject.dictTagsSoftwareLocal);
-                        this.writeElement("linkFail", rc.elLinkActive, writer, ladderProject.dictTagsSoftwareLocal);
+                        writeElement("dataFail", rc.elDataCurrent, writer, ladderProject.dictTagsSoftwareLocal);
+                        writeElement("linkFail", rc.elLinkActive, writer, ladderProject.dictTagsSoftwareLocal);
 
                         for (int j = 0; j < rc.alRemoteAddressConnections.Count; j++)
                         {
                             remoteAddressConnection rac = (remoteAddressConnection)rc.alRemoteAddressConnections[j];
-                            this.writeElement("eLocal", rac.localElement, writer, ladderProject.dictTagsSoftwareLocal);
-                            this.writeElement("eRemote", rac.remoteElement, writer, ladderProject.dictTagsSoftwareLocal);
-                            this.writeElement("eRemoteFail", rac.remoteFailBit, writer, ladderProject.dictTagsSoftwareLocal);                            
+                            writeElement("eLocal", rac.localElement, writer, ladderProject.dictTagsSoftwareLocal);
+                            writeElement("eRemote", rac.remoteElement, writer, ladderProject.dictTagsSoftwareLocal);
+                            writeElement("eRemoteFail", rac.remoteFailBit, writer, ladderProject.dictTagsSoftwareLocal);                            
                         }
                         writer.WriteEndElement();                                
                     }

@@ -397,7 +397,7 @@ namespace Renrorio
                 Element myElement = (Element)inputLogData.alElements[a];
 
                 
-                this.writeElement("DataLogItem",myElement, myXmlTextWriter, inputLogData.myDictConns);
+                writeElement("DataLogItem",myElement, myXmlTextWriter, inputLogData.myDictConns);
             }
                         
             myXmlTextWriter.WriteEndElement();
@@ -568,7 +568,7 @@ namespace Renrorio
                                        
 
                     Element myElement = (Element)myDataLogDataTemp.alElements[a];
-                    this.writeElement("DataLogItem", myElement, myXmlTextWriter, myDataLogDataTemp.myDictConns);               
+                    writeElement("DataLogItem", myElement, myXmlTextWriter, myDataLogDataTemp.myDictConns);               
                 }
                 myXmlTextWriter.WriteEndElement();
             }

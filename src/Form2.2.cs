@@ -895,7 +895,7 @@ namespace Renrorio
         }
         public void createBlankHorizontalCell(cell.types CellType, int iRung, int iRow, int iColumn, int iConnectionIndex)
         {
-            configurationSettings mySettings = myParentForm.mySettings;
+            ProgramSettings mySettings = myParentForm.mySettings;
             cell unplacedCell = new cell();
 
             unplacedCell.CellType = CellType;

@@ -80,7 +80,7 @@ namespace Renrorio {
             if (myType == ProjectType.LadderLogic) {
                 ArrayList alTotalRightest = getTotalRightmostCell();
                 ArrayList alVerticalWires = getRightmostVerticalWires();
-                Settings settingsForm = myParentForm.mySettings;
+                ProgramSettings settingsForm = myParentForm.mySettings;
 
                 cell cellThis;
                 int i;
@@ -234,7 +234,7 @@ namespace Renrorio {
             }
 
             try {
-                Settings settingsForm = myParentForm.mySettings;
+                ProgramSettings settingsForm = myParentForm.mySettings;
 
                 base.OnPaintBackground(e);
 

@@ -17,6 +17,7 @@ namespace Renrorio
 		{
 			LadderLogic = 1,
 			FlowChart = 2,
+			Object = 3,
 		};
 
 		public enum direction : int
@@ -31,6 +32,7 @@ namespace Renrorio
 		{
 			currentRung = 0,
 			callStack = 1,
+			breakpoint = 2,
 		}
 
 		private void Form2_MouseDoubleClick(object sender, MouseEventArgs e)
@@ -673,6 +675,7 @@ namespace Renrorio
 			leftTop = 2,
 			rightBottom = 3,
 			leftBottom = 4,
+			notvalid = 5,
 		};
 
 		public enum CommentBoxResult : int

@@ -310,7 +310,7 @@ namespace Renrorio
         /// </summary>
         public void rightWire(cell inputCell)
         {
-            myProgramSettings mySettings = myParentForm.mySettings;
+            ProgramSettings mySettings = myParentForm.mySettings;
 
             if (inputCell.iRow > 1) // only for 
             {
@@ -356,7 +356,7 @@ namespace Renrorio
         /// <param name="iY"></param>
         public void getWirePosition(int iX, int iY)
         {
-            myProgramSettings mySettings = myParentForm.mySettings;
+            ProgramSettings mySettings = myParentForm.mySettings;
 
             int iX_2 = iX - ProgramSettings.getRungLabelWidth(myType) - ProgramSettings.iRowLabelWidth;
             int iY_2 = iY - ProgramSettings.iColumnLabelHeight;

@@ -212,7 +212,9 @@ namespace Renrorio
             /// <summary>
             /// Like pike.[0] where index = 0
             /// </summary>
-            ArrayIndexNeedsToBeNumber
+            ArrayIndexNeedsToBeNumber,
+
+            notPopulated
         }
 
         /// <summary>

@@ -25,6 +25,7 @@ namespace Renrorio
 			_i32 = 7,
 			_symbol = 8,
 			_blank = 9,
+			_text = 10,
 		}
 
 		public enum loopNextCountErrors : int

@@ -23,6 +23,7 @@ namespace Renrorio
             top = 1,
             middle = 2,
             bottom = 3,
+            none = 4,
         }
 
         #region "Draw Things"

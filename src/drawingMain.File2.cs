@@ -28,7 +28,7 @@ namespace Renrorio
                     case TimerData.TimerCommand.Reset: inputGraphics.DrawString("Reset", myPenFont, Brushes.Black, locDefault.X + 60, locDefault.Y - 15); break;
                 }
                 drawTitleAndVariable(myDrawingCell, "Timer", td.eKeyTimer, "", Units.TimeUnits.none, inputDictConns, 8, 8, ref locDefault, inputGraphics, alElements, inputTagNameOrValue, inputTagDecOrHex, myType);
-                drawNote(myDrawingCell, 0, 7, ref locDefault, inputGraphics);
+                drawNote(myDrawingCell, 0, 7, ref locDefault, inputGraphics, true);
             }
             else if (td.myType == TimerData.Type.Clock)
             {
@@ -47,7 +47,7 @@ namespace Renrorio
                 if (td.myReadOrSet == TimerData.ReadOrSet.Read)
                     drawTitleAndVariable(myDrawingCell, "Day of Week", td.eDayOfWeek, "", Units.TimeUnits.none, inputDictConns, 0, 8, ref locDefault, inputGraphics, alElements, inputTagNameOrValue, inputTagDecOrHex, myType);
             }
-            return getCellsHighFromPixelsHigh(myDrawingCell.y, locDefault, locOutput, myType);
+            return getCellsHighFromPixelsHigh(myDrawingCell.y, locDefault, locOutput, myType, false);
         }
 
 
@@ -145,14 +145,14 @@ namespace Renrorio
 
 
 
-            drawVariableBoolian(dd.bContinuousMode, myDrawingCell, "Continuous Mode", 0, 0, ref locDefault, inputGraphics);
+            drawVariableBoolian(dd.bContinuousMode, myDrawingCell, "Continuous Mode", 0, 0, ref locDefault, inputGraphics, false);
             if (dd.bContinuousMode)
                 drawTitleAndVariable(myDrawingCell, "Loop Count", dd.eKeyLoopCount, "", Units.TimeUnits.none, inputDictConns, 0, 6, ref locDefault, inputGraphics, alElements, inputTagNameOrValue, inputTagDecOrHex, myType);
             else
                 drawTitleAndVariable(myDrawingCell, "Completion Bit", dd.eKeyCompletionBit, "", Units.TimeUnits.none, inputDictConns, 0, 6, ref locDefault, inputGraphics, alElements, inputTagNameOrValue, inputTagDecOrHex, myType);
             drawTitleAndVariable(myDrawingCell, "Timer Value", dd.eKeyTimerValue, "", dd.timeUnit, inputDictConns, 0, 6, ref locDefault, inputGraphics, alElements, inputTagNameOrValue, inputTagDecOrHex, myType, true);
             drawTitleAndVariable(myDrawingCell, "Current Step", dd.eKeyCurrentStep, "", Units.TimeUnits.none, inputDictConns, 0, 6, ref locDefault, inputGraphics, alElements, inputTagNameOrValue, inputTagDecOrHex, myType);
-            drawNote(myDrawingCell, 0, 8, ref locDefault, inputGraphics);
+            drawNote(myDrawingCell, 0, 8, ref locDefault, inputGraphics, true);
 
 
 
@@ -193,7 +193,7 @@ namespace Renrorio
                     drawVariable(pd.eOutput, "", Units.TimeUnits.none, inputDictConns, 30, 10, ref locDefault, inputGraphics, false, alElements, inputTagNameOrValue, inputTagDecOrHex, myType);
                     break;
             }
-            return getCellsHighFromPixelsHigh(myDrawingCell.y, locDefault, locDefault, myType);
+            return getCellsHighFromPixelsHigh(myDrawingCell.y, locDefault, locDefault, myType, false);
         }
 
 
@@ -232,9 +232,9 @@ namespace Renrorio
                 drawTitleAndVariable(myDrawingCell, "Input Max", pd.eKeyInputMax, "", Units.TimeUnits.none, inputDictConns, 0, 4, ref locSetPointInputMax, inputGraphics, alElements, inputTagNameOrValue, inputTagDecOrHex, myType);
                 drawTitleAndVariable(myDrawingCell, "Input Min", pd.eKeyInputMin, "", Units.TimeUnits.none, inputDictConns, 0, 4, ref locSetPointInputMax, inputGraphics, alElements, inputTagNameOrValue, inputTagDecOrHex, myType);
                 if (!Element.getIsBlank(pd.eKeyOutputMax) && Element.getIsBlank(pd.eKeyInputMin))
-                    drawVariableBoolian(pd.bFreezeBias, myDrawingCell, "Freeze Bias", 0, 17, ref locDefault, inputGraphics);
+                    drawVariableBoolian(pd.bFreezeBias, myDrawingCell, "Freeze Bias", 0, 17, ref locDefault, inputGraphics, false);
 
-                drawNote(myDrawingCell, 0, 4, ref locNoteSampleRate, inputGraphics);
+                drawNote(myDrawingCell, 0, 4, ref locNoteSampleRate, inputGraphics, true);
                 drawTitleAndVariable(myDrawingCell, "Sample Rate", pd.iSampleRate.ToString(), "", "", Units.TimeUnits.ms, inputDictConns, 0, 4, ref locNoteSampleRate, inputGraphics, alElements, inputTagNameOrValue, inputTagDecOrHex, false, myType, false);
 
 
@@ -304,7 +304,7 @@ namespace Renrorio
             CalcData cd = (CalcData)myDrawingCell.myCell.specific;
             drawTitleAndVariable(myDrawingCell, "Store In", cd.eStoreIn, "", Units.TimeUnits.none, inputDictConns, 0, 0, ref locDefault, inputGraphics, alElements, inputTagNameOrValue, inputTagDecOrHex, myType);
             drawEquation(myDrawingCell, cd.alElementMath, 0, 6, ref locDefault, inputGraphics, inputTagNameOrValue, alElements, inputDictConns);
-            drawNote(myDrawingCell, 0, 15, ref locNote, inputGraphics);
+            drawNote(myDrawingCell, 0, 15, ref locNote, inputGraphics, true);
             return getCellsHighFromPixelsHigh(myDrawingCell.y, locDefault, locNote, myType, false);
         }
 
@@ -353,8 +353,8 @@ namespace Renrorio
                     drawVariable(td.eOutput, "", Units.TimeUnits.none, inputDictConns, -39, 16, ref locDefault, inputGraphics, false, alElements, inputTagNameOrValue, inputTagDecOrHex, myType);
                     break;
             }
-            drawNote(myDrawingCell, 0, 15, ref locDefault, inputGraphics);
-            return getCellsHighFromPixelsHigh(myDrawingCell.y, locDefault, locDefault, myType);
+            drawNote(myDrawingCell, 0, 15, ref locDefault, inputGraphics, true);
+            return getCellsHighFromPixelsHigh(myDrawingCell.y, locDefault, locDefault, myType, false);
         }
 
 
@@ -404,9 +404,9 @@ namespace Renrorio
             ValidTypes.myErrors typeError = ValidTypes.myErrors.notPopulated;
             dataSources type = dataSources.immediate;
             if (connection.getIsValidTagOrNewTag(checkIsValid, sr.eOutput.sAddress, inputDictConns, ref typeError, ref type, ref sr.eOutput._dtAddress))
-                drawVariableBoolian(sr.bExcludeSignBit, myDrawingCell, "Exclude Sign Bit", 0, 19, ref locStatus, inputGraphics);
+                drawVariableBoolian(sr.bExcludeSignBit, myDrawingCell, "Exclude Sign Bit", 0, 19, ref locStatus, inputGraphics, false);
 
-            drawNote(myDrawingCell, 0, 16, ref locStatus, inputGraphics);
+            drawNote(myDrawingCell, 0, 16, ref locStatus, inputGraphics, true);
 
             if (myDrawingCell.myCell.bOneShot)
                 inputGraphics.DrawImage(Renrorio.Properties.Resources.bulletDark, myDrawingCell.x + 322, myDrawingCell.y + 10, 25, 25);

@@ -164,7 +164,7 @@ namespace Renrorio
 
                                         if (dictswtk.dict.ContainsKey(lookingForCell.sAddress))
                                         {
-                                            PC_dataTypeAddress td = dictswtk.dict[lookingForCell.sAddress];
+                                            connection td = dictswtk.dict[lookingForCell.sAddress];
                                             pointerData oPointerData = new pointerData();
                                             oPointerData.mytype = inputCellType;
                                             oPointerData.iPtrIndex = (UInt16)(iPreviousAmount+1);

@@ -358,7 +358,7 @@ namespace Renrorio
             }
             else
             {
-                this.setErrorMessages(errorProvider1, cb, bTextHasEnteredComboBox, myTPData, bOptional, bComboBoxOnly, false);
+                setErrorMessages(errorProvider1, cb, bTextHasEnteredComboBox, myTPData, bOptional, bComboBoxOnly, false);
                 retVal = true;
             }
             adjustErrorStatus();

@@ -1,0 +1,6 @@
+namespace Renrorio
+{
+    public class COM_Form : System.Windows.Forms.Form
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Renrorio
+{
+    public class ComboBoxEx : System.Windows.Forms.ComboBox
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Renrorio
+{
+    public class CreateNewProjectForm : System.Windows.Forms.Form
+    {
+    }
+}

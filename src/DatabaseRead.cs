@@ -1,0 +1,6 @@
+namespace Renrorio
+{
+    public class DatabaseRead : System.Windows.Forms.Form
+    {
+    }
+}

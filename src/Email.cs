@@ -1,0 +1,6 @@
+namespace Renrorio
+{
+    public class Email : System.Windows.Forms.Form
+    {
+    }
+}

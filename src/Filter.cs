@@ -1,0 +1,6 @@
+namespace Renrorio
+{
+    public class Filter : System.Windows.Forms.Form
+    {
+    }
+}

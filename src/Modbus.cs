@@ -1,0 +1,6 @@
+namespace Renrorio
+{
+    public class Modbus : System.Windows.Forms.Form
+    {
+    }
+}

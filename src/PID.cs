@@ -1,0 +1,6 @@
+namespace Renrorio
+{
+    public class PID : System.Windows.Forms.Form
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Renrorio.Properties
+{
+    internal static class Resources
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Renrorio
+{
+    public class Rename : System.Windows.Forms.Form
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace RichTextBoxLinks
+{
+    public class RichTextBoxEx : System.Windows.Forms.RichTextBox
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Renrorio
+{
+    public class SubroutineSelectTool : System.Windows.Forms.UserControl
+    {
+    }
+}

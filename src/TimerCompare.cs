@@ -1,0 +1,6 @@
+namespace Renrorio
+{
+    public class TimerCompare : System.Windows.Forms.Form
+    {
+    }
+}

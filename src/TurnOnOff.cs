@@ -1,0 +1,6 @@
+namespace Renrorio
+{
+    public class TurnOnOff : System.Windows.Forms.Form
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Renrorio
+{
+    public class dustinButton : System.Windows.Forms.UserControl
+    {
+    }
+}

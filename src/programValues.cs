@@ -1,0 +1,6 @@
+namespace Renrorio
+{
+    public class programValues
+    {
+    }
+}

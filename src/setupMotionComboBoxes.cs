@@ -1,0 +1,6 @@
+namespace Renrorio
+{
+    public class setupMotionComboBoxes : System.Windows.Forms.UserControl
+    {
+    }
+}

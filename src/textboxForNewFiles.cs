@@ -1,0 +1,6 @@
+namespace Renrorio
+{
+    public class textboxForNewFiles : System.Windows.Forms.TextBox
+    {
+    }
+}
