@@ -917,6 +917,7 @@ namespace Renrorio
 
         if (string.Compare(sAddress, this.sParentKey) == 0)
         {
+          ucAddress1.dataGridView1.CurrentCell = dgvc;
           ucAddress1.dataGridView1.Rows[i].Selected = true;
           ucAddress1.dataGridView1.FirstDisplayedScrollingRowIndex = i;
           break;

@@ -1163,6 +1163,11 @@ namespace Renrorio
 
 		private void myUCAddress_dictUpdated()
 		{
+			if (this.connBeingEdited != null)
+			{
+				this.dictConnsLocal.dict[this.cellBeingEdited.EditedFormattedValue.ToString()] = this.connBeingEdited;
+				this.connBeingEdited = null;
+			}
 		}
 
 		private void addConnWithChangedNameToDictUnitsPlaced()

@@ -2036,6 +2036,21 @@ namespace Renrorio
                         {
                             myPIDDataTemp.iSampleRate = Convert.ToInt32(textReader.Value);
                         }
+                        else if (textReader.Name == "myPIDType")
+                        {
+                            if (String.Compare(textReader.Value, "startContinue") == 0)
+                            {
+                                myPIDDataTemp.myPIDType = PIDData.PIDType.startContinue;
+                            }
+                            else if (String.Compare(textReader.Value, "Reset") == 0)
+                            {
+                                myPIDDataTemp.myPIDType = PIDData.PIDType.Reset;
+                            }
+                            else if (String.Compare(textReader.Value, "Pause") == 0)
+                            {
+                                myPIDDataTemp.myPIDType = PIDData.PIDType.Pause;
+                            }
+                        }
                     }
 
                     while (xmlTree.Read())
@@ -2078,20 +2093,6 @@ namespace Renrorio
                                 break;
                             case "eKeySetPoint":
                                 myPIDDataTemp.eKeySetPoint = getElementFromReader(xmlTree);
-                                break;
-                            case "myPIDType":
-                                if (String.Compare(textReader.Value, "startContinue") == 0)
-                                {
-                                    myPIDDataTemp.myPIDType = PIDData.PIDType.startContinue;
-                                }
-                                else if (String.Compare(textReader.Value, "Reset") == 0)
-                                {
-                                    myPIDDataTemp.myPIDType = PIDData.PIDType.Reset;
-                                }
-                                else if (String.Compare(textReader.Value, "Pause") == 0)
-                                {
-                                    myPIDDataTemp.myPIDType = PIDData.PIDType.Pause;
-                                }
                                 break;
                         }
                     }

@@ -280,7 +280,7 @@ namespace Renrorio
                                 }
                             }
                         }
-                        y += embed.getHeight();
+                        y += embed.getHeight() - ((embed.alLeafsWithSameESub.Count > 1) ? 0x10 : 0);
                     }
                 }
             }
@@ -343,7 +343,7 @@ namespace Renrorio
                         this.iLeafIndex = leaf.iIndex;
                         break;
                     }
-                    y += embed.getHeight();
+                    y += embed.getHeight() - ((embed.alLeafsWithSameESub.Count > 1) ? 0x10 : 0);
                 }
                 if (e.Button == MouseButtons.Left)
                 {
