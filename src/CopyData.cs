@@ -90,7 +90,7 @@ namespace Renrorio
             return new ValidTypes()
             {
                 allowUI16 = true,
-                allowedDataCategories = ValidTypes.dataCategories.all
+                allowedDataCategories = ValidTypes.dataCategories.writeable
             };
         }
 

@@ -262,7 +262,7 @@ namespace Renrorio
             for (int i = 0; i < alLeafs.Count; i++)
             {
                 Leaf aLeaf = (Leaf)alLeafs[i];
-                this.setupHardwareIO.setTreePosition((panelModule.Width / 2) - (length / 2) - 1, 8 + iExtraHeight, alLeafs);
+                setupHardwareIO.setTreePosition((panelModule.Width / 2) - (length / 2) - 1, 8 + iExtraHeight, alLeafs);
                 float fScaleFactor = (0.0f + length) / aLeaf.Length;
                 int nX = aLeaf.locationButton.ptLocation.X + (int)(fScaleFactor * aLeaf.RootOffsetX);
                 int nY = aLeaf.locationButton.ptLocation.Y + (int)(fScaleFactor * aLeaf.RootOffsetY);
@@ -444,6 +444,24 @@ namespace Renrorio
             programButtonPressed();
         }
 
+        private void programButtonPressed()
+        {
+            //scan the hardware first: when the scan ends, processReadModuleDefinition compiles and sends if it matches
+            bProgramToPLC = true;
+            bPreProgramHardwareCheck = true;
+            setupHardwareIO1_eventAutoSetup();
+        }
+
+        public void setupHardwareIO1_eventAutoSetup()
+        {
+            //read the definition of the module at the controller; processReadModuleDefinition walks on through the tree
+            alLeafsNewScan = setupHardwareIO.createBlankTree();
+            iTreeButtonsNewScanItem = 0;
+            ArrayList alScan = new ArrayList();
+            message(UDPMessageTypes.readModuleDefinition, alScan, 0, 0, getRoutingUInt16(0), 0);
+            addMessageToStack(MessageCurrentType.status, alScan, false, false);
+        }
+
         protected override void WndProc(ref Message m)
         {
             base.WndProc(ref m);
@@ -472,7 +490,7 @@ namespace Renrorio
         {
             try
             {
-                if (readVal.Count<byte>() > 1 && readVal[0] == 0x56)
+                if (readVal.Count<byte>() > 1 && readVal[0] == byFrameStart)
                 {
                     for (int i = 0; i < readVal.Length; i++)
                     {

@@ -76,7 +76,7 @@ namespace Renrorio
 
             MessageSetIPAddress(ar, setIP);
 
-            addMessageToStack(MessageCurrentType.program, ar);
+            addMessageToStack(MessageCurrentType.program, ar, false, false);
 
             progressBar.Visible = true;
             progressBar.Value = 0;
@@ -90,7 +90,7 @@ namespace Renrorio
 
             message(UDPMessageTypes.ReadIPAddress, ar, 0);
 
-            addMessageToStack(MessageCurrentType.program, ar);
+            addMessageToStack(MessageCurrentType.program, ar, false, false);
 
 
         }
@@ -268,7 +268,7 @@ namespace Renrorio
             {
 
                 message(UDPMessageTypes.start, ar, 0);
-                addMessageToStack(MessageCurrentType.start_stop_reset, ar);
+                addMessageToStack(MessageCurrentType.start_stop_reset, ar, false, false);
             }
 
             for (int x = 0; x < bnRuntimePlay.DropDownItems.Count; x++)
@@ -292,7 +292,7 @@ namespace Renrorio
                     }
                 }
             }
-            addMessageToStack(MessageCurrentType.start_stop_reset, ar);
+            addMessageToStack(MessageCurrentType.start_stop_reset, ar, false, false);
         }
 
         private void buttonWire_VisibleChanged(object sender, EventArgs e)
@@ -341,7 +341,7 @@ namespace Renrorio
                 }
             }
 
-            addMessageToStack(MessageCurrentType.start_stop_reset, ar);
+            addMessageToStack(MessageCurrentType.start_stop_reset, ar, false, false);
         }
 
 
@@ -376,7 +376,7 @@ namespace Renrorio
                 }
             }
 
-            addMessageToStack(MessageCurrentType.start_stop_reset, ar);
+            addMessageToStack(MessageCurrentType.start_stop_reset, ar, false, false);
         }
         private void bnLeaf_Paint(object sender, PaintEventArgs e)
         {
@@ -441,13 +441,13 @@ namespace Renrorio
 
                 if (alElementsWatchList.Count > 0)
                 {
-                    sendElements(alElementsWatchList, ar, ladderWithFocus);
+                    sendElements(alElementsWatchList, ar, ladderWithFocus, 255);
                 }
 
 
                 if (ar.Count > 0)
                 {
-                    addMessageToStack(MessageCurrentType.status, ar);
+                    addMessageToStack(MessageCurrentType.status, ar, false, false);
                 }
             }
         }
@@ -600,7 +600,7 @@ namespace Renrorio
 
 
             timerMessage.Enabled = true;
-            addMessageToStack(MessageCurrentType.status, ar);
+            addMessageToStack(MessageCurrentType.status, ar, false, false);
             sendOneDataMessage();
         }
 
@@ -611,7 +611,7 @@ namespace Renrorio
             message(UDPMessageTypes.getRTC, ar, 0, 0, getRoutingUInt16(0), 0);
 
             timerMessage.Enabled = true;
-            addMessageToStack(MessageCurrentType.status, ar);
+            addMessageToStack(MessageCurrentType.status, ar, false, false);
             sendOneDataMessage();
         }
 
@@ -735,6 +735,7 @@ namespace Renrorio
             else
             {
                 myCOMForm = new COM_Form(this);
+                myCOMForm.eventUpdateComs += new delegateRefreshComs(myCOMForm_eventUpdateComs);
 
                 myCOMForm.Show(this);
             }

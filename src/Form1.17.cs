@@ -83,6 +83,19 @@ namespace Renrorio
             writeMasterProgramData, startApplicationProgram, ReadIPAddress, readModuleGeneralDef, readPortDef, readModuleDefinition, getRTC, setRTC
         }
 
+        //frame: [0] byFrameStart, [1..2] routing (getRoutingUInt16), [3] frame index to respond to, [4] frame length,
+        //[iFrameTypeIndex] MessageType, then the message; a reply echoes the type and has its status (6 = ok) at [6]
+        public const byte byFrameStart = 0x56;
+        public const int iFrameTypeIndex = 5;
+
+        public enum MessageType : byte
+        {
+            writeRung = 0x01, writeSubroutine = 0x02, readOneTag = 0x04, readGenerateCodeStatus = 0x05,
+            readTagname = 0x0A, readSubDef = 0x0B, readData = 0x10, readModuleDefinition = 0x14, readErrorLog = 0x40,
+            getRTC = 0x92, readLog = 0x95, readModuleGeneralDef = 0xE0, readPortDef = 0xE1,
+            PACControl = 0xF1, readStatus = 0xF3, readCallStack = 0xF5, scanIODefInfoMessage = 0xF7
+        }
+
         #endregion
     }
 }

@@ -81,7 +81,7 @@ namespace Renrorio
             {
                 Element.addElementToListIfNotADuplicate(ref alInput, myMOD.eDirection, inputDictConns);
             }
-            if (myMOD.bRisingEdgeTrigger)
+            if (myMOD.bStoreLocationOfTransition)
             {
                 Element.addElementToListIfNotADuplicate(ref alInput, myMOD.eTransitionDigitalInput, inputDictConns);
                 Element.addElementToListIfNotADuplicate(ref alInput, myMOD.eTransitionLocation, inputDictConns);

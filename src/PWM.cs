@@ -209,7 +209,6 @@ namespace Renrorio
             this.flowMain.Location = new Point(22, 22);
             this.flowMain.Name = "flowMain";
             this.flowMain.Size = new Size(230, 220);
-            this.flowMain.TabIndex = 0;
             // 
             // flowType
             // 
@@ -226,30 +225,30 @@ namespace Renrorio
             this.rbSetPeriod.AutoSize = true;
             this.rbSetPeriod.ForeColor = Color.White;
             this.rbSetPeriod.Name = "rbSetPeriod";
-            this.rbSetPeriod.TabIndex = 0;
             this.rbSetPeriod.Text = "Set Period";
             this.rbSetPeriod.UseVisualStyleBackColor = true;
             this.rbSetPeriod.CheckedChanged += new EventHandler(this.rb_CheckedChanged);
+            this.rbSetPeriod.TabIndex = 0;
             // 
             // rbStart
             // 
             this.rbStart.AutoSize = true;
             this.rbStart.ForeColor = Color.White;
             this.rbStart.Name = "rbStart";
-            this.rbStart.TabIndex = 1;
             this.rbStart.Text = "Start";
             this.rbStart.UseVisualStyleBackColor = true;
             this.rbStart.CheckedChanged += new EventHandler(this.rb_CheckedChanged);
+            this.rbStart.TabIndex = 1;
             // 
             // rbStop
             // 
             this.rbStop.AutoSize = true;
             this.rbStop.ForeColor = Color.White;
             this.rbStop.Name = "rbStop";
-            this.rbStop.TabIndex = 2;
             this.rbStop.Text = "Stop";
             this.rbStop.UseVisualStyleBackColor = true;
             this.rbStop.CheckedChanged += new EventHandler(this.rb_CheckedChanged);
+            this.rbStop.TabIndex = 2;
             // 
             // flowPeriod
             // 
@@ -268,6 +267,7 @@ namespace Renrorio
             this.labelPeriod.Margin = new Padding(0, 5, 0, 0);
             this.labelPeriod.Name = "labelPeriod";
             this.labelPeriod.Text = "Period (microseconds):";
+            this.labelPeriod.TabIndex = 0;
             // 
             // tpPeriod
             // 
@@ -276,7 +276,7 @@ namespace Renrorio
             this.tpPeriod.Margin = new Padding(3, 0, 0, 0);
             this.tpPeriod.Name = "tpPeriod";
             this.tpPeriod.Size = new Size(205, 22);
-            this.tpPeriod.TabIndex = 0;
+            this.tpPeriod.TabIndex = 1;
             // 
             // flowOutput
             // 
@@ -295,6 +295,7 @@ namespace Renrorio
             this.labelOutput.Margin = new Padding(0, 5, 0, 0);
             this.labelOutput.Name = "labelOutput";
             this.labelOutput.Text = "Output Pin:";
+            this.labelOutput.TabIndex = 0;
             // 
             // tpOutput
             // 
@@ -303,7 +304,7 @@ namespace Renrorio
             this.tpOutput.Margin = new Padding(3, 0, 0, 0);
             this.tpOutput.Name = "tpOutput";
             this.tpOutput.Size = new Size(205, 22);
-            this.tpOutput.TabIndex = 0;
+            this.tpOutput.TabIndex = 1;
             // 
             // flowStart
             // 
@@ -324,6 +325,7 @@ namespace Renrorio
             this.labelOnTime.Margin = new Padding(0, 5, 0, 0);
             this.labelOnTime.Name = "labelOnTime";
             this.labelOnTime.Text = "On Time (microseconds):";
+            this.labelOnTime.TabIndex = 0;
             // 
             // tpOnTime
             // 
@@ -332,18 +334,17 @@ namespace Renrorio
             this.tpOnTime.Margin = new Padding(3, 0, 0, 0);
             this.tpOnTime.Name = "tpOnTime";
             this.tpOnTime.Size = new Size(205, 22);
-            this.tpOnTime.TabIndex = 0;
+            this.tpOnTime.TabIndex = 1;
             // 
             // cbContinuous
             // 
             this.cbContinuous.AutoSize = true;
             this.cbContinuous.ForeColor = Color.White;
-            this.cbContinuous.Margin = new Padding(3, 8, 3, 3);
             this.cbContinuous.Name = "cbContinuous";
-            this.cbContinuous.TabIndex = 1;
             this.cbContinuous.Text = "Continuous";
             this.cbContinuous.UseVisualStyleBackColor = true;
             this.cbContinuous.CheckedChanged += new EventHandler(this.rb_CheckedChanged);
+            this.cbContinuous.TabIndex = 2;
             // 
             // flowPulses
             // 
@@ -353,7 +354,7 @@ namespace Renrorio
             this.flowPulses.FlowDirection = FlowDirection.TopDown;
             this.flowPulses.Margin = new Padding(0);
             this.flowPulses.Name = "flowPulses";
-            this.flowPulses.TabIndex = 2;
+            this.flowPulses.TabIndex = 3;
             // 
             // labelPulses
             // 
@@ -362,6 +363,7 @@ namespace Renrorio
             this.labelPulses.Margin = new Padding(0, 5, 0, 0);
             this.labelPulses.Name = "labelPulses";
             this.labelPulses.Text = "Number of Pulses:";
+            this.labelPulses.TabIndex = 0;
             // 
             // tpNumOfPulses
             // 
@@ -370,7 +372,7 @@ namespace Renrorio
             this.tpNumOfPulses.Margin = new Padding(3, 0, 0, 0);
             this.tpNumOfPulses.Name = "tpNumOfPulses";
             this.tpNumOfPulses.Size = new Size(205, 22);
-            this.tpNumOfPulses.TabIndex = 0;
+            this.tpNumOfPulses.TabIndex = 1;
             // 
             // okCancelHelp1
             // 

@@ -19,6 +19,8 @@ namespace Renrorio
     {
         #region send message and callbacks
 
+        private int iCommandTimeOut = 500;
+
         public void sendOneDataMessage()
         {
             sLastThing = "tried to sendMessage";
@@ -272,6 +274,167 @@ namespace Renrorio
             }
         }
 
+        public static ushort getRoutingUInt16(int iModuleNumber)
+        {
+            //one nibble per branch from the controller down (0 left, 1 right), unused nibbles 0xF: 0 -> 0xFFFF, 1 -> 0x0FFF, 5 -> 0x10FF
+            ushort uiRouting = 0;
+            int iDepth = 0;
+            for (int i = iModuleNumber; i > 0; i = (i - 1) / 2)
+            {
+                uiRouting |= (ushort)((i % 2 == 0 ? 1 : 0) << (4 * iDepth));
+                iDepth++;
+            }
+            for (int i = iDepth; i < 4; i++)
+            {
+                uiRouting = (ushort)((uiRouting << 4) | 0xF);
+            }
+            return uiRouting;
+        }
+
+        public void addRoutingBytes(int iModuleNumber, ArrayList alToSend)
+        {
+            byte byMSB = 0;
+            byte byLSB = 0;
+            seperateUI16IntoTwoBytes(getRoutingUInt16(iModuleNumber), ref byMSB, ref byLSB);
+            alToSend.Add(byFrameStart);
+            alToSend.Add(byMSB);
+            alToSend.Add(byLSB);
+        }
+
+        public void setupSendHeader(ArrayList alToSend, bool usb = false, int mySubnumber = -1, int iModuleNumberForRouting = 0, ushort uiNumUi16Sent = 0)
+        {
+            byte byMSB = 0;
+            byte byLSB = 0;
+            addRoutingBytes(iModuleNumberForRouting, alToSend);
+            alToSend.Add((byte)0); //frame index to respond to, set by sendOneDataMessage
+            alToSend.Add((byte)0); //frame length, set by sendOneDataMessage
+            if (usb)
+            {
+                //a rung: type, rung number, words in this frame (set by the caller), words of the rung already sent
+                alToSend.Add((byte)MessageType.writeRung);
+                seperateUI16IntoTwoBytes((ushort)mySubnumber, ref byMSB, ref byLSB);
+                alToSend.Add(byMSB);
+                alToSend.Add(byLSB);
+                alToSend.Add((byte)0);
+                seperateUI16IntoTwoBytes(uiNumUi16Sent, ref byMSB, ref byLSB);
+                alToSend.Add(byMSB);
+                alToSend.Add(byLSB);
+            }
+        }
+
+        public void breakPointMessageSetup(ArrayList alPathsToSendOut, Leaf inputLeaf)
+        {
+            messageBreakpoint(BreakpointMessageType.set, inputLeaf.alBreakpoints, alPathsToSendOut, inputLeaf.iIndex);
+        }
+
+        public void processReceivedData(byte[] inputArray)
+        {
+            //a reply answers the message last sent: count it received, and finish its stack when all are answered
+            if (bWaitingForResponse)
+            {
+                bWaitingForResponse = false;
+                iSentSinceRec = 0;
+                ArrayList alSent = null;
+                ArrayList alRec = null;
+                switch (myMessages.myCurrentType)
+                {
+                    case MessageCurrentType.program:
+                        alSent = myMessages.alProgram;
+                        alRec = myMessages.alProgramRec;
+                        break;
+                    case MessageCurrentType.breakpoint:
+                        alSent = myMessages.alBreakpont;
+                        alRec = myMessages.alBreakpontRec;
+                        break;
+                    case MessageCurrentType.run_debug:
+                        alSent = myMessages.alRunDebug;
+                        alRec = myMessages.alRunDebugRec;
+                        break;
+                    case MessageCurrentType.start_stop_reset:
+                        alSent = myMessages.alStartStopReset;
+                        alRec = myMessages.alStartStopResetRec;
+                        break;
+                    case MessageCurrentType.status:
+                        alSent = myMessages.alStatus;
+                        alRec = myMessages.alStatusRec;
+                        break;
+                }
+                if (alSent != null)
+                {
+                    if (alRec.Count < alSent.Count)
+                    {
+                        alRec.Add(alSent[alRec.Count]);
+                    }
+                    if (alRec.Count >= alSent.Count)
+                    {
+                        alSent.Clear();
+                        alRec.Clear();
+                        myMessages.myCurrentType = MessageCurrentType.none;
+                    }
+                }
+            }
+
+            switch (inputArray[iFrameTypeIndex])
+            {
+                case (byte)MessageType.readStatus:
+                    processReceivedReadStatus(inputArray);
+                    break;
+                case (byte)MessageType.readCallStack:
+                    processReceivedReadCallStack(inputArray);
+                    break;
+                case (byte)MessageType.readData:
+                    processReceivedReadData(inputArray);
+                    break;
+                case (byte)MessageType.readErrorLog:
+                    processReadErrorLog(inputArray);
+                    break;
+                case (byte)MessageType.readModuleDefinition:
+                    processReadModuleDefinition(inputArray);
+                    break;
+                case (byte)MessageType.getRTC:
+                    processReadRTC(inputArray);
+                    break;
+                case (byte)MessageType.readModuleGeneralDef:
+                    processReadModuleGeneralDef(inputArray);
+                    break;
+                case (byte)MessageType.readPortDef:
+                    processReadModulePortDef(inputArray);
+                    break;
+                case (byte)MessageType.readSubDef:
+                    processReceivedReadSubTagDef(inputArray);
+                    break;
+                case (byte)MessageType.readTagname:
+                    processReceivedReadTagname(inputArray);
+                    break;
+                case (byte)MessageType.PACControl:
+                    processReceivedPACControl(inputArray);
+                    break;
+                case (byte)MessageType.scanIODefInfoMessage:
+                    iLeafWaitingForF7--;
+                    break;
+            }
+
+            sendOneDataMessage();
+        }
+
+        private void usbOutputSendDataToDataView(byte[] byteDataOut)
+        {
+            if ((cbShowErrors.Checked || cbSingleStep.Checked) && myDataView != null)
+            {
+                myDataView.TXData(byteDataOut);
+            }
+        }
+
+        private void myUDPTools_dataReceivedEvent(byte[] byteDataIn)
+        {
+            this.BeginInvoke(new SetTextDeleg(si_DataReceivedEventArgs), new object[] { byteDataIn });
+        }
+
+        private void myUDPTools_dataSentEvent(byte[] byteDataOut)
+        {
+            this.BeginInvoke(new SetTextDeleg(usbOutputSendDataToDataView), new object[] { byteDataOut });
+        }
+
         public void SendReadSubTagDefMessage(int iModuleNumberForRouting)
         {
             ArrayList myArrayList = new ArrayList();
@@ -289,7 +452,7 @@ namespace Renrorio
 
             ArrayList myParent = new ArrayList();
             myParent.Add(myArrayList);
-            addMessageToStack(MessageCurrentType.readTagnames, myParent, bSendImmediatly: true);
+            addMessageToStack(MessageCurrentType.readTagnames, myParent, false, true);
         }
         public void SendReadTagnameMessage()
         {
@@ -308,7 +471,7 @@ namespace Renrorio
 
             ArrayList myParent = new ArrayList();
             myParent.Add(myArrayList);
-            addMessageToStack(MessageCurrentType.readTagnames, myParent, bSendImmediatly: true);
+            addMessageToStack(MessageCurrentType.readTagnames, myParent, false, true);
         }
 
         public void processReceivedReadSubTagDef(byte[] inputArray)
@@ -397,7 +560,7 @@ namespace Renrorio
                                 break;
                         }
 
-                        setCallStackItemDetails((Leaf)alLeafs[iLeafIndex], iRuntimeError.myCallStackItem, bSubs: true);
+                        setCallStackItemDetails((Leaf)alLeafs[iLeafIndex], iRuntimeError.myCallStackItem, bForRuntimeErrorsWarnings: true);
                         (alLeafs[iLeafIndex] as Leaf).alRuntimeErrors.Add(iRuntimeError);
                         updateRuntimeErrors();
                     }
@@ -479,7 +642,7 @@ namespace Renrorio
             System.Drawing.Image iImage = new System.Drawing.Bitmap(22, 22);
             System.Drawing.Graphics iGraphics = System.Drawing.Graphics.FromImage(iImage);
             iGraphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
-            inputLeaf.draw(iGraphics, false, false, false, false, false, false, 1, 17, .8f, 1, 3, true, bDemoBit: -2, debugging: false, iBreakpointNode: -1);
+            inputLeaf.draw(iGraphics, false, false, false, false, false, false, 1, 17, .8f, 1, 3, true, iTextShiftY: -2, bLabelDisabled: false, iRowsHigh: -1);
             iGraphics.Save();
             iGraphics.Dispose();
             return iImage;
@@ -592,13 +755,13 @@ namespace Renrorio
                     else
                     {
                         iSetupButton = setupHardwareIOButton.ReadModuleDefinition(iModelModel, iUid, iSuid, iFuid,
-                            sName, iPorts, alModel, iTreeButtonsNewScanItem == 0, ((Leaf)alLeafs[iTreeButtonsNewScanItem]).ioButton, iPosition: iPosition);
+                            sName, iPorts, alModel, iTreeButtonsNewScanItem == 0, ((Leaf)alLeafs[iTreeButtonsNewScanItem]).ioButton, detail: iPosition);
                     }
                     if (iSetupButton.org_Code != 0xfffff)
                     {
                         ArrayList myArrayList = new ArrayList();
                         message(UDPMessageTypes.readModuleDefinition, myArrayList, destination, 0, 0xFFFF, iTreeButtonsNewScanItem);
-                        addMessageToStack(MessageCurrentType.status, myArrayList);
+                        addMessageToStack(MessageCurrentType.status, myArrayList, false, false);
 
                         return bLoadSuccessfull;
                     }
@@ -642,7 +805,7 @@ namespace Renrorio
                         message(UDPMessageTypes.readModuleDefinition, myArrayList, 0, 0,
                             getRoutingUInt16(jj), 0
                             );
-                        addMessageToStack(MessageCurrentType.status, myArrayList);
+                        addMessageToStack(MessageCurrentType.status, myArrayList, false, false);
                         break;
                     }
                 }
@@ -721,7 +884,7 @@ namespace Renrorio
                                     iLeafWaitingForF7++;
                                 }
                             }
-                            addMessageToStack(MessageCurrentType.status, myParent, bSendImmediatly: false);
+                            addMessageToStack(MessageCurrentType.status, myParent, false, false);
                         }
                     }
                     else if (bPreProgramHardwareCheck)
@@ -841,7 +1004,7 @@ namespace Renrorio
                 {
                     ArrayList myParent = new ArrayList();
                     message(UDPMessageTypes.readPortDef, myParent, myModlueGeneralDef.ModuleId, (byte)((int)myPortDef.PortNumber + 1), 0);
-                    addMessageToStack(MessageCurrentType.program, myParent);
+                    addMessageToStack(MessageCurrentType.program, myParent, false, false);
                 }
             }
             else
@@ -891,7 +1054,7 @@ namespace Renrorio
             {
                 ArrayList myParent = new ArrayList();
                 message(UDPMessageTypes.readPortDef, myParent, myModlueGeneralDef.ModuleId, 0, 0);
-                addMessageToStack(MessageCurrentType.program, myParent);
+                addMessageToStack(MessageCurrentType.program, myParent, false, false);
             }
         }
 
@@ -926,7 +1089,7 @@ namespace Renrorio
             ArrayList alParent = new ArrayList();
             message(UDPMessageTypes.readStatus, alParent, iModuleIndex);
 
-            addMessageToStack(MessageCurrentType.status, alParent, bSendImmediatly: true);
+            addMessageToStack(MessageCurrentType.status, alParent, false, true);
         }
         #endregion routing
 
