@@ -517,6 +517,130 @@ namespace Renrorio
 
             updateRecentFiles("");
         }
+
+        /// <summary>
+        /// Makes the window of a new, empty program and shows it: the project's own (bIsProject), a sub, or the
+        /// program of an extra unit (bIsEmbeddedSub). Its first, empty rung is the first step of its undo history.
+        /// The callers save it to sFullPath.
+        /// </summary>
+        private void createNewProject(string sFullPath, bool bIsProject, Form2.ProjectType inputType, bool bIsEmbeddedSub)
+        {
+            newProject(sFullPath, true, bIsProject, inputType, bIsEmbeddedSub);
+
+            ladderWithFocus.gridChangeOccured();
+            ladderWithFocus.historyAdd();
+        }
+
+        /// <summary>
+        /// Makes the window of the program in file sFullPath: an MDI child of this form, added to alLadders and
+        /// made ladderWithFocus, and ladderProject when it is the project's own file (bIsProjectFile). It is
+        /// shown at once when bShow; the callers that first read the file into it show it themselves.
+        /// </summary>
+        public void newProject(string sFullPath, bool bShow, bool bIsProjectFile, Form2.ProjectType inputType, bool bIsEmbeddedSub)
+        {
+            Form2 newF2 = new Form2(this, sFullPath, inputType, bIsProjectFile, bIsEmbeddedSub);
+            newF2.MdiParent = this;
+
+            newF2.cj += new projectClosingDelegate(ladderClosing);
+            newF2.ck += new projectClosedDelegate(ladderClosed);
+            newF2.cl += delegate { uncheckToolBoxItemsAll(newF2.myType); };
+            newF2.cm += delegate { newF2.placeWirePoint(); newF2.Refresh(); };
+            newF2.cn += delegate { sendBreakPoints(newF2); };
+            newF2.co += delegate
+            {
+                undoToolStripMenuItem1.Enabled = newF2.iCellHistory > 1;
+                redoToolStripMenuItem1.Enabled = newF2.iCellHistory < newF2.alHistory.Count;
+            };
+            newF2.cp += delegate(Form2 sender) { updateLadderSubData(sender, true); };
+            newF2.cq += new delegateChangedDeviceOrObject(updateDeviceOrObject);
+
+            alLadders.Add(newF2);
+            if (bIsProjectFile)
+            {
+                ladderProject = newF2;
+            }
+            ladderWithFocus = newF2;
+
+            if (bShow)
+            {
+                newF2.Show();
+                newF2.Focus();
+            }
+        }
+
+        /// <summary>
+        /// Sends the breakpoints of every unit that runs inputF2's program, after one was set or cleared in it.
+        /// </summary>
+        private void sendBreakPoints(Form2 inputF2)
+        {
+            ArrayList alPaths = new ArrayList();
+            for (int i = 0; i < inputF2.myRuntimeInfo.alAttachedLeafs.Count; i++)
+            {
+                breakPointMessageSetup(alPaths, (Leaf)alLeafs[(int)inputF2.myRuntimeInfo.alAttachedLeafs[i]]);
+            }
+            addMessageToStack(MessageCurrentType.breakpoint, alPaths, false, false);
+            inputF2.Refresh();
+        }
+
+        /// <summary>
+        /// A ladder window is closing; Form2_FormClosing has already cancelled it when a sub's window only hides.
+        /// A window closed to make way for a save over its file, and every window when this form closes, closes
+        /// for good. When the project's own window closes, the windows of its subs close with it.
+        /// </summary>
+        private void ladderClosing(Form2 sender, FormClosingEventArgs e)
+        {
+            if (sender.bCloseWithoutOpening || e.CloseReason == CloseReason.MdiFormClosing)
+            {
+                e.Cancel = false;
+            }
+
+            if (!e.Cancel && sender == ladderProject && e.CloseReason != CloseReason.MdiFormClosing)
+            {
+                Form2[] otherF2s = (Form2[])alLadders.ToArray(typeof(Form2));
+                for (int i = 0; i < otherF2s.Length; i++)
+                {
+                    if (otherF2s[i] != sender)
+                    {
+                        otherF2s[i].bForceClose = true;
+                        otherF2s[i].Close();
+                        alLadders.Remove(otherF2s[i]);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// A ladder window has closed: it leaves alLadders. When it was the project's, no project is open any
+        /// more, and a new one can be made or opened.
+        /// </summary>
+        private void ladderClosed(Form2 sender)
+        {
+            alLadders.Remove(sender);
+            if (ladderWithFocus == sender)
+            {
+                ladderWithFocus = ladderProject;
+            }
+
+            if (sender == ladderProject)
+            {
+                ladderProject = null;
+                ladderWithFocus = null;
+                dictESubs.Clear();
+
+                // enable the new & open, as when no project was made
+                newToolStripMenuItem.Enabled = true;
+                openToolStripMenuItem.Enabled = true;
+                itemRecentProjects.Enabled = true;
+                tsbOpenProject.Enabled = true;
+                tsbNewProject.Enabled = true;
+                timerBackup.Enabled = false;
+                this.saveToolStripMenuItem.Enabled = false;
+                this.pageSetupToolStripMenuItem.Enabled = false;
+                this.printPreviewToolStripMenuItem.Enabled = false;
+                this.printToolStripMenuItem1.Enabled = false;
+            }
+        }
+
         private void deselectAll()
         {
             for (int i = 0; i < alLadders.Count; i++)

@@ -302,6 +302,22 @@ namespace Renrorio
             }
         }
 
+        private void itemCut_Click(object sender, EventArgs e)
+        {
+            this.editCut();
+        }
+
+        private void itemCopy_Click(object sender, EventArgs e)
+        {
+            this.editCopy();
+        }
+
+        private void itemDelete_Click(object sender, EventArgs e)
+        {
+            this.deleteCell(this.alCells.IndexOf(this.cellSelected), false, true);
+            this.Refresh();
+        }
+
         public void editPaste()
         {
             if (this.cellClipboard == null || this.cellClipboard.CellType == cell.types.none || !this.bUnplacedCellValid)

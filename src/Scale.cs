@@ -68,6 +68,7 @@ namespace Renrorio
             getBubbleStringLengths();
 
             rampGrid2.panelGraph1.myBackColorBrush = new SolidBrush(Color.White);
+            rampGrid2.panelGraph1.Paint += new PaintEventHandler(panelGraphMain_Paint);
 
 			ActiveControl = tpInput;
 		}
@@ -551,6 +552,7 @@ namespace Renrorio
 
 		private void panelGraphMain_Paint(object sender, PaintEventArgs e)
 		{
+			if (!rampGrid2.bExampleOnly) return;
 			e.Graphics.DrawString("Example Only", fontSmall, Brushes.CornflowerBlue, 5, 48);
 			e.Graphics.DrawString("Real output seen when using fixed\nvalues for all Input and Output values.", fontSmall, Brushes.CornflowerBlue, 5, 78);
 		}

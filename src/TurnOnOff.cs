@@ -46,6 +46,7 @@ namespace Renrorio
             SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             fpLeft.BackColor = Color.Transparent;
             fpOnOff.BackColor = Color.Transparent;
+            tagPicker1.eventUpdateTag += new delegateUpdateTag(tagPicker1_eventUpdateTag);
             okCancelHelp1.clickCancel += new clickDelegateOK(okCancelHelp1_clickCancel);
             okCancelHelp1.clickHelp += new clickDelegateOK(okCancelHelp1_clickHelp);
             okCancelHelp1.clickOK += new clickDelegateOK(okCancelHelp1_clickOK);
@@ -65,6 +66,10 @@ namespace Renrorio
                 rbOff.Checked = true;
             else
                 rbOn.Checked = true;
+        }
+
+        void tagPicker1_eventUpdateTag(tagPicker inputTP, string sValue)
+        {
         }
 
         void okCancelHelp1_clickOK()
