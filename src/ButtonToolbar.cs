@@ -1,6 +1,9 @@
+using System.Windows.Forms;
+
 namespace Renrorio
 {
-    public class ButtonToolbar : System.Windows.Forms.UserControl
+    // named only as the sender of delegate myClickDelegate (delegates.cs); no toolbar button class exists under another name
+    public class ButtonToolbar : UserControl
     {
     }
 }

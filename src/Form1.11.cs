@@ -431,6 +431,155 @@ namespace Renrorio
             }
         }
 
+        //message ids of the subroutine definitions that follow the rungs of a download
+        private const byte bySubroutineDataPointersMessage = 0x07;
+        private const byte byDefineSubroutineTagsMessage = 0x08;
+
+        //a subroutine starts: the rungs that follow belong to subroutine iSubroutineNumber
+        public void MessageSubroutine(int iSubroutineNumber, ArrayList alPathsToSendOut, int iModuleNumberForRouting)
+        {
+            var alToSend = new ArrayList();
+            setupSendHeader(alToSend, false, -1, iModuleNumberForRouting, 0);
+            alToSend.Add((byte) MessageType.writeSubroutine);
+            byte msb = 0, lsb = 0;
+            seperateUI16IntoTwoBytes((ushort) iSubroutineNumber, ref msb, ref lsb);
+            alToSend.Add(msb);
+            alToSend.Add(lsb);
+            alPathsToSendOut.Add(alToSend);
+        }
+
+        //where the data of a subroutine lives: its first data set, the number of data sets (object
+        //instances) and its base among the data of the unit, then its object pointers (timers,
+        //counters, ...) that memoryBounds gave it
+        public void MessageSubroutineDataPointers(Form2 inputF2, SubWithTagKeys inputSWTK, ref int iDataPointerNumber,
+            ref int iSubroutineNumber, ArrayList alPathsToSendOut, int iModuleNumberForRouting, linkedSub inputLinkedSub)
+        {
+            var alToSend = new ArrayList();
+            setupSendHeader(alToSend, false, -1, iModuleNumberForRouting, 0);
+            alToSend.Add(bySubroutineDataPointersMessage);
+            byte msb = 0, lsb = 0;
+            seperateUI16IntoTwoBytes((ushort) iSubroutineNumber, ref msb, ref lsb);
+            alToSend.Add(msb);
+            alToSend.Add(lsb);
+            seperateUI16IntoTwoBytes((ushort) iDataPointerNumber, ref msb, ref lsb);
+            alToSend.Add(msb);
+            alToSend.Add(lsb);
+            seperateUI16IntoTwoBytes((ushort) inputSWTK.iObjectInstances, ref msb, ref lsb);
+            alToSend.Add(msb);
+            alToSend.Add(lsb);
+            seperateUI16IntoTwoBytes(inputSWTK.iSubDataBase, ref msb, ref lsb);
+            alToSend.Add(msb);
+            alToSend.Add(lsb);
+            alToSend.Add((byte) inputSWTK.alPointerData.Count);
+            for (var i = 0; i < inputSWTK.alPointerData.Count; i++)
+            {
+                var myPointerData = (pointerData) inputSWTK.alPointerData[i];
+                alToSend.Add((byte) myPointerData.mytype);
+                seperateUI16IntoTwoBytes(myPointerData.iPtrIndex, ref msb, ref lsb);
+                alToSend.Add(msb);
+                alToSend.Add(lsb);
+                seperateUI16IntoTwoBytes(myPointerData.iPtrsAllocated, ref msb, ref lsb);
+                alToSend.Add(msb);
+                alToSend.Add(lsb);
+            }
+            alPathsToSendOut.Add(alToSend);
+
+            iDataPointerNumber += inputSWTK.iObjectInstances;
+            iSubroutineNumber++;
+        }
+
+        //the name of a subroutine (20 characters, as readSubDef gives it back), its unit, its tags
+        //and the first of its call stack places, one per object instance
+        public void DefineSubroutineTags(Form2 inputF2, SubWithTagKeys inputSWTK, int iUnitNumber, ref int iIndexForCallStack,
+            ArrayList alPathsToSendOut, int iModuleNumberForRouting)
+        {
+            linkedSub myLinkedSub = null;
+            for (var i = 0; i < inputSWTK.alLinkedSubs.Count; i++)
+            {
+                if (((linkedSub) inputSWTK.alLinkedSubs[i]).myF2 == inputF2)
+                {
+                    myLinkedSub = (linkedSub) inputSWTK.alLinkedSubs[i];
+                }
+            }
+            myLinkedSub.iCallStackFirst = (ushort) iIndexForCallStack;
+            myLinkedSub.iCallStackCount = (ushort) inputSWTK.iObjectInstances;
+            iIndexForCallStack += inputSWTK.iObjectInstances;
+
+            var alToSend = new ArrayList();
+            setupSendHeader(alToSend, false, -1, iModuleNumberForRouting, 0);
+            alToSend.Add(byDefineSubroutineTagsMessage);
+            byte msb = 0, lsb = 0;
+            seperateUI16IntoTwoBytes(myLinkedSub.iSubNumber, ref msb, ref lsb);
+            alToSend.Add(msb);
+            alToSend.Add(lsb);
+            var nameChars = new FileInfo(inputF2.Text).Name.ToCharArray();
+            for (var k = 0; k < 20; k++)
+            {
+                if (k < nameChars.Length)
+                {
+                    alToSend.Add((byte) nameChars[k]);
+                }
+                else
+                {
+                    alToSend.Add((byte) 32);
+                }
+            }
+            alToSend.Add((byte) iUnitNumber);
+            seperateUI16IntoTwoBytes(myLinkedSub.iTagFirstIndex, ref msb, ref lsb);
+            alToSend.Add(msb);
+            alToSend.Add(lsb);
+            seperateUI16IntoTwoBytes(myLinkedSub.iTagCount, ref msb, ref lsb);
+            alToSend.Add(msb);
+            alToSend.Add(lsb);
+            seperateUI16IntoTwoBytes(myLinkedSub.iCallStackFirst, ref msb, ref lsb);
+            alToSend.Add(msb);
+            alToSend.Add(lsb);
+            seperateUI16IntoTwoBytes(myLinkedSub.iCallStackCount, ref msb, ref lsb);
+            alToSend.Add(msb);
+            alToSend.Add(lsb);
+            alPathsToSendOut.Add(alToSend);
+        }
+
+        //the temporary registers (VE_TempI32_n, VE_TempFloat_n, VE_TempUI16_n) that MathOperation
+        //gives the steps of a calculation; removeTemporaryAddresses takes them out after a download
+        public static void setTempDictConns(ref dictionaryConnections inputDictConns)
+        {
+            for (var i = 0; i < 6; i++)
+            {
+                addTempConn(inputDictConns, sMathTempI32Prefix + i.ToString(), dataTypes._i32);
+                addTempConn(inputDictConns, sMathTempFloatPrefix + i.ToString(), dataTypes._float);
+                addTempConn(inputDictConns, sMathTempUI16Prefix + i.ToString(), dataTypes._ui16);
+            }
+        }
+
+        //for a download each temporary register also needs its program details in the sub's keys
+        public static void setTempDictConns(ref dictionaryConnections inputDictConns,
+            Dictionary<string, connectionProgramDetails> dictProgramDetails, bool bAddProgramDetails)
+        {
+            setTempDictConns(ref inputDictConns);
+            if (bAddProgramDetails)
+            {
+                foreach (var sKey in inputDictConns.dict.Keys)
+                {
+                    if (!dictProgramDetails.ContainsKey(sKey))
+                    {
+                        dictProgramDetails.Add(sKey, new connectionProgramDetails());
+                    }
+                }
+            }
+        }
+
+        private static void addTempConn(dictionaryConnections inputDictConns, string sKey, dataTypes inputType)
+        {
+            if (!inputDictConns.dict.ContainsKey(sKey))
+            {
+                var myConn = new connection();
+                myConn.dataType = inputType;
+                myConn.dataSource = dataSources.temporary;
+                inputDictConns.dict.Add(sKey, myConn);
+            }
+        }
+
         public static void seperateI16IntoTwoBytes(short inputI16, ref byte byteUpper, ref byte byteLower)
         {
             var bytes = new byte[2];

@@ -26,6 +26,186 @@ namespace Renrorio
             dec,
             hex
         }
+        //what Solve.solve follows along a rung: the and-conditions of a rung, or the paths that end at its coil
+        public enum ladderConnectionTypes
+        {
+            typeAndCond,
+            typePostCond
+        }
+
+        //the units that the runtime buttons act on: the controller and each embedded unit with hardware
+        public void updateRuntimePlayStopDropDowns()
+        {
+            bnRuntimePlay.DropDownItems.Clear();
+            bnRuntimeStop.DropDownItems.Clear();
+            bnRuntimeRestart.DropDownItems.Clear();
+            bnLeaf.DropDownItems.Clear();
+            for (int i = 0; i < alLeafs.Count; i++)
+            {
+                Leaf myLeaf = (Leaf)alLeafs[i];
+                if (myLeaf.ioButton != null && (i == 0 || myLeaf.embedSub))
+                {
+                    bnRuntimePlay.DropDownItems.Add(newRuntimeItem(myLeaf, i, true));
+                    bnRuntimeStop.DropDownItems.Add(newRuntimeItem(myLeaf, i, true));
+                    bnRuntimeRestart.DropDownItems.Add(newRuntimeItem(myLeaf, i, true));
+                    bnLeaf.DropDownItems.Add(newRuntimeItem(myLeaf, i, false));
+                }
+            }
+            if (bnLeaf.DropDownItems.Count > 0)
+            {
+                changeBNLeafItem(int.Parse(bnLeaf.DropDownItems[0].Name));
+            }
+        }
+
+        private ToolStripMenuItem newRuntimeItem(Leaf inputLeaf, int iLeafIndex, bool bCheckOnClick)
+        {
+            ToolStripMenuItem myItem = new ToolStripMenuItem(inputLeaf.Destination);
+            myItem.Name = iLeafIndex.ToString();
+            myItem.Checked = bCheckOnClick;
+            myItem.CheckOnClick = bCheckOnClick;
+            return myItem;
+        }
+
+        //bnLeaf shows the unit being debugged: the checked item of its drop down
+        public void changeBNLeafItem(int iLeafIndex)
+        {
+            for (int i = 0; i < bnLeaf.DropDownItems.Count; i++)
+            {
+                ToolStripMenuItem myItem = (ToolStripMenuItem)bnLeaf.DropDownItems[i];
+                myItem.Checked = int.Parse(myItem.Name) == iLeafIndex;
+            }
+        }
+
+        private int getBNLeafItem()
+        {
+            for (int i = 0; i < bnLeaf.DropDownItems.Count; i++)
+            {
+                ToolStripMenuItem myItem = (ToolStripMenuItem)bnLeaf.DropDownItems[i];
+                if (myItem.Checked)
+                {
+                    return int.Parse(myItem.Name);
+                }
+            }
+            return -1;
+        }
+
+        private void bnLeaf_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
+        {
+            int iLeafIndex = int.Parse(e.ClickedItem.Name);
+            changeBNLeafItem(iLeafIndex);
+            bnLeaf.Invalidate();
+            if (ladderWithFocus != null)
+            {
+                SubWithTagKeys tagkeys = ladderWithFocus.myRuntimeInfo.getSelectedSWTK(ladderWithFocus);
+                updateDeviceOrObject(ladderWithFocus, iLeafIndex, tagkeys.iDebugRunningObject);
+                ladderWithFocus.Refresh();
+            }
+        }
+
+        //running: the stop button shows, stopped at a break: the play button shows
+        public void setRuntimeControlVisiableStatuses(runtimeModes inputMode)
+        {
+            if (InvokeRequired)
+            {
+                Invoke((MethodInvoker)delegate { setRuntimeControlVisiableStatuses(inputMode); });
+                return;
+            }
+            bnRuntimePlay.Visible = inputMode == runtimeModes.stopped;
+            bnRuntimeStop.Visible = inputMode == runtimeModes.running;
+            bnRuntimePlay.Enabled = bRuntimeAllowed;
+            bnRuntimeStop.Enabled = bRuntimeAllowed;
+            bnRuntimeRestart.Enabled = bRuntimeAllowed;
+            bnRuntimeDebug.Enabled = bRuntimeAllowed;
+        }
+
+        //asks each unit for debug mode, or back to run mode; its status reply sets bDebugMode
+        public void debugClicked()
+        {
+            ArrayList ar = new ArrayList();
+            for (int i = 0; i < bnRuntimePlay.DropDownItems.Count; i++)
+            {
+                int iIndex = int.Parse(bnRuntimePlay.DropDownItems[i].Name);
+                Leaf myLeaf = (Leaf)alLeafs[iIndex];
+                if (myLeaf.ioButton != null && dictESubs[myLeaf.ioButton.sESub].alSWTKs.Count > 0)
+                {
+                    message(bDebugMode ? UDPMessageTypes.runMode : UDPMessageTypes.debugMode, ar, iIndex);
+                    message(UDPMessageTypes.readStatus, ar, iIndex);
+                }
+            }
+            addMessageToStack(MessageCurrentType.run_debug, ar, false, false);
+        }
+
+        private void bnRuntimeDebug_Click(object sender, EventArgs e)
+        {
+            debugClicked();
+        }
+
+        private void stepMessage(UDPMessageTypes inputType)
+        {
+            int iLeafIndex = getBNLeafItem();
+            if (iLeafIndex > -1)
+            {
+                ArrayList ar = new ArrayList();
+                message(inputType, ar, iLeafIndex);
+                message(UDPMessageTypes.readStatus, ar, iLeafIndex);
+                addMessageToStack(MessageCurrentType.start_stop_reset, ar, false, false);
+            }
+        }
+
+        private void bnStepIn_Click(object sender, EventArgs e)
+        {
+            stepMessage(UDPMessageTypes.stepIn);
+        }
+
+        private void bnStepOver_Click(object sender, EventArgs e)
+        {
+            stepMessage(UDPMessageTypes.stepOver);
+        }
+
+        private void bnStepOut_Click(object sender, EventArgs e)
+        {
+            stepMessage(UDPMessageTypes.stepOut);
+        }
+
+        private void bnTagNameValue_Click(object sender, EventArgs e)
+        {
+            bnTagNameValueChange();
+        }
+
+        //ladders show tag names or their values read from the unit
+        public void bnTagNameValueChange()
+        {
+            if (myTagNameOrValue == tagNameOrValue.name)
+            {
+                myTagNameOrValue = tagNameOrValue.value;
+                if (myTagDecOrHex == tagDecOrHex.hex)
+                {
+                    bnTagNameValue.Image = (System.Drawing.Image)Renrorio.Properties.Resources.runtimeTagValueHex;
+                }
+                else
+                {
+                    bnTagNameValue.Image = (System.Drawing.Image)Renrorio.Properties.Resources.runtimeTagValueDec;
+                }
+                bnTagNameValue.ToolTipText = "viewing Tag Values\r\nClick to view Names";
+                bnTagNameValue.Text = "viewing Tag Values\r\nClick to view Names";
+            }
+            else
+            {
+                myTagNameOrValue = tagNameOrValue.name;
+                bnTagNameValue.Image = (System.Drawing.Image)Renrorio.Properties.Resources.runtimeTagName;
+                bnTagNameValue.ToolTipText = "viewing Tag Names\r\nClick to view Values";
+                bnTagNameValue.Text = "viewing Tag Names\r\nClick to view Values";
+            }
+            bnTagNameValue.Visible = false;
+            bnTagNameValue.Visible = true;
+            for (int i = 0; i < alLadders.Count; i++)
+            {
+                if (((Form2)alLadders[i]).Visible)
+                {
+                    ((Form2)alLadders[i]).Refresh();
+                }
+            }
+        }
 
         public void processReceivedReadStatus(byte[] inputArray)
         {

@@ -339,6 +339,84 @@ namespace Renrorio
             { }
         }
 
+        //no reply came within the time out: the message last sent goes again
+        private void timerMessage_Elapsed(object sender, ElapsedEventArgs e)
+        {
+            timerMessage.Stop();
+            if (bWaitingForResponse)
+            {
+                bWaitingForResponse = false;
+                myMessages.iRetryAttempt++;
+            }
+            this.BeginInvoke((MethodInvoker)sendOneDataMessage);
+        }
+
+        //in debug mode each unit is asked for its status, to see it stop at a break point
+        private void timerBreakPoint_Elapsed(object sender, ElapsedEventArgs e)
+        {
+            if (bBlockTillTimerBreakPointDone)
+            {
+                return;
+            }
+            bBlockTillTimerBreakPointDone = true;
+            this.BeginInvoke((MethodInvoker)delegate
+            {
+                ArrayList alStatus = new ArrayList();
+                for (int i = 0; i < alLeafs.Count; i++)
+                {
+                    Leaf myLeaf = (Leaf)alLeafs[i];
+                    if (myLeaf.ioButton != null && string.Compare(myLeaf.ioButton.sESub, "") != 0)
+                    {
+                        message(UDPMessageTypes.readStatus, alStatus, i);
+                    }
+                }
+                addMessageToStack(MessageCurrentType.status, alStatus, false, false);
+                bBlockTillTimerBreakPointDone = false;
+            });
+        }
+
+        //the tag name cell of the watch grid offers the tags of the ladder with focus
+        private void gridWatch_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+        {
+            TextBox tb = e.Control as TextBox;
+            if (tb != null)
+            {
+                tb.AutoCompleteMode = AutoCompleteMode.None;
+                if (gridWatch.CurrentCell.ColumnIndex == 0 && ladderWithFocus != null)
+                {
+                    AutoCompleteStringCollection alTags = new AutoCompleteStringCollection();
+                    foreach (string sKey in ladderWithFocus.dictTagsSoftwareLocal.dict.Keys)
+                    {
+                        alTags.Add(sKey);
+                    }
+                    tb.AutoCompleteCustomSource = alTags;
+                    tb.AutoCompleteSource = AutoCompleteSource.CustomSource;
+                    tb.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
+                }
+            }
+        }
+
+        //files added, removed or renamed in the project folder show in the list of subroutines
+        private void myFileSystemWatcher_Created(object sender, FileSystemEventArgs e)
+        {
+            this.BeginInvoke((MethodInvoker)subEntriesWithEmbedded1.Refresh);
+        }
+
+        private void myFileSystemWatcher_Deleted(object sender, FileSystemEventArgs e)
+        {
+            this.BeginInvoke((MethodInvoker)subEntriesWithEmbedded1.Refresh);
+        }
+
+        private void myFileSystemWatcher_Changed(object sender, FileSystemEventArgs e)
+        {
+            this.BeginInvoke((MethodInvoker)subEntriesWithEmbedded1.Refresh);
+        }
+
+        private void myFileSystemWatcher_Renamed(object sender, RenamedEventArgs e)
+        {
+            this.BeginInvoke((MethodInvoker)subEntriesWithEmbedded1.Refresh);
+        }
+
         void subEntriesWithEmbedded1_eventNumChangedPassThrough()
         {
             Warning.updateWarningsAndUsedBits(this);

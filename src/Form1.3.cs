@@ -415,7 +415,7 @@ namespace Renrorio
                             }
                             for (int j = 0; j < drm.alElementInputs.Count; j++)
                             {
-                                this.writeElementDrumEvent("alKeyEvent", (Element)drm.alElementInputs[j], writer, (bool)drm.alBoolIsEventNotTime[j], (ArrayList)drm.alRows[j], j, ladderToSave.dictTagsSoftwareLocal);
+                                writeElementDrumEvent("alKeyEvent", (Element)drm.alElementInputs[j], writer, (bool)drm.alBoolIsEventNotTime[j], (ArrayList)drm.alRows[j], j, ladderToSave.dictTagsSoftwareLocal);
                             }
                             break;
                         case cell.types.coilFilter:
@@ -764,6 +764,29 @@ namespace Renrorio
             }
 
            
+        }
+
+        //saves every open ladder but sFileNotToSave (a file just read in as it is) and the project
+        //file; a saved ladder's backup (~) from timerBackup is no longer needed
+        public void saveAll(string sFileNotToSave)
+        {
+            for (int i = 0; i < alLadders.Count; i++)
+            {
+                Form2 myF2 = (Form2)alLadders[i];
+                if (String.Compare(myF2.Text, sFileNotToSave) != 0)
+                {
+                    save(myF2.Text, myF2);
+                    if (File.Exists(myF2.Text + "~"))
+                    {
+                        File.Delete(myF2.Text + "~");
+                    }
+                }
+            }
+            saveVioFile();
+
+            labelLastSavedTime.Text = "Saved " + DateTime.Now.ToLongTimeString();
+            timerSaveMessage.Stop();
+            timerSaveMessage.Start();
         }
         #endregion
     }

@@ -240,6 +240,48 @@ namespace Renrorio
             }
             return "";
         }
+        //the window shows whether a project is open: its name in the title, the tools that work on
+        //a project, and new and open only while none is
+        public void openProjectDisplay()
+        {
+            bProjectOpen = ladderProject != null;
+            if (bProjectOpen)
+            {
+                this.Text = " Renrorio vBuilder - " + sProjectName;
+            }
+            else
+            {
+                this.Text = " Renrorio vBuilder";
+            }
+            newToolStripMenuItem.Enabled = !bProjectOpen;
+            openToolStripMenuItem.Enabled = !bProjectOpen;
+            itemRecentProjects.Enabled = !bProjectOpen;
+            tsbNewProject.Enabled = !bProjectOpen;
+            tsbOpenProject.Enabled = !bProjectOpen;
+
+            saveToolStripMenuItem.Enabled = bProjectOpen;
+            pageSetupToolStripMenuItem.Enabled = bProjectOpen;
+            printToolStripMenuItem1.Enabled = bProjectOpen;
+            printPreviewToolStripMenuItem.Enabled = bProjectOpen;
+            tsbSaveAll.Enabled = bProjectOpen;
+            tsbPrint.Enabled = bProjectOpen;
+            tsbAddresses.Enabled = bProjectOpen;
+            tsbModbus.Enabled = bProjectOpen;
+            tsbFind.Enabled = bProjectOpen;
+            tsbZoomIn.Enabled = bProjectOpen;
+            tsbZoomOut.Enabled = bProjectOpen;
+            bnProgram.Enabled = bProjectOpen;
+            toolStrip3.Enabled = bProjectOpen;
+            toolStrip5.Enabled = bProjectOpen;
+            timerBackup.Enabled = bProjectOpen;
+
+            if (ladderWithFocus != null)
+            {
+                AdjustButtonsBasedOnProjectType(ladderWithFocus.myType);
+            }
+            panelModule.Refresh();
+            subEntriesWithEmbedded1.Refresh();
+        }
         private void openProjectWithDialog()
         {
             DialogResult dr = openFileDialog1.ShowDialog();
@@ -333,7 +375,7 @@ namespace Renrorio
             ladderWithFocus.iSubInputParameterCellsHigh = drawingMain.drawSubInputParameters(ladderWithFocus.dictTagsSoftwareLocal, myDrawingPage, ladderWithFocus.iSubInputParameterCellsHigh, ladderWithFocus.hoverValues, ladderWithFocus, g, ladderWithFocus.bMouseInsideForm, new ArrayList(), tagNameOrValue.name, tagDecOrHex.dec, 0);
         }
 
-        public static SubOutData openProjectForSubroutineElementsOnly(string sInput, ref dictionaryConnections dictConns)
+        public SubOutData getCongfigureOutputsDataFromSub(string sInput, ref dictionaryConnections dictConns)
         {
             XmlTextReader textReader = new XmlTextReader(sInput);
             textReader.XmlResolver = null;
@@ -364,6 +406,54 @@ namespace Renrorio
             textReader.Close();
             return mySubOutData;
         }
+        //the subroutine blocks that call inputF2 take on how each of its parameters is now passed
+        public void updateLadderSubData(Form2 inputF2, bool bRefresh)
+        {
+            FileInfo fiSub = new FileInfo(inputF2.Text);
+            for (int i = 0; i < alLadders.Count; i++)
+            {
+                Form2 myF2 = (Form2)alLadders[i];
+                bool bChanged = false;
+                for (int j = 0; j < myF2.alCells.Count; j++)
+                {
+                    cell myCell = (cell)myF2.alCells[j];
+                    if (myCell.CellType == cell.types.coilSubroutine)
+                    {
+                        SubOutData mySubOutData = (SubOutData)myCell.specific;
+                        if (string.Compare(mySubOutData.sFileNameShort, fiSub.Name) == 0)
+                        {
+                            mySubOutData.alIsPassedByRefOrFromEmbedded.Clear();
+                            for (int k = 0; k < mySubOutData.alElementSubKeys.Count; k++)
+                            {
+                                connection myConn = inputF2.dictTagsSoftwareLocal.GetConn(((Element)mySubOutData.alElementSubKeys[k]).sAddress);
+                                if (inputF2.bIsEmbeddedSub)
+                                {
+                                    mySubOutData.alIsPassedByRefOrFromEmbedded.Add(myConn.bFromEmbedded);
+                                }
+                                else
+                                {
+                                    mySubOutData.alIsPassedByRefOrFromEmbedded.Add(myConn.bPassedByRef);
+                                }
+                            }
+                            bChanged = true;
+                        }
+                    }
+                }
+                if (bChanged && bRefresh)
+                {
+                    myF2.Refresh();
+                }
+            }
+        }
+
+        public void updateLadderSubDataAll(bool bRefresh)
+        {
+            for (int i = 0; i < alLadders.Count; i++)
+            {
+                updateLadderSubData((Form2)alLadders[i], bRefresh);
+            }
+        }
+
         private void tsbPrint_Click(object sender, EventArgs e)
         {
         }

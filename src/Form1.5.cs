@@ -33,6 +33,16 @@ namespace Renrorio
 {
     public partial class Form1 : Form
     {
+        //the paper chosen here is given to printDocument1 when printing begins
+        private void pageSetupToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (myPageSetupDialog.ShowDialog() == DialogResult.OK)
+            {
+                myPaperSize = myPageSetupDialog.PageSettings.PaperSize;
+                iPrinterSize = myPaperSize.RawKind;
+            }
+        }
+
         void printDocument1_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {            
             drawingPage myDrawingPage = new drawingPage();

@@ -473,7 +473,7 @@ namespace Renrorio {
             connectionProgramDetails cpdCounterStepperDirection3 = new connectionProgramDetails();
             {
                 ESub myS = dictESubs[inputLeaf.ioButton.sESub];
-                if(myS.myMotionComboBoxes.counterType != counterType.slow)
+                if(myS.myMotionComboBoxes.counterType != setupMotionComboBoxes.HighSpeedCounterType.none)
                 {
                     seperateUI16IntoTwoBytes((ushort)1, ref byFirstByte, ref bySecondByte);
                     alProgramData.Add(byFirstByte);

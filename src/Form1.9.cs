@@ -188,7 +188,7 @@ namespace Renrorio
                 for (int iAddReturnCoil = 0; iAddReturnCoil < alSortedRungs.Count; iAddReturnCoil++)
                 {
                     cell c = (cell)alSortedRungs[iAddReturnCoil];
-                    if (c.cellYes == null || c.directionYesFrom == connectDirection.None)
+                    if (c.cellYes == null || c.directionYesFrom == cell.direction.none)
                     {
                         if (c.CellType != cell.types.coilReturn)
                         {
@@ -202,7 +202,7 @@ namespace Renrorio
                     }
                     if (cell.typeCheck(c.CellType, cell.typesDrawing.compare) || cell.typeCheck(c.CellType, cell.typesDrawing.contact) || c.CellType == cell.types.TimerCompare)
                     {
-                        if (c.cellNo == null || c.directionNoFrom == connectDirection.None)
+                        if (c.cellNo == null || c.directionNoFrom == cell.direction.none)
                         {
                             cell cCoilReturn = new cell()
                             {
@@ -763,6 +763,94 @@ namespace Renrorio
             updateTSB(cell.types.NO);
         }
 
+        private void buttonContactNC_MouseDown(object sender, MouseEventArgs e)
+        {
+            deselectAll();
+
+            updateTSB(cell.types.NC);
+        }
+
+        private void buttonRise_MouseDown(object sender, MouseEventArgs e)
+        {
+            deselectAll();
+
+            updateTSB(cell.types.Rise);
+        }
+
+        private void buttonFall_MouseDown(object sender, MouseEventArgs e)
+        {
+            deselectAll();
+
+            updateTSB(cell.types.Fall);
+        }
+
+        //a toolbox button is down: check it, give its cell type to the ladder with focus and
+        //let leaving the held button start the drag (buttonContactNO_MouseLeave)
+        private void updateTSB(cell.types inputCellType)
+        {
+            foreach (ToolStrip ts in new ToolStrip[] { toolStrip3, toolStrip5 })
+            {
+                foreach (ToolStripItem item in ts.Items)
+                {
+                    ToolStripButton tsb = item as ToolStripButton;
+                    if (tsb != null)
+                    {
+                        tsb.Checked = tsb.Pressed;
+                    }
+                }
+            }
+            selectedCellType = inputCellType;
+            bToolButtonDown = true;
+            iEventsSinceToolDown = 0;
+            if (ladderWithFocus != null)
+            {
+                ladderWithFocus.setCurrentCellType(inputCellType, false);
+            }
+        }
+
+        public void uncheckToolBoxItemsAll(Form2.ProjectType inputType)
+        {
+            foreach (ToolStrip ts in new ToolStrip[] { toolStrip3, toolStrip5 })
+            {
+                foreach (ToolStripItem item in ts.Items)
+                {
+                    if (item is ToolStripButton)
+                    {
+                        ((ToolStripButton)item).Checked = false;
+                    }
+                }
+            }
+        }
+
+        //wires are drawn in ladders, wire routers and notes are placed in flow charts
+        public void AdjustButtonsBasedOnProjectType(Form2.ProjectType inputType)
+        {
+            bool bFlowChart = inputType == Form2.ProjectType.FlowChart;
+            buttonWire.Visible = !bFlowChart;
+            buttonWireRouter.Visible = bFlowChart;
+            buttonComment.Visible = bFlowChart;
+        }
+
+        private void bnQuestionToolbox_MouseEnter(object sender, EventArgs e)
+        {
+            bnQuestionToolbox.BackColor = Color.FromArgb(150, 200, 245);
+        }
+
+        private void bnQuestionToolbox_MouseLeave(object sender, EventArgs e)
+        {
+            bnQuestionToolbox.BackColor = Color.FromArgb(112, 177, 235);
+        }
+
+        private void bnQuestionToolbox_MouseDown(object sender, MouseEventArgs e)
+        {
+            bnQuestionToolbox.BackColor = Color.FromArgb(80, 140, 200);
+        }
+
+        private void bnQuestionToolbox_MouseUp(object sender, MouseEventArgs e)
+        {
+            bnQuestionToolbox.BackColor = Color.FromArgb(150, 200, 245);
+        }
+
         private void undoToolStripMenuItem1_Click(object sender, EventArgs e)
         {
             ladderWithFocus.editUndo();
@@ -802,6 +890,45 @@ namespace Renrorio
         {
             openProjectWithDialog();
         }
+        private void Form1_Load(object sender, EventArgs e)
+        {
+            //a second copy of the program closes (the constructor stopped after InitializeComponent)
+            if (!mutexWasCreated)
+            {
+                Close();
+                return;
+            }
+            Location = Settings.Default.Form1Point;
+
+            //look for the controller on USB once at start; WndProc looks again when devices change
+            System.Threading.Thread myThreadCheckConns = new System.Threading.Thread(new System.Threading.ParameterizedThreadStart(checkConns));
+            myThreadCheckConns.Start("");
+
+            //the project given on the command line
+            if (startupFileInfo != null)
+            {
+                sProjectDirectory = startupFileInfo.Directory.ToString();
+                Open.openVioFile(startupFileInfo, this);
+                updateRuntimePlayStopDropDowns();
+            }
+        }
+
+        private void Form1_Paint(object sender, PaintEventArgs e)
+        {
+        }
+
+        private void Form1_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void Form1_SizeChanged(object sender, EventArgs e)
+        {
+            if (ladderWithFocus != null)
+            {
+                ladderWithFocus.adjustFormSize(true);
+            }
+        }
+
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
             
@@ -1006,6 +1133,41 @@ namespace Renrorio
         }
 
 
+
+        //a double click on a row of an error grid selects its cell in its ladder; a runtime error also
+        //selects the unit and object instance that reported it
+        private void ErrorWarningsDoubleClick(DataGridView inputGrid, DataTable inputTable, bool bRuntime)
+        {
+            if (inputGrid.CurrentRow == null || inputGrid.CurrentRow.Index < 0 || inputGrid.CurrentRow.Index >= inputTable.Rows.Count)
+            {
+                return;
+            }
+            DataRow aRow = inputTable.Rows[inputGrid.CurrentRow.Index];
+            for (int i = 0; i < alLadders.Count; i++)
+            {
+                Form2 myF2 = (Form2)alLadders[i];
+                FileInfo fi = new FileInfo(myF2.Text);
+                if (string.Compare(fi.Name, aRow["File"].ToString()) == 0)
+                {
+                    int iIndex = myF2.getCellIndex(Convert.ToInt32(aRow["Rung"]), Convert.ToInt32(aRow["Row"]), Convert.ToInt32(aRow["Column"]));
+                    if (iIndex > -1)
+                    {
+                        if (bRuntime)
+                        {
+                            updateDeviceOrObject(myF2, Convert.ToInt32(aRow["leafNumber"]), Convert.ToInt32(aRow["Object"]));
+                        }
+                        myF2.Visible = true;
+                        myF2.Focus();
+                        myF2.cellSelected = (cell)myF2.alCells[iIndex];
+                        myF2.makeSelectedCellVisable(myF2.cellSelected);
+                        myF2.bMouseDown = false;
+                        myF2.deselectWire();
+                        myF2.Refresh();
+                    }
+                    break;
+                }
+            }
+        }
 
         public static void assignEmbeddedIODetails(Form2 inputF2, ref elementTagnameCount myElementTagnameCount)
         {

@@ -92,6 +92,7 @@ namespace Renrorio
             this.flowLayoutPanel1.Padding = new Padding(0, 0, 4, 0);
             this.flowLayoutPanel1.Size = new Size(166, 30);
             this.flowLayoutPanel1.TabIndex = 0;
+            this.flowLayoutPanel1.WrapContents = false;
             // 
             // bnHelp
             // 
