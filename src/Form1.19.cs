@@ -594,6 +594,7 @@ namespace Renrorio
 			this.panelModule.TabIndex = 1;
 			this.panelModule.Paint += new System.Windows.Forms.PaintEventHandler(this.panelModule_Paint);
 			this.panelModule.MouseDown += new System.Windows.Forms.MouseEventHandler(this.panel1_MouseDown);
+			this.panelModule.Click += new System.EventHandler(this.bnModule_Click);
 			// 
 			// labelNumberOf
 			// 

@@ -459,9 +459,9 @@ namespace Renrorio
                 alLeafs = setupHardwareIO.createBlankTree();
                 Leaf lf = (Leaf)alLeafs[0];
                 lf.Destination = this.sProjectName;
+                this.subEntriesWithEmbedded1.sProjectDirectory = this.sProjectDirectory;
                 this.subEntriesWithEmbedded1.TreeButtons = alLeafs;
                 updateRuntimePlayStopDropDowns();
-                this.subEntriesWithEmbedded1.sProjectDirectory = this.sProjectDirectory;
                 saveVioFile();
 
 
@@ -677,7 +677,72 @@ namespace Renrorio
 
         private void bnModule_Click(object sender, EventArgs e)
         {
+            bMouseDown = false;
+            panelModule.Refresh();
+            if (ladderProject == null)
+            {
+                return;
+            }
+            mySetupHardware = new SetupHardware(alLeafs, newProjectType, sProjectDirectory, this);
+            mySetupHardware.setupHardwareIO1.eventAutoSetup += new delegateAutoSetup(setupHardwareIO1_eventAutoSetup);
+            if (mySetupHardware.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
 
+            // the dialog has replaced alLeafs and dictESubs; a unit's program that is not open yet is made or imported
+            foreach (string sESub in new List<string>(dictESubs.Keys))
+            {
+                ESub eSub = dictESubs[sESub];
+                if (eSub.alSWTKs.Count > 0)
+                {
+                    continue;
+                }
+                string sFullPath = this.sProjectDirectory + "\\" + sESub;
+                if (eSub.bNewESub)
+                {
+                    createNewProject(sFullPath, false, ((Leaf)alLeafs[(int)eSub.alConnectedLeafIndexes[0]]).EmbeddFileType, true);
+                    save(sFullPath, ladderWithFocus);
+
+                    SubWithTagKeys swtk = new SubWithTagKeys(sESub);
+                    swtk.bIsProjectFile = true;
+                    linkedSub ls = new linkedSub();
+                    ls.bNameFileAfterThisLinkedSub = true;
+                    ls.myF2 = ladderWithFocus;
+                    swtk.alLinkedSubs.Add(ls);
+                    eSub.alSWTKs.Add(swtk);
+
+                    // its file exists now: next time it is the leafs' existing program, as Open.openESub leaves it
+                    eSub.bNewESub = false;
+                    foreach (int iLeaf in eSub.alConnectedLeafIndexes)
+                    {
+                        ((Leaf)alLeafs[iLeaf]).EmbeddNew = false;
+                    }
+                }
+                else
+                {
+                    // Open.openESub makes the ESub again, with the leafs that run it
+                    dictESubs.Remove(sESub);
+                    bool bMissingFile = true;
+                    foreach (int iLeaf in eSub.alConnectedLeafIndexes)
+                    {
+                        Leaf l = (Leaf)alLeafs[iLeaf];
+                        foreach (FileInfo fi in l.alCopyFilesToWorkingDirectory)
+                        {
+                            if (!File.Exists(this.sProjectDirectory + "\\" + fi.Name))
+                            {
+                                File.Copy(fi.FullName, this.sProjectDirectory + "\\" + fi.Name);
+                            }
+                        }
+                        Open.openESub(l, this, sESub, this.sProjectDirectory, ref bMissingFile, false);
+                    }
+                }
+            }
+            saveVioFile();
+            this.subEntriesWithEmbedded1.TreeButtons = alLeafs;
+            this.subEntriesWithEmbedded1.Refresh();
+            panelModule.Refresh();
+            updateRuntimePlayStopDropDowns();
         }
 
 

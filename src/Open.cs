@@ -551,6 +551,7 @@ namespace Renrorio
             if (currentLeaf.iIndex > 0)
             {
                 currentLeaf.embedSub = true;
+                currentLeaf.EmbeddNew = false;
             }
             else
             {

@@ -348,7 +348,6 @@ namespace Renrorio
             int iShadeOffsetY = ProgramSettings.iColumnLabelHeight - myDrawingPage.rowFrom * getCellHeight(inputForm2.myType) + iDebugOffset + 5;
             int iShadeWidth = 760;
             int iShadeHeight = iTotalCellHeightCount * getCellHeight(inputForm2.myType) - 10;
-            System.Windows.Shapes.Rectangle shadeRectangle = new System.Windows.Shapes.Rectangle();
             Rectangle myRect = new Rectangle(iShadeOffSetX, iShadeOffsetY, iShadeWidth, iShadeHeight);
             System.Drawing.Drawing2D.LinearGradientBrush diagLinGradientQ4 = new System.Drawing.Drawing2D.LinearGradientBrush(myRect, System.Drawing.Color.FromArgb(244, 244, 244), System.Drawing.Color.FromArgb(192, 192, 192), (float)90.0, false);
             System.Drawing.Drawing2D.GraphicsPath myShadeRoundedRect = getRoundedRectangle(iShadeOffSetX, iShadeOffsetY, 18, iShadeWidth, iShadeHeight);
