@@ -35,6 +35,7 @@ namespace Renrorio.Tests
             Assert.True(editor.bIsProject);
             Assert.Same(form, editor.MdiParent);
             Assert.Contains(editor, form.alLadders.Cast<Form2>());
+            editor.Close();
         }
     }
 }
