@@ -104,6 +104,8 @@ namespace Renrorio
 
       InitializeComponent();
 
+      okCancelHelp1.IncludeDeleteButton = bIncludeDelete;
+
       ucAddress1.setInitData(inputForm1);
 
       if (inputTPD.vtElement.allowedDataCategories == ValidTypes.dataCategories.writeable)
@@ -611,7 +613,8 @@ namespace Renrorio
 
     private void okCancelHelp1_clickDelete()
     {
-      clickDelete();
+      if (clickDelete != null)
+        clickDelete();
     }
 
     private void ClickDelete()

@@ -531,7 +531,7 @@ namespace Renrorio
 
                         inputData.eKeyTimerValue.sError = ValidTypes.getAddressChangeValid(
                             Element.getText(inputData.eKeyTimerValue, true, inputDictConns),
-                            TimerCompareData.getVTDuration(), ref inputDictConns, bLookingForWarnings, false, true, ref alWarnings, inputCell, false, currentForm2);
+                            TimerCompareData.getVTTimerValue(), ref inputDictConns, bLookingForWarnings, false, true, ref alWarnings, inputCell, false, currentForm2);
 
                         return;
                     }
