@@ -1566,10 +1566,7 @@ namespace Renrorio
                     {
                         textReader.MoveToNextAttribute();
                         setCellLocationDetails(ref tempCell, textReader);
-                    }
-                    while (xmlTree.Read())
-                    {
-                        switch (xmlTree.Name)
+                        switch (textReader.Name)
                         {
                             case "sTextUnformatted":
                                 myNoteDataTemp.sTextUnformatted = textReader.Value;
@@ -1577,6 +1574,12 @@ namespace Renrorio
                             case "sText":
                                 myNoteDataTemp.sText = textReader.Value;
                                 break;
+                        }
+                    }
+                    while (xmlTree.Read())
+                    {
+                        switch (xmlTree.Name)
+                        {
                             case "bDown":
                                 xmlTree.MoveToNextAttribute();
                                 myNoteDataTemp.bDown = readValueTrueFalse(xmlTree.Value);
@@ -2379,6 +2382,7 @@ namespace Renrorio
                                 mySubOutData.alElementSubKeys.Add(getElementFromReader(xmlTree));
                                 break;
                             case "bPassByRefOrFromEmbedded":
+                                xmlTree.MoveToNextAttribute();
                                 mySubOutData.alIsPassedByRefOrFromEmbedded.Add(readValueTrueFalse(xmlTree.Value));
                                 break;
                         }

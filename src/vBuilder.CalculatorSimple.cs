@@ -1395,6 +1395,7 @@ namespace Renrorio
                             // allowed types; ShowDialog blocks until it closes.
                             Addresses frmAddresses2 = new Addresses(this.dictTagsLocal, ref tpData, true, true, this.form2Parent.bIsProject, true, false, this.form2Parent.myParentForm.ipModule, this.form2Parent.myParentForm);
                             frmAddresses2.ShowDialog();
+                            sTemp = tpData.sAddress;
 
                             int iSecondLength = (sTemp).Length;
                             int ipRichTBPositionTemp = richTextBoxEx1.SelectionStart;   //need to save RichTextBox insertion point, b/c will lose it when 1) browse returns something, or 2) date input (#toggle) is wrong.

@@ -1,0 +1,193 @@
+namespace Renrorio.Tests
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Drawing;
+    using System.IO;
+    using System.Linq;
+    using System.Reflection;
+    using System.Windows.Forms;
+    using Xunit;
+
+    [Collection("Program")]
+    public class FileTests
+    {
+        private readonly Form1 form;
+
+        public FileTests(MainWindow main)
+        {
+            form = main.Form;
+        }
+
+        [Fact]
+        public void SavedProjectReopensFromRecentProjectsWithItsCellsTagsAndComment()
+        {
+            string folder = newProject("mixer", "rbLadder");
+            Form2 editor = form.ladderProject;
+
+            // a contact in the second column of rung 1, its coil, and the rung's comment
+            User.Answer<compare>(dialog => answerTag(dialog, "Start"), () => placeTool(editor, "buttonContactNO", 357, 90));
+            User.Answer<Coil>(dialog => answerTag(dialog, "Motor"), () => placeTool(editor, "buttonCoil", 660, 90));
+            User.Answer<CommentBox>(dialog =>
+            {
+                User.Find<TextBox>(dialog, "textBox1").Text = "fill the tank";
+                User.ClickOK(dialog);
+            }, () => click(editor, 195, 62));
+            chooseController();
+            User.MenuItem(form, "saveToolStripMenuItem").PerformClick();
+            editor.Close();
+            Assert.Null(form.ladderProject);
+
+            var recent = (ToolStripMenuItem)User.MenuItem(form, "itemRecentProjects");
+            recent.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == folder + "\\mixer.vio").PerformClick();
+
+            Form2 reopened = form.ladderProject;
+            Assert.NotNull(reopened);
+            Assert.NotSame(editor, reopened);
+            Assert.Equal(Form2.ProjectType.LadderLogic, reopened.myType);
+            cell contact = reopened.alCells.Cast<cell>().Single(c => c.CellType == cell.types.NO);
+            cell coil = reopened.alCells.Cast<cell>().Single(c => c.CellType == cell.types.coilOut);
+            Assert.Equal(new[] { 1, 1, 2 }, new[] { contact.iRung, contact.iRow, contact.iColumn });
+            Assert.Equal(new[] { 1, 1, 4 }, new[] { coil.iRung, coil.iRow, coil.iColumn });
+            Assert.Equal("Start", ((ConnectionSingle)contact.specific).eAddress1.sAddress);
+            Assert.Equal("Motor", ((ConnectionSingle)coil.specific).eAddress1.sAddress);
+            Assert.Equal(new[] { "Motor", "Start" }, reopened.dictTagsSoftwareLocal.dict.Keys.OrderBy(k => k));
+            Assert.All(reopened.dictTagsSoftwareLocal.dict.Values, c => Assert.Equal(dataTypes._bit, c.dataType));
+            Comment comment = (Comment)reopened.alComments[0];
+            Assert.True(comment.bComment);
+            Assert.Equal("fill the tank", comment.sComment);
+            reopened.Close();
+        }
+
+        /// <summary>
+        /// Each element keeps its settings in attributes and child elements of its own, read back by code of its
+        /// own in Open: what save writes of a note, a PID, a motion output and a subroutine call comes back.
+        /// </summary>
+        [Fact]
+        public void ElementSettingsComeBackFromTheSavedFile()
+        {
+            newProject("dosing", "rbFlowChart");
+            Form2 editor = form.ladderProject;
+            var note = new NoteData { sText = "dose here", sTextUnformatted = "dose here", bRight = true };
+            var pid = new PIDData { iSampleRate = 250, myPIDType = PIDData.PIDType.Reset, bFreezeBias = true };
+            pid.eKeySetPoint.sAddress = "Level";
+            var motion = new MotionOutData { iMotorNumber = 2, bStart = true };
+            motion.eMoveTo.sAddress = "Target";
+            var sub = new SubOutData { sFileNameShort = "fill.viofs" };
+            sub.alElementKeys.Add(new Element { sAddress = "Level" });
+            sub.alElementSubKeys.Add(new Element { sAddress = "Depth" });
+            sub.alIsPassedByRefOrFromEmbedded.Add(true);
+            var placed = new Dictionary<cell.types, object>
+            {
+                { cell.types.flowComment, note }, { cell.types.coilPID, pid }, { cell.types.motionOut, motion }, { cell.types.coilSubroutine, sub },
+            };
+            int row = 3;
+            foreach (var kv in placed)
+            {
+                editor.addCellTo_alCellsWithCheck(new cell { CellType = kv.Key, iRow = row++, iColumn = 2, bPlaced = true, specific = kv.Value });
+            }
+            User.MenuItem(form, "saveToolStripMenuItem").PerformClick();
+            string file = editor.Text;
+            editor.Close();
+
+            Open.openProject(file, form, false);
+
+            Form2 reopened = form.ladderProject;
+            Func<cell.types, object> read = type => reopened.alCells.Cast<cell>().Single(c => c.CellType == type).specific;
+            var noteRead = (NoteData)read(cell.types.flowComment);
+            Assert.Equal(new object[] { "dose here", "dose here", true }, new object[] { noteRead.sText, noteRead.sTextUnformatted, noteRead.bRight });
+            var pidRead = (PIDData)read(cell.types.coilPID);
+            Assert.Equal(new object[] { 250, PIDData.PIDType.Reset, true, "Level" }, new object[] { pidRead.iSampleRate, pidRead.myPIDType, pidRead.bFreezeBias, pidRead.eKeySetPoint.sAddress });
+            var motionRead = (MotionOutData)read(cell.types.motionOut);
+            Assert.Equal(new object[] { 2, true, "Target" }, new object[] { motionRead.iMotorNumber, motionRead.bStart, motionRead.eMoveTo.sAddress });
+            var subRead = (SubOutData)read(cell.types.coilSubroutine);
+            Assert.Equal("fill.viofs", subRead.sFileNameShort);
+            Assert.Equal(new[] { "Level", "Depth" }, new[] { ((Element)subRead.alElementKeys[0]).sAddress, ((Element)subRead.alElementSubKeys[0]).sAddress });
+            Assert.Equal(new object[] { true }, subRead.alIsPassedByRefOrFromEmbedded.Cast<object>());
+            reopened.Close();
+        }
+
+        private string newProject(string name, string typeRadio)
+        {
+            string folder = User.NewFolder();
+            User.Answer<CreateNewProjectForm>(dialog =>
+            {
+                User.Find<TextBox>(dialog, "tbName").Text = name;
+                User.Find<TextBox>(dialog, "tbFolder").Text = folder;
+                User.Find<RadioButton>(dialog, typeRadio).Checked = true;
+                User.ClickOK(dialog);
+            }, () => User.MenuItem(form, "newToolStripMenuItem").PerformClick());
+            return folder;
+        }
+
+        private static void answerTag(Form dialog, string tag)
+        {
+            tagPicker picker = User.Find<tagPicker>(dialog, "tagPicker1");
+            picker.cb.Text = tag;
+            picker.commitChanges();
+            User.ClickOK(dialog);
+        }
+
+        /// <summary>Presses a toolbox button, then clicks the editor at (x, y) of its unscaled grid.</summary>
+        private void placeTool(Form2 editor, string tool, int x, int y)
+        {
+            ToolStripItem button = controls(form).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).Single(i => i.Name == tool);
+            mouse(button, "OnMouseDown", MouseButtons.Left, new Point(5, 5));
+            click(editor, x, y);
+        }
+
+        private void click(Form2 editor, int x, int y)
+        {
+            press(editor, new Point((int)(x * form.fScale), (int)(y * form.fScale)));
+        }
+
+        /// <summary>Setup Hardware (the module panel), Manual, the first controller, Next, Done.</summary>
+        private void chooseController()
+        {
+            User.Answer<SetupHardware>(dialog =>
+            {
+                setupHardwareIO io = dialog.setupHardwareIO1;
+                mouse(io, "OnMouseMove", MouseButtons.None, Point.Empty);
+                press(io, simpleButton(io, "bnManual").Location + new Size(5, 5));
+                press(io, ((setupHardwareIOButton)io.alCPUs[0]).Location + new Size(10, 10));
+                press(io, simpleButton(io, "bnNext").Location + new Size(5, 5));
+                for (int i = 0; i < 250 && !simpleButton(io, "bnDone").Visible; i++)
+                {
+                    System.Threading.Thread.Sleep(20);
+                    Application.DoEvents();
+                }
+                press(io, simpleButton(io, "bnDone").Location + new Size(5, 5));
+            }, () => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(User.Find<Panel>(form, "panelModule"), new object[] { EventArgs.Empty }));
+        }
+
+        private static buttonSimple simpleButton(setupHardwareIO io, string name)
+        {
+            return (buttonSimple)typeof(setupHardwareIO).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(io);
+        }
+
+        private static void press(object target, Point p)
+        {
+            mouse(target, "OnMouseMove", MouseButtons.None, p);
+            mouse(target, "OnMouseDown", MouseButtons.Left, p);
+            mouse(target, "OnMouseUp", MouseButtons.Left, p);
+        }
+
+        private static void mouse(object target, string handler, MouseButtons button, Point p)
+        {
+            target.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(MouseEventArgs) }, null)
+                .Invoke(target, new object[] { new MouseEventArgs(button, button == MouseButtons.None ? 0 : 1, p.X, p.Y, 0) });
+        }
+
+        private static IEnumerable<Control> controls(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control inner in controls(child))
+                {
+                    yield return inner;
+                }
+            }
+        }
+    }
+}
