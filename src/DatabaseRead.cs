@@ -1,79 +1,9 @@
-using System.Windows.Forms;
-using System.Drawing;
-
 namespace Renrorio
 {
-    public class DatabaseRead : Form
+    public class DatabaseRead : network
     {
-        private System.ComponentModel.IContainer components = null;
-        private Label label1;
-        private Button bnOK;
-
-        public DatabaseRead()
+        public DatabaseRead() : base("Database")
         {
-            InitializeComponent();
-        }
-
-        private void DatabaseRead_Paint(object sender, PaintEventArgs e)
-        {
-            drawingMain.drawFormUpperFade(e.Graphics, this.ClientSize.Height, this.ClientSize.Width);
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
-        private void InitializeComponent()
-        {
-            this.label1 = new Label();
-            this.bnOK = new Button();
-            this.SuspendLayout();
-            // 
-            // label1
-            // 
-            this.label1.BackColor = Color.Transparent;
-            this.label1.ForeColor = Color.White;
-            this.label1.Location = new Point(20, 20);
-            this.label1.Name = "label1";
-            this.label1.Size = new Size(260, 40);
-            this.label1.TabIndex = 0;
-            this.label1.Text = "The Database tool is not available yet.";
-            // 
-            // bnOK
-            // 
-            this.bnOK.DialogResult = DialogResult.OK;
-            this.bnOK.Location = new Point(205, 70);
-            this.bnOK.Name = "bnOK";
-            this.bnOK.Size = new Size(75, 24);
-            this.bnOK.TabIndex = 1;
-            this.bnOK.Text = "OK";
-            this.bnOK.UseVisualStyleBackColor = true;
-            // 
-            // DatabaseRead
-            // 
-            this.AcceptButton = this.bnOK;
-            this.AutoScaleDimensions = new SizeF(7F, 14F);
-            this.AutoScaleMode = AutoScaleMode.Font;
-            this.BackColor = Color.FromArgb(120, 120, 120);
-            this.CancelButton = this.bnOK;
-            this.ClientSize = new Size(300, 106);
-            this.Controls.Add(this.label1);
-            this.Controls.Add(this.bnOK);
-            this.Font = new Font("Tahoma", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "DatabaseRead";
-            this.ShowInTaskbar = false;
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = "Database";
-            this.Paint += new PaintEventHandler(this.DatabaseRead_Paint);
-            this.ResumeLayout(false);
         }
     }
 }

@@ -1,79 +1,9 @@
-using System.Windows.Forms;
-using System.Drawing;
-
 namespace Renrorio
 {
-    public class Email : Form
+    public class Email : network
     {
-        private System.ComponentModel.IContainer components = null;
-        private Label label1;
-        private Button bnOK;
-
-        public Email()
+        public Email() : base("Email")
         {
-            InitializeComponent();
-        }
-
-        private void Email_Paint(object sender, PaintEventArgs e)
-        {
-            drawingMain.drawFormUpperFade(e.Graphics, this.ClientSize.Height, this.ClientSize.Width);
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
-        private void InitializeComponent()
-        {
-            this.label1 = new Label();
-            this.bnOK = new Button();
-            this.SuspendLayout();
-            // 
-            // label1
-            // 
-            this.label1.BackColor = Color.Transparent;
-            this.label1.ForeColor = Color.White;
-            this.label1.Location = new Point(20, 20);
-            this.label1.Name = "label1";
-            this.label1.Size = new Size(260, 40);
-            this.label1.TabIndex = 0;
-            this.label1.Text = "The Email tool is not available yet.";
-            // 
-            // bnOK
-            // 
-            this.bnOK.DialogResult = DialogResult.OK;
-            this.bnOK.Location = new Point(205, 70);
-            this.bnOK.Name = "bnOK";
-            this.bnOK.Size = new Size(75, 24);
-            this.bnOK.TabIndex = 1;
-            this.bnOK.Text = "OK";
-            this.bnOK.UseVisualStyleBackColor = true;
-            // 
-            // Email
-            // 
-            this.AcceptButton = this.bnOK;
-            this.AutoScaleDimensions = new SizeF(7F, 14F);
-            this.AutoScaleMode = AutoScaleMode.Font;
-            this.BackColor = Color.FromArgb(120, 120, 120);
-            this.CancelButton = this.bnOK;
-            this.ClientSize = new Size(300, 106);
-            this.Controls.Add(this.label1);
-            this.Controls.Add(this.bnOK);
-            this.Font = new Font("Tahoma", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "Email";
-            this.ShowInTaskbar = false;
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = "Email";
-            this.Paint += new PaintEventHandler(this.Email_Paint);
-            this.ResumeLayout(false);
         }
     }
 }

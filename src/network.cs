@@ -9,9 +9,17 @@ namespace Renrorio
         private Label label1;
         private Button bnOK;
 
-        public network()
+        public network() : this("Network")
+        {
+        }
+
+        /// <summary>The tools that hold no data yet (Network, Email, Database) share this dialog.</summary>
+        protected network(string sTool)
         {
             InitializeComponent();
+            this.Name = GetType().Name;
+            this.Text = sTool;
+            this.label1.Text = "The " + sTool + " tool is not available yet.";
         }
 
         private void network_Paint(object sender, PaintEventArgs e)
@@ -42,7 +50,6 @@ namespace Renrorio
             this.label1.Name = "label1";
             this.label1.Size = new Size(260, 40);
             this.label1.TabIndex = 0;
-            this.label1.Text = "The Network tool is not available yet.";
             // 
             // bnOK
             // 
@@ -54,7 +61,7 @@ namespace Renrorio
             this.bnOK.Text = "OK";
             this.bnOK.UseVisualStyleBackColor = true;
             // 
-            // network
+            // network, Email, DatabaseRead
             // 
             this.AcceptButton = this.bnOK;
             this.AutoScaleDimensions = new SizeF(7F, 14F);
@@ -68,10 +75,8 @@ namespace Renrorio
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "network";
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = "Network";
             this.Paint += new PaintEventHandler(this.network_Paint);
             this.ResumeLayout(false);
         }
