@@ -25,14 +25,7 @@ namespace Renrorio.Tests
         private string openProjectWithController()
         {
             form.ladderProject?.Close();           // a test before may have left its project open
-            string folder = User.NewFolder();
-            User.Answer<CreateNewProjectForm>(dialog =>
-            {
-                User.Find<TextBox>(dialog, "tbName").Text = "pump";
-                User.Find<TextBox>(dialog, "tbFolder").Text = folder;
-                User.Find<RadioButton>(dialog, "rbLadder").Checked = true;
-                User.ClickOK(dialog);
-            }, () => User.MenuItem(form, "newToolStripMenuItem").PerformClick());
+            string folder = User.NewProject(form, "pump", "rbLadder");
             form.ladderProject.Close();
             Application.DoEvents();
 

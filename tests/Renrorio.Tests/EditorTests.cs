@@ -17,14 +17,7 @@ namespace Renrorio.Tests
         public EditorTests(MainWindow main)
         {
             form = main.Form;
-            string folder = User.NewFolder();
-            User.Answer<CreateNewProjectForm>(dialog =>
-            {
-                User.Find<TextBox>(dialog, "tbName").Text = "edit";
-                User.Find<TextBox>(dialog, "tbFolder").Text = folder;
-                User.Find<RadioButton>(dialog, "rbLadder").Checked = true;
-                User.ClickOK(dialog);
-            }, () => User.MenuItem(form, "newToolStripMenuItem").PerformClick());
+            User.NewProject(form, "edit", "rbLadder");
             editor = form.ladderProject;
         }
 

@@ -22,7 +22,7 @@ namespace Renrorio.Tests
         [Fact]
         public void SavedProjectReopensFromRecentProjectsWithItsCellsTagsAndComment()
         {
-            string folder = newProject("mixer", "rbLadder");
+            string folder = User.NewProject(form, "mixer", "rbLadder");
             Form2 editor = form.ladderProject;
 
             // a contact in the second column of rung 1, its coil, and the rung's comment
@@ -66,7 +66,7 @@ namespace Renrorio.Tests
         [Fact]
         public void ElementSettingsComeBackFromTheSavedFile()
         {
-            newProject("dosing", "rbFlowChart");
+            User.NewProject(form, "dosing", "rbFlowChart");
             Form2 editor = form.ladderProject;
             var note = new NoteData { sText = "dose here", sTextUnformatted = "dose here", bRight = true };
             var pid = new PIDData { iSampleRate = 250, myPIDType = PIDData.PIDType.Reset, bFreezeBias = true };
@@ -105,19 +105,6 @@ namespace Renrorio.Tests
             Assert.Equal(new[] { "Level", "Depth" }, new[] { ((Element)subRead.alElementKeys[0]).sAddress, ((Element)subRead.alElementSubKeys[0]).sAddress });
             Assert.Equal(new object[] { true }, subRead.alIsPassedByRefOrFromEmbedded.Cast<object>());
             reopened.Close();
-        }
-
-        private string newProject(string name, string typeRadio)
-        {
-            string folder = User.NewFolder();
-            User.Answer<CreateNewProjectForm>(dialog =>
-            {
-                User.Find<TextBox>(dialog, "tbName").Text = name;
-                User.Find<TextBox>(dialog, "tbFolder").Text = folder;
-                User.Find<RadioButton>(dialog, typeRadio).Checked = true;
-                User.ClickOK(dialog);
-            }, () => User.MenuItem(form, "newToolStripMenuItem").PerformClick());
-            return folder;
         }
 
         private static void answerTag(Form dialog, string tag)

@@ -98,6 +98,20 @@ namespace Renrorio.Tests
             }
         }
 
+        /// <summary>File > New: the project's name, a new folder and its type (rbLadder or rbFlowChart), then OK. Returns the folder.</summary>
+        public static string NewProject(Form1 form, string name, string typeRadio)
+        {
+            string folder = NewFolder();
+            Answer<CreateNewProjectForm>(dialog =>
+            {
+                Find<TextBox>(dialog, "tbName").Text = name;
+                Find<TextBox>(dialog, "tbFolder").Text = folder;
+                Find<RadioButton>(dialog, typeRadio).Checked = true;
+                ClickOK(dialog);
+            }, () => MenuItem(form, "newToolStripMenuItem").PerformClick());
+            return folder;
+        }
+
         public static string NewFolder()
         {
             string folder = Path.Combine(Path.GetTempPath(), "renrorio-" + Guid.NewGuid().ToString("N"));

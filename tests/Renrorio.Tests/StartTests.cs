@@ -20,14 +20,7 @@ namespace Renrorio.Tests
             Assert.Equal(new[] { "&File", "&Edit" }, form.MainMenuStrip.Items.Cast<ToolStripItem>().Take(2).Select(i => i.Text));
             Assert.True(User.Find<SubEntriesWithEmbedded>(form, "subEntriesWithEmbedded1").Visible);
 
-            string folder = User.NewFolder();
-            User.Answer<CreateNewProjectForm>(dialog =>
-            {
-                User.Find<TextBox>(dialog, "tbName").Text = "pump";
-                User.Find<TextBox>(dialog, "tbFolder").Text = folder;
-                User.Find<RadioButton>(dialog, "rbFlowChart").Checked = true;
-                User.ClickOK(dialog);
-            }, () => User.MenuItem(form, "newToolStripMenuItem").PerformClick());
+            User.NewProject(form, "pump", "rbFlowChart");
 
             Form2 editor = form.ladderProject;
             Assert.NotNull(editor);
