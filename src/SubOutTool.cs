@@ -33,6 +33,8 @@ namespace Renrorio
             }
 
             this.tpNameInSub.cb.TextChanged += new EventHandler(tpNameInSub_TextChanged);
+            // a tag picker tells of each committed tag; the dialog reads them all at OK
+            this.tpNameHere.eventUpdateTag += delegate { };
         }
 
         // the pass type is the one the subroutine gives its tag

@@ -107,6 +107,60 @@ namespace Renrorio.Tests
             reopened.Close();
         }
 
+        /// <summary>
+        /// A subroutine's saved input parameter is offered in the main program's Subroutine element, takes a tag
+        /// there, and comes back with it in the element's dialog after Save All and reopening.
+        /// </summary>
+        [Fact]
+        public void SubroutineElementTakesATagForTheSubroutinesInputAndKeepsIt()
+        {
+            string folder = User.NewProject(form, "batch", "rbLadder");
+            Form2 editor = form.ladderProject;
+            chooseController();
+            var add = new SubAdd { bNewSub = true, sDestination = "mixA.viols", myType = Form2.ProjectType.LadderLogic };
+            typeof(Form1).GetMethod("subEntriesWithEmbedded1_eventAddSubPassThrough", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(form, new object[] { form.subEntriesWithEmbedded1.alSubWithEmbeds[0], add });
+            User.Answer<configureInputs>(dialog =>
+            {
+                tagPicker input = User.Find<tagPicker>(dialog, "tpNameInSub");
+                input.cb.Text = "qtyA";
+                User.Answer<selectDataTypeArray>(types => types.bnI32.PerformClick(), () => input.commitChanges());
+                User.ClickOK(dialog);
+            }, () => click(form.ladderWithFocus, 357, 90));
+            User.MenuItem(form, "saveToolStripMenuItem").PerformClick();
+
+            // back in the main program, the element replaces the rung's no-op
+            click(editor, 357, 90);
+            User.Answer<Subroutine>(dialog => answerFirstRow(dialog, "amountA"), () => placeTool(editor, "buttonSubroutine", 555, 90));
+            User.MenuItem(form, "saveToolStripMenuItem").PerformClick();
+            editor.Close();
+
+            var recent = (ToolStripMenuItem)User.MenuItem(form, "itemRecentProjects");
+            recent.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == folder + "\\batch.vio").PerformClick();
+            Form2 reopened = form.ladderProject;
+            string[] shown = null;
+            User.Answer<Subroutine>(dialog => shown = answerFirstRow(dialog, null), () =>
+            {
+                click(reopened, 555, 90);
+                mouse(reopened, "OnMouseDoubleClick", MouseButtons.Left, new Point((int)(555 * form.fScale), (int)(90 * form.fScale)));
+            });
+            Assert.Equal(new[] { "amountA", "qtyA" }, shown);
+            reopened.Close();
+        }
+
+        /// <summary>The subroutine dialog's one parameter row: the tag given here (typed and left when tag isn't null), then OK.</summary>
+        private static string[] answerFirstRow(Subroutine dialog, string tag)
+        {
+            SubOutTool row = User.Find<SubOutGrid>(dialog, "subroutinePassGrid1").alTools.Cast<SubOutTool>().Single();
+            if (tag != null)
+            {
+                row.tpNameHere.cb.Text = tag;
+                row.tpNameHere.commitChanges();
+            }
+            User.ClickOK(dialog);
+            return new[] { row.tpNameHere.cb.Text, row.tpNameInSub.cb.Text };
+        }
+
         private static void answerTag(Form dialog, string tag)
         {
             tagPicker picker = User.Find<tagPicker>(dialog, "tagPicker1");
