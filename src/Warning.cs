@@ -53,7 +53,7 @@ namespace Renrorio
                     newRow["Number"] = count;
                     newRow["Description"] = a.sError;
                     newRow["File"] = thisFileInfo.Name;
-                    if ((a.myCell.specific != null) || (a.myCell.CellType == cell.types.wireRouter))
+                    if ((a.myCell.specific != null) || (a.myCell.CellType == cell.types.wireRouter) || (a.myCell.CellType == cell.types.noop))
                     {
                         newRow["RealRow"] = Form2.getRealRow(a.myCell.iRung, a.myCell.iRow, a.myF2.alRowsInRungs,
                             a.myF2.alComments, a.myF2.iSubInputParameterCellsHigh);

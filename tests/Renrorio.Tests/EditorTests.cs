@@ -251,6 +251,27 @@ namespace Renrorio.Tests
         }
 
         [Fact]
+        public void DoubleClickOnRungWithoutCoilErrorSelectsThatRungsCell()
+        {
+            PlaceContact("b1");
+            Place<compare>("buttonContactNC", cell.types.NC, At(2, 2), d =>
+            {
+                Type(d, "tagPicker1", "b2", "bnBit");
+                User.ClickOK(d);
+            });
+            Assert.Equal("2 Errors", form.buttonErrors.Text);
+
+            var selected = new ArrayList();
+            for (int i = 0; i < 2; i++)
+            {
+                Call(form, "gridErrorsWarnings_CellMouseDoubleClick", form, new DataGridViewCellMouseEventArgs(0, i, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)));
+                Assert.Equal(cell.types.noop, editor.cellSelected.CellType);
+                selected.Add(editor.cellSelected.iRung);
+            }
+            Assert.Equal(new[] { 1, 2 }, selected.Cast<int>().OrderBy(r => r));
+        }
+
+        [Fact]
         public void TimerCompareIsCheckedAgainstTheTypesItsDialogAllows()
         {
             editor.dictTagsSoftwareLocal.dict.Add("fl", new connection { dataType = dataTypes._float, dataSource = dataSources.register });
