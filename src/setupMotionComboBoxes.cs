@@ -207,14 +207,19 @@ namespace Renrorio
             if (connPin.iPin == -1)
                 return;
             connPin.myMotorControlPinType = pinType;
+            bool bTagged = false;
             foreach (connection c in dictConns.dict.Values)
             {
                 if (!c.bIsSerialRX && !c.bISSerialTX && c.iPort == connPin.iPort && c.iPin == connPin.iPin
                     && c.dataSource == connPin.dataSource && string.Compare(c.sModule, connPin.sModule) == 0)
                 {
                     c.myMotorControlPinType = pinType;
+                    bTagged = true;
                 }
             }
+            // a pin that no tag stands on gets a tag of its own, named after the pin, for Open reads the choices from the tags
+            if (!bTagged && !dictConns.dict.ContainsKey(connPin.PinName))
+                dictConns.dict.Add(connPin.PinName, connection.transferConnDataOnly(connPin));
         }
     }
 }
