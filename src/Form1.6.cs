@@ -738,6 +738,7 @@ namespace Renrorio
                     }
                 }
             }
+            Open.setSerialCommVisible(this, ((Leaf)alLeafs[0]).ioButton);
             saveVioFile();
             this.subEntriesWithEmbedded1.TreeButtons = alLeafs;
             this.subEntriesWithEmbedded1.Refresh();

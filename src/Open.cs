@@ -481,23 +481,7 @@ namespace Renrorio
                 inputForm1.subEntriesWithEmbedded1.myTabPage = panelBar.tabPage.solution;
 
                 setupHardwareIOButton ioButton = (setupHardwareIOButton)leafTempToWrite.ioButton;
-                inputForm1.buttonSerialComm.Visible = false;
-                for (int i = 0; i < ioButton.alPorts.Count; i++)
-                {
-                    port newPort = (port)ioButton.alPorts[i];
-                    if (newPort.PortType == port.portTypes.RS232 ||
-                        newPort.PortType == port.portTypes.RS485)
-                    {
-                        for (int j = 0; j < newPort.alConfigs.Count; j++)
-                        {
-                            serialSetupData mySSD = (serialSetupData)newPort.alConfigs[j];
-                            if (mySSD.mySerialType == serialSetupData.serialType.custom)
-                            {
-                                inputForm1.buttonSerialComm.Visible = true;
-                            }
-                        }
-                    }
-                }
+                setSerialCommVisible(inputForm1, ioButton);
                 //
                 inputForm1.subEntriesWithEmbedded1.Refresh();
                 inputForm1.iProgramCheckSum = iKeyCheckSum;
@@ -515,6 +499,27 @@ namespace Renrorio
             }
             catch (Exception)
             { }
+        }
+        /// <summary>The toolbox shows Serial Comm while a serial port of the controller is set to custom.</summary>
+        public static void setSerialCommVisible(Form1 inputForm1, setupHardwareIOButton ioButton)
+        {
+            inputForm1.buttonSerialComm.Visible = false;
+            for (int i = 0; i < ioButton.alPorts.Count; i++)
+            {
+                port newPort = (port)ioButton.alPorts[i];
+                if (newPort.PortType == port.portTypes.RS232 ||
+                    newPort.PortType == port.portTypes.RS485)
+                {
+                    for (int j = 0; j < newPort.alConfigs.Count; j++)
+                    {
+                        serialSetupData mySSD = (serialSetupData)newPort.alConfigs[j];
+                        if (mySSD.mySerialType == serialSetupData.serialType.custom)
+                        {
+                            inputForm1.buttonSerialComm.Visible = true;
+                        }
+                    }
+                }
+            }
         }
         public enum subType { ESub, Sub, LinkedSub };
 
