@@ -33,7 +33,7 @@ namespace Renrorio.Tests
                 User.Find<TextBox>(dialog, "textBox1").Text = "fill the tank";
                 User.ClickOK(dialog);
             }, () => click(editor, 195, 62));
-            chooseController();
+            User.ChooseController(form, "Ace 11", io => { });
             User.MenuItem(form, "saveToolStripMenuItem").PerformClick();
             editor.Close();
             Assert.Null(form.ladderProject);
@@ -173,50 +173,13 @@ namespace Renrorio.Tests
         private void placeTool(Form2 editor, string tool, int x, int y)
         {
             ToolStripItem button = controls(form).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).Single(i => i.Name == tool);
-            mouse(button, "OnMouseDown", MouseButtons.Left, new Point(5, 5));
+            User.Mouse(button, "OnMouseDown", MouseButtons.Left, new Point(5, 5));
             click(editor, x, y);
         }
 
         private void click(Form2 editor, int x, int y)
         {
-            press(editor, new Point((int)(x * form.fScale), (int)(y * form.fScale)));
-        }
-
-        /// <summary>Setup Hardware (the module panel), Manual, the first controller, Next, Done.</summary>
-        private void chooseController()
-        {
-            User.Answer<SetupHardware>(dialog =>
-            {
-                setupHardwareIO io = dialog.setupHardwareIO1;
-                mouse(io, "OnMouseMove", MouseButtons.None, Point.Empty);
-                press(io, simpleButton(io, "bnManual").Location + new Size(5, 5));
-                press(io, ((setupHardwareIOButton)io.alCPUs[0]).Location + new Size(10, 10));
-                press(io, simpleButton(io, "bnNext").Location + new Size(5, 5));
-                for (int i = 0; i < 250 && !simpleButton(io, "bnDone").Visible; i++)
-                {
-                    System.Threading.Thread.Sleep(20);
-                    Application.DoEvents();
-                }
-                press(io, simpleButton(io, "bnDone").Location + new Size(5, 5));
-            }, () => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(User.Find<Panel>(form, "panelModule"), new object[] { EventArgs.Empty }));
-        }
-
-        private static buttonSimple simpleButton(setupHardwareIO io, string name)
-        {
-            return (buttonSimple)typeof(setupHardwareIO).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(io);
-        }
-
-        private static void press(object target, Point p)
-        {
-            mouse(target, "OnMouseMove", MouseButtons.None, p);
-            mouse(target, "OnMouseDown", MouseButtons.Left, p);
-            mouse(target, "OnMouseUp", MouseButtons.Left, p);
-        }
-
-        private static void mouse(object target, string handler, MouseButtons button, Point p)
-        {
-            target.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(MouseEventArgs) }, null)
-                .Invoke(target, new object[] { new MouseEventArgs(button, button == MouseButtons.None ? 0 : 1, p.X, p.Y, 0) });
+            User.Press(editor, new Point((int)(x * form.fScale), (int)(y * form.fScale)));
         }
 
         private static IEnumerable<Control> controls(Control parent)

@@ -2,8 +2,10 @@ namespace Renrorio.Tests
 {
     using System;
     using System.Collections.Generic;
+    using System.Drawing;
     using System.IO;
     using System.Linq;
+    using System.Reflection;
     using System.Windows.Forms;
     using Xunit;
 
@@ -117,6 +119,47 @@ namespace Renrorio.Tests
             string folder = Path.Combine(Path.GetTempPath(), "renrorio-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             return folder;
+        }
+
+        /// <summary>
+        /// Setup Hardware (the module panel), Manual, the controller of that title, Next, then setPorts on the
+        /// port choices the screen shows for it, Done.
+        /// </summary>
+        public static void ChooseController(Form1 form, string title, Action<setupHardwareIO> setPorts)
+        {
+            Answer<SetupHardware>(dialog =>
+            {
+                setupHardwareIO io = dialog.setupHardwareIO1;
+                Mouse(io, "OnMouseMove", MouseButtons.None, Point.Empty);
+                Press(io, simpleButton(io, "bnManual").Location + new Size(5, 5));
+                Press(io, io.alCPUs.Cast<setupHardwareIOButton>().Single(b => b.Title == title).Location + new Size(10, 10));
+                Press(io, simpleButton(io, "bnNext").Location + new Size(5, 5));
+                for (int i = 0; i < 250 && !simpleButton(io, "bnDone").Visible; i++)
+                {
+                    System.Threading.Thread.Sleep(20);
+                    Application.DoEvents();
+                }
+                setPorts(io);
+                Press(io, simpleButton(io, "bnDone").Location + new Size(5, 5));
+            }, () => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Find<Panel>(form, "panelModule"), new object[] { EventArgs.Empty }));
+        }
+
+        private static buttonSimple simpleButton(setupHardwareIO io, string name)
+        {
+            return (buttonSimple)typeof(setupHardwareIO).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(io);
+        }
+
+        public static void Press(object target, Point p)
+        {
+            Mouse(target, "OnMouseMove", MouseButtons.None, p);
+            Mouse(target, "OnMouseDown", MouseButtons.Left, p);
+            Mouse(target, "OnMouseUp", MouseButtons.Left, p);
+        }
+
+        public static void Mouse(object target, string handler, MouseButtons button, Point p)
+        {
+            target.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(MouseEventArgs) }, null)
+                .Invoke(target, new object[] { new MouseEventArgs(button, button == MouseButtons.None ? 0 : 1, p.X, p.Y, 0) });
         }
     }
 }
