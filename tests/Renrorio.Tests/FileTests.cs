@@ -116,7 +116,7 @@ namespace Renrorio.Tests
         {
             string folder = User.NewProject(form, "batch", "rbLadder");
             Form2 editor = form.ladderProject;
-            chooseController();
+            User.ChooseController(form, "Ace 11", io => { });
             var add = new SubAdd { bNewSub = true, sDestination = "mixA.viols", myType = Form2.ProjectType.LadderLogic };
             typeof(Form1).GetMethod("subEntriesWithEmbedded1_eventAddSubPassThrough", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(form, new object[] { form.subEntriesWithEmbedded1.alSubWithEmbeds[0], add });
@@ -142,7 +142,7 @@ namespace Renrorio.Tests
             User.Answer<Subroutine>(dialog => shown = answerFirstRow(dialog, null), () =>
             {
                 click(reopened, 555, 90);
-                mouse(reopened, "OnMouseDoubleClick", MouseButtons.Left, new Point((int)(555 * form.fScale), (int)(90 * form.fScale)));
+                User.Mouse(reopened, "OnMouseDoubleClick", MouseButtons.Left, new Point((int)(555 * form.fScale), (int)(90 * form.fScale)));
             });
             Assert.Equal(new[] { "amountA", "qtyA" }, shown);
             reopened.Close();
