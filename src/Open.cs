@@ -563,6 +563,8 @@ namespace Renrorio
                 // this will put one leaf per cpu start up.  hardware setup is responsible for resetting 
                 // the value after any key change event where the button changes to on.
                 currentLeaf.embedSub = false;
+                // the controller's leaf runs the main program: its file names the project, as File > New names it
+                inputForm1.sProjectName = sESub;
             }
 
             currentLeaf.ioButton.sESub = sESub;

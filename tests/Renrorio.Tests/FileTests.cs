@@ -60,6 +60,31 @@ namespace Renrorio.Tests
         }
 
         /// <summary>
+        /// A project opened in a new start of the program, where only the file names it, is named after its main
+        /// program as File > New names it: the title shows it and Save All writes its own .vio.
+        /// </summary>
+        [Fact]
+        public void ProjectOpenedInANewStartIsSavedUnderItsOwnName()
+        {
+            string folder = User.NewProject(form, "tank2", "rbLadder");
+            User.ChooseController(form, "Ace 11", io => { });
+            User.MenuItem(form, "saveToolStripMenuItem").PerformClick();
+            form.ladderProject.Close();
+            form.sProjectName = "";
+            form.sProjectDirectory = "";
+
+            var recent = (ToolStripMenuItem)User.MenuItem(form, "itemRecentProjects");
+            recent.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == folder + "\\tank2.vio").PerformClick();
+            Assert.StartsWith(" Renrorio vBuilder - tank2.viol - ", form.Text);
+            File.Delete(folder + "\\tank2.vio"); // Save All has to write it again, under the project's name
+            User.MenuItem(form, "saveToolStripMenuItem").PerformClick();
+
+            Assert.False(File.Exists(folder + "\\.vio"));
+            Assert.Contains("sESub=\"tank2.viol\"", File.ReadAllText(folder + "\\tank2.vio"));
+            form.ladderProject.Close();
+        }
+
+        /// <summary>
         /// Each element keeps its settings in attributes and child elements of its own, read back by code of its
         /// own in Open: what save writes of a note, a PID, a motion output and a subroutine call comes back.
         /// </summary>
