@@ -15,6 +15,9 @@ namespace Renrorio
                 {
                     bForceDrawUnplacedCell = true;
                     bPopupOK = false;
+                    // the element's dialog takes the click's MouseUp: the button is no longer held here
+                    bMouseDown = false;
+                    hoverValues.bMouseDown = false;
                     if (cellClipboard != null)
                     {
                         System.Collections.ArrayList alYes = new System.Collections.ArrayList(); //for flowchart

@@ -518,7 +518,7 @@ namespace Renrorio
 
         private void Form2_MouseMove(object sender, MouseEventArgs e)
         {
-            if (e.X == this.iXDown && e.Y == this.iYDown)
+            if (this.bMouseDown && e.X == this.iXDown && e.Y == this.iYDown)
                 return;
             this.iX = (int)((float)e.X / this.myParentForm.fScale);
             this.iY = (int)((float)e.Y / this.myParentForm.fScale);

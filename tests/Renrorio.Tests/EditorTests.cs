@@ -46,12 +46,28 @@ namespace Renrorio.Tests
             return new MouseEventArgs(MouseButtons.Left, 1, (int)(x * form.fScale), (int)(y * form.fScale), 0);
         }
 
+        private void Move(MouseEventArgs at)
+        {
+            Call(editor, "Form2_MouseMove", editor, new MouseEventArgs(MouseButtons.None, 0, at.X, at.Y, 0));
+        }
+
         /// <summary>Moves the mouse over a cell and clicks it, as Form2's mouse handlers get it.</summary>
         private void Click(MouseEventArgs at)
         {
-            Call(editor, "Form2_MouseMove", editor, new MouseEventArgs(MouseButtons.None, 0, at.X, at.Y, 0));
+            Move(at);
             Call(editor, "Form2_MouseDown", editor, at);
             Call(editor, "Form2_MouseUp", editor, at);
+        }
+
+        /// <summary>A real click on a cell after a toolbox button: the element's dialog opens on MouseDown and takes the MouseUp.</summary>
+        private void ClickOpeningDialog<TDialog>(string toolButton, MouseEventArgs at, Action<TDialog> answer) where TDialog : Form
+        {
+            Call(form, toolButton + "_MouseDown", form, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            User.Answer(answer, () =>
+            {
+                Move(at);
+                Call(editor, "Form2_MouseDown", editor, at);
+            });
         }
 
         /// <summary>Presses a toolbox button and clicks the cell; the element's dialog is answered by answer.</summary>
@@ -106,6 +122,25 @@ namespace Renrorio.Tests
             Assert.Equal(TimerData.TimerCommand.Reset, data.myTimerCommand);
             Assert.Equal("t1", data.eKeyTimer.sAddress);
             Assert.Equal(dataTypes._i32, editor.dictTagsSoftwareLocal.dict["t1"].dataType);
+        }
+
+        [Fact]
+        public void ElementPlacedWithOkStaysAndCancelledOneIsPlacedAgainWhereClicked()
+        {
+            Action<Renrorio.Timer> ok = d =>
+            {
+                Type(d, "tpTimerValue", "t1");
+                User.ClickOK(d);
+            };
+            ClickOpeningDialog("buttonTimer", At(3, 1), ok);
+            Move(At(2, 2)); // the pointer goes on once the dialog has closed
+            Assert.Equal(1, editor.alCells.Cast<cell>().Single(c => c.CellType == cell.types.coilTimer).iRung);
+
+            // Cancel (its button off the editor: no move follows), then the toolbox and the very point of that click again
+            ClickOpeningDialog<Renrorio.Timer>("buttonTimer", At(3, 2), d => User.Find<Button>(d, "bnCancel").PerformClick());
+            ClickOpeningDialog("buttonTimer", At(3, 2), ok);
+
+            Assert.Equal(new[] { 1, 2 }, editor.alCells.Cast<cell>().Where(c => c.CellType == cell.types.coilTimer).Select(c => c.iRung).OrderBy(r => r));
         }
 
         [Fact]
