@@ -690,6 +690,7 @@ namespace Renrorio
         {
             myF2.Visible = true;
             myF2.Focus();
+            myF2.Activate();
         }
 
         void subEntriesWithEmbedded1_eventAddSubPassThrough(SubWithEmbed mySubWithEmbed, SubAdd mySubAdd)

@@ -1,6 +1,7 @@
 namespace Renrorio.Tests
 {
     using System.Linq;
+    using System.Reflection;
     using System.Windows.Forms;
     using Xunit;
 
@@ -29,6 +30,35 @@ namespace Renrorio.Tests
             Assert.Same(form, editor.MdiParent);
             Assert.Contains(editor, form.alLadders.Cast<Form2>());
             editor.Close();
+        }
+
+        [Fact]
+        public void DoubleClickOnProgramInSolutionTreeBringsItsEditorToFront()
+        {
+            form.ladderProject?.Close();
+            User.NewProject(form, "pump", "rbLadder");
+            User.ChooseController(form, "Ace 11", io => { });
+            var tree = User.Find<SubEntriesWithEmbedded>(form, "subEntriesWithEmbedded1");
+            call(tree, "SubEntriesWithEmbedded_eventAddSub", tree.alSubWithEmbeds[0], new SubAdd { bNewSub = true, sDestination = "fill.viols", myType = Form2.ProjectType.LadderLogic });
+            Form2 sub = form.alLadders.Cast<Form2>().Last();
+            Application.DoEvents();
+            Assert.Same(sub, form.ActiveMdiChild);
+
+            // the main program is the tree's first row, the subroutine the second, 16 pixels each
+            Form2[] rows = { form.ladderProject, sub };
+            for (int row = 0; row < rows.Length; row++)
+            {
+                call(tree, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 20, row * 16 + 8, 0));
+                Application.DoEvents();
+                Assert.Same(rows[row], form.ActiveMdiChild);
+                Assert.EndsWith("[" + rows[row].Text + "]", form.Text);
+            }
+            form.ladderProject.Close();
+        }
+
+        private static void call(object target, string method, params object[] args)
+        {
+            target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
         }
     }
 }
