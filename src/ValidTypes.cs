@@ -583,7 +583,7 @@ namespace Renrorio
                     string sExisting = (string)tpInput.cb.Items[i];
                     for (int j = 0; j < newItems.Length; j++)
                     {
-                        if (string.Compare(newItems[j].GetType().ToString(), "String", true) == 0)
+                        if (string.Compare(newItems[j].GetType().ToString(), "System.String", true) == 0)
                         {
                             string sNew = (string)newItems[j];
                             if (string.Compare(sExisting, sNew) == 0)
