@@ -78,19 +78,29 @@ namespace Renrorio.Tests
             return editor.alCells.Cast<cell>().Single(c => c.CellType == type);
         }
 
-        /// <summary>Types a tag into a tag picker and leaves it; a new tag of several possible types is made as dtNew.</summary>
+        /// <summary>Types a tag into a tag picker and tabs on, which confirms it; a new tag of several possible types is made as dtNew.</summary>
         private static void Type(Form dialog, string picker, string text, string dtNew = null)
         {
             tagPicker tp = User.Find<tagPicker>(dialog, picker);
+            tp.cb.Focus();
             tp.cb.Text = text;
+            Action tab = () => dialog.SelectNextControl(tp.cb, true, true, true, true);
             if (dtNew == null)
             {
-                tp.commitChanges();
+                tab();
             }
             else
             {
-                User.Answer<selectDataType>(d => Field<ToolStripButton>(d, dtNew).PerformClick(), () => tp.commitChanges());
+                User.Answer<selectDataType>(d => Field<ToolStripButton>(d, dtNew).PerformClick(), tab);
             }
+        }
+
+        /// <summary>Clicks OK, which takes the focus first as a mouse click does; the dialog must take it and close.</summary>
+        private static void Accept(Form dialog)
+        {
+            User.Find<Button>(dialog, "bnOK").Focus();
+            User.ClickOK(dialog);
+            Assert.False(dialog.Visible, "OK refused");
         }
 
         private cell PlaceContact(string tag)
@@ -148,18 +158,95 @@ namespace Renrorio.Tests
         {
             cell pid = Place<PID>("buttonPID", cell.types.coilPID, At(3, 1), d =>
             {
-                User.Find<RadioButton>(d, "rbReset").Checked = true;
-                Type(d, "tpOutput", "heat", "bnFloat");
-                Type(d, "tpResetValue", "5");
-                User.ClickOK(d);
+                Type(d, "tpOutput", "heatA", "bnFloat");
+                Type(d, "tpProcessVariable", "tempA", "bnFloat");
+                Type(d, "tpSetPoint", "75.5");
+                Type(d, "tpInputMax", "200");
+                Type(d, "tpProportional", "2");
+                Type(d, "tpIntegral", "0.5");
+                Type(d, "tpDerivative", "0.1");
+                User.Find<NumericUpDown>(d, "nudSampleRate").Value = 250;
+                Accept(d);
             });
 
             Assert.Equal(cell.types.coilPID, pid.CellType);
             var data = (PIDData)pid.specific;
-            Assert.Equal(PIDData.PIDType.Reset, data.myPIDType);
-            Assert.Equal("heat", data.eKeyOutput.sAddress);
-            Assert.Equal("5", data.eKeyResetValue.sAddress);
-            Assert.Equal(dataTypes._float, editor.dictTagsSoftwareLocal.dict["heat"].dataType);
+            Assert.Equal(PIDData.PIDType.startContinue, data.myPIDType);
+            Assert.Equal(new[] { "heatA", "tempA", "75.5", "200", "2", "0.5", "0.1" },
+                new[] { data.eKeyOutput, data.eKeyProcessVariable, data.eKeySetPoint, data.eKeyInputMax, data.eKeyProportional, data.eKeyIntegral, data.eKeyDerivative }.Select(e => e.sAddress));
+            Assert.Equal(250, data.iSampleRate);
+            Assert.Equal(dataTypes._float, editor.dictTagsSoftwareLocal.dict["heatA"].dataType);
+        }
+
+        [Fact]
+        public void PwmFromToolboxIsPlacedWithItsSettings()
+        {
+            cell pwm = Place<PWM>("buttonPWM", cell.types.PWM, At(3, 1), d =>
+            {
+                User.Find<RadioButton>(d, "rbStart").Checked = true;
+                User.Find<CheckBox>(d, "cbContinuous").Checked = false;
+                Type(d, "tpOutput", "pwmA");
+                Type(d, "tpOnTime", "250");
+                Type(d, "tpNumOfPulses", "10");
+                Accept(d);
+            });
+
+            Assert.Equal(new[] { "pwmA", "250", "10" }, new[] { "eOutput", "eOnTime", "eNumOfPulses" }.Select(e => Field<Element>(pwm.specific, e).sAddress));
+        }
+
+        [Fact]
+        public void CopyFromToolboxIsPlacedWithItsRows()
+        {
+            cell copy = Place<Renrorio.Copy>("buttonCopy", cell.types.coilCopy, At(3, 1), d =>
+            {
+                Type(d, "tpFrom1", "cntA", "bnI32");
+                Type(d, "tpTo1", "cntB", "bnI32");
+                Type(d, "tpFrom2", "42");
+                Type(d, "tpTo2", "cntC", "bnI32");
+                Type(d, "tpFrom3", "cntB");
+                Type(d, "tpTo3", "cntD", "bnI32");
+                Accept(d);
+            });
+
+            var data = (CopyData)copy.specific;
+            Assert.Equal(new[] { "cntA", "42", "cntB" }, data.alElementSource.Cast<Element>().Select(e => e.sAddress).Take(3));
+            Assert.Equal(new[] { "cntB", "cntC", "cntD" }, data.alElementDestination.Cast<Element>().Select(e => e.sAddress).Take(3));
+        }
+
+        [Fact]
+        public void MotionOutFromToolboxIsPlacedWithItsTransition()
+        {
+            cell motion = Place<MotionOut>("buttonMotionOut", cell.types.motionOut, At(3, 1), d =>
+            {
+                Type(d, "tpStepperLocation", "posA");
+                Type(d, "tpMoveTo", "1000");
+                Type(d, "tpAcceleration", "50");
+                User.Find<CheckBox>(d, "cbStoreLocation").Checked = true;
+                Type(d, "tpTransitionDigitalInput", "homeA");
+                Type(d, "tpTransitionLocation", "posB");
+                Type(d, "tpTransitionDetectedBit", "seenA");
+                Accept(d);
+            });
+
+            var data = (MotionOutData)motion.specific;
+            Assert.True(data.bStoreLocationOfTransition);
+            Assert.Equal(new[] { "posA", "homeA", "posB", "seenA" },
+                new[] { data.eStepperLocation, data.eTransitionDigitalInput, data.eTransitionLocation, data.eTransitionDetectedBit }.Select(e => e.sAddress));
+        }
+
+        [Fact]
+        public void CompareFromToolboxIsPlacedWithBothOperands()
+        {
+            cell equal = Place<compare>("buttonEqual", cell.types.Equal, At(2, 1), d =>
+            {
+                Type(d, "tagPicker1", "levelA", "bnI32");
+                Type(d, "tagPicker2", "limitA", "bnI32");
+                Accept(d);
+            });
+
+            var data = (ConnectionDouble)equal.specific;
+            Assert.Equal("levelA", data.eAddress1.sAddress);
+            Assert.Equal("limitA", data.eAddress2.sAddress);
         }
 
         [Fact]
