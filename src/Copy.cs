@@ -391,6 +391,7 @@ namespace Renrorio
             this.flowFrom.FlowDirection = FlowDirection.TopDown;
             this.flowFrom.Margin = new Padding(0);
             this.flowFrom.Name = "flowFrom";
+            this.flowFrom.WrapContents = false;
             this.flowFrom.TabIndex = 0;
             // 
             // labelFrom
@@ -569,6 +570,7 @@ namespace Renrorio
             this.flowTo.FlowDirection = FlowDirection.TopDown;
             this.flowTo.Margin = new Padding(10, 0, 0, 0);
             this.flowTo.Name = "flowTo";
+            this.flowTo.WrapContents = false;
             this.flowTo.TabIndex = 1;
             // 
             // labelTo

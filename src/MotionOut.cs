@@ -342,6 +342,7 @@ namespace Renrorio
             this.flowLeft.FlowDirection = FlowDirection.TopDown;
             this.flowLeft.Margin = new Padding(0);
             this.flowLeft.Name = "flowLeft";
+            this.flowLeft.WrapContents = false;
             this.flowLeft.TabIndex = 0;
             // 
             // labelStepperLocation
@@ -424,6 +425,7 @@ namespace Renrorio
             this.flowRight.FlowDirection = FlowDirection.TopDown;
             this.flowRight.Margin = new Padding(10, 0, 0, 0);
             this.flowRight.Name = "flowRight";
+            this.flowRight.WrapContents = false;
             this.flowRight.TabIndex = 1;
             // 
             // cbStoreLocation
@@ -449,6 +451,7 @@ namespace Renrorio
             this.flowTransition.FlowDirection = FlowDirection.TopDown;
             this.flowTransition.Margin = new Padding(0);
             this.flowTransition.Name = "flowTransition";
+            this.flowTransition.WrapContents = false;
             this.flowTransition.TabIndex = 1;
             // 
             // labelTransitionDigitalInput
