@@ -78,10 +78,11 @@ namespace Renrorio.Tests
             return editor.alCells.Cast<cell>().Single(c => c.CellType == type);
         }
 
-        /// <summary>Types a tag into a tag picker and tabs on, which confirms it; a new tag of several possible types is made as dtNew.</summary>
+        /// <summary>Types a tag into a tag picker, which the dialog shows, and tabs on, which confirms it; a new tag of several possible types is made as dtNew.</summary>
         private static void Type(Form dialog, string picker, string text, string dtNew = null)
         {
             tagPicker tp = User.Find<tagPicker>(dialog, picker);
+            Assert.True(dialog.ClientRectangle.Contains(dialog.RectangleToClient(tp.RectangleToScreen(tp.ClientRectangle))), picker + " is outside the dialog");
             tp.cb.Focus();
             tp.cb.Text = text;
             Action tab = () => dialog.SelectNextControl(tp.cb, true, true, true, true);
