@@ -27,11 +27,6 @@ namespace Renrorio.Tests
             Application.DoEvents();
         }
 
-        private static object Call(object target, string method, params object[] args)
-        {
-            return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(target, args);
-        }
-
         private static T Field<T>(object target, string name)
         {
             return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(target);
@@ -48,32 +43,32 @@ namespace Renrorio.Tests
 
         private void Move(MouseEventArgs at)
         {
-            Call(editor, "Form2_MouseMove", editor, new MouseEventArgs(MouseButtons.None, 0, at.X, at.Y, 0));
+            User.Call(editor, "Form2_MouseMove", editor, new MouseEventArgs(MouseButtons.None, 0, at.X, at.Y, 0));
         }
 
         /// <summary>Moves the mouse over a cell and clicks it, as Form2's mouse handlers get it.</summary>
         private void Click(MouseEventArgs at)
         {
             Move(at);
-            Call(editor, "Form2_MouseDown", editor, at);
-            Call(editor, "Form2_MouseUp", editor, at);
+            User.Call(editor, "Form2_MouseDown", editor, at);
+            User.Call(editor, "Form2_MouseUp", editor, at);
         }
 
         /// <summary>A real click on a cell after a toolbox button: the element's dialog opens on MouseDown and takes the MouseUp.</summary>
         private void ClickOpeningDialog<TDialog>(string toolButton, MouseEventArgs at, Action<TDialog> answer) where TDialog : Form
         {
-            Call(form, toolButton + "_MouseDown", form, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            User.Call(form, toolButton + "_MouseDown", form, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
             User.Answer(answer, () =>
             {
                 Move(at);
-                Call(editor, "Form2_MouseDown", editor, at);
+                User.Call(editor, "Form2_MouseDown", editor, at);
             });
         }
 
         /// <summary>Presses a toolbox button and clicks the cell; the element's dialog is answered by answer.</summary>
         private cell Place<TDialog>(string toolButton, cell.types type, MouseEventArgs at, Action<TDialog> answer) where TDialog : Form
         {
-            Call(form, toolButton + "_MouseDown", form, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            User.Call(form, toolButton + "_MouseDown", form, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
             User.Answer(answer, () => Click(at));
             return editor.alCells.Cast<cell>().Single(c => c.CellType == type);
         }
@@ -326,7 +321,7 @@ namespace Renrorio.Tests
             try
             {
                 User.Find<ComboBox>(find, "cbFind").Text = "t1";
-                Call(find, "bnNext_MouseUp", find.bnNext, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+                User.Call(find, "bnNext_MouseUp", find.bnNext, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
                 Assert.Equal(timer.iColumn, editor.cellSelected.iColumn);
                 Assert.Equal(cell.types.coilTimer, editor.cellSelected.CellType);
             }
@@ -387,7 +382,7 @@ namespace Renrorio.Tests
             var selected = new ArrayList();
             for (int i = 0; i < 2; i++)
             {
-                Call(form, "gridErrorsWarnings_CellMouseDoubleClick", form, new DataGridViewCellMouseEventArgs(0, i, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)));
+                User.Call(form, "gridErrorsWarnings_CellMouseDoubleClick", form, new DataGridViewCellMouseEventArgs(0, i, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)));
                 Assert.Equal(cell.types.noop, editor.cellSelected.CellType);
                 selected.Add(editor.cellSelected.iRung);
             }

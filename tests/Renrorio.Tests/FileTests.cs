@@ -5,7 +5,6 @@ namespace Renrorio.Tests
     using System.Drawing;
     using System.IO;
     using System.Linq;
-    using System.Reflection;
     using System.Windows.Forms;
     using Xunit;
 
@@ -143,8 +142,7 @@ namespace Renrorio.Tests
             Form2 editor = form.ladderProject;
             User.ChooseController(form, "Ace 11", io => { });
             var add = new SubAdd { bNewSub = true, sDestination = "mixA.viols", myType = Form2.ProjectType.LadderLogic };
-            typeof(Form1).GetMethod("subEntriesWithEmbedded1_eventAddSubPassThrough", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(form, new object[] { form.subEntriesWithEmbedded1.alSubWithEmbeds[0], add });
+            User.Call(form, "subEntriesWithEmbedded1_eventAddSubPassThrough", form.subEntriesWithEmbedded1.alSubWithEmbeds[0], add);
             User.Answer<configureInputs>(dialog =>
             {
                 tagPicker input = User.Find<tagPicker>(dialog, "tpNameInSub");

@@ -149,6 +149,12 @@ namespace Renrorio.Tests
             return (buttonSimple)typeof(setupHardwareIO).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(io);
         }
 
+        /// <summary>Runs a method of the program's own that a user's action reaches, as that action would.</summary>
+        public static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(target, args);
+        }
+
         public static void Press(object target, Point p)
         {
             Mouse(target, "OnMouseMove", MouseButtons.None, p);

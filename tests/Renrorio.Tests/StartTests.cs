@@ -1,7 +1,6 @@
 namespace Renrorio.Tests
 {
     using System.Linq;
-    using System.Reflection;
     using System.Windows.Forms;
     using Xunit;
 
@@ -39,7 +38,7 @@ namespace Renrorio.Tests
             User.NewProject(form, "pump", "rbLadder");
             User.ChooseController(form, "Ace 11", io => { });
             var tree = User.Find<SubEntriesWithEmbedded>(form, "subEntriesWithEmbedded1");
-            call(tree, "SubEntriesWithEmbedded_eventAddSub", tree.alSubWithEmbeds[0], new SubAdd { bNewSub = true, sDestination = "fill.viols", myType = Form2.ProjectType.LadderLogic });
+            User.Call(tree, "SubEntriesWithEmbedded_eventAddSub", tree.alSubWithEmbeds[0], new SubAdd { bNewSub = true, sDestination = "fill.viols", myType = Form2.ProjectType.LadderLogic });
             Form2 sub = form.alLadders.Cast<Form2>().Last();
             Application.DoEvents();
             Assert.Same(sub, form.ActiveMdiChild);
@@ -48,17 +47,12 @@ namespace Renrorio.Tests
             Form2[] rows = { form.ladderProject, sub };
             for (int row = 0; row < rows.Length; row++)
             {
-                call(tree, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 20, row * 16 + 8, 0));
+                User.Call(tree, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 20, row * 16 + 8, 0));
                 Application.DoEvents();
                 Assert.Same(rows[row], form.ActiveMdiChild);
                 Assert.EndsWith("[" + rows[row].Text + "]", form.Text);
             }
             form.ladderProject.Close();
-        }
-
-        private static void call(object target, string method, params object[] args)
-        {
-            target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
         }
     }
 }
