@@ -686,6 +686,7 @@ namespace Renrorio
         {
             if (bDrumHorizontalPrevent_commitChanges == false)
             {
+                adjustErrorStatus();
                 commitChanges();
             }
         }

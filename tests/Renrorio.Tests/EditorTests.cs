@@ -390,6 +390,40 @@ namespace Renrorio.Tests
         }
 
         [Fact]
+        public void ExistingTagCorrectedWithBackSpaceIsTakenWhenItsTagBoxIsLeft()
+        {
+            PlaceContact("start1");
+            cell contact = Place<compare>("buttonContactNC", cell.types.NC, At(2, 2), d =>
+            {
+                tagPicker tp = User.Find<tagPicker>(d, "tagPicker1");
+                tp.cb.Focus();
+                // Mono suggests "start1" after "s"; End, "x" and BackSpace leave "start1", and Mono raises no TextChanged for the BackSpace
+                var box = (Control)typeof(ComboBox).GetField("textbox_ctrl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tp.cb);
+                foreach (int key in new[] { 'S', 0x23, 'X', 8 })
+                {
+                    Key(box, 0x100, key);
+                    if (key != 0x23)
+                    {
+                        Key(box, 0x102, char.ToLower((char)key));
+                    }
+                    Key(box, 0x101, key);
+                }
+                Assert.Equal("start1", tp.cb.Text);
+                d.SelectNextControl(tp.cb, true, true, true, true);
+                Accept(d);
+            });
+            Assert.Equal("start1", ((ConnectionSingle)contact.specific).eAddress1.sAddress);
+            Assert.Single(editor.dictTagsSoftwareLocal.dict.Keys, k => k.StartsWith("start1"));
+        }
+
+        /// <summary>A key message (WM_KEYDOWN, WM_CHAR, WM_KEYUP) as the window system hands it to a text box.</summary>
+        private static void Key(Control box, int message, int key)
+        {
+            User.Call(box, "WndProc", Message.Create(box.Handle, message, (IntPtr)key, IntPtr.Zero));
+            Application.DoEvents();
+        }
+
+        [Fact]
         public void TimerCompareIsCheckedAgainstTheTypesItsDialogAllows()
         {
             editor.dictTagsSoftwareLocal.dict.Add("fl", new connection { dataType = dataTypes._float, dataSource = dataSources.register });
