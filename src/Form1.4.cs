@@ -302,7 +302,7 @@ namespace Renrorio
             for (int i = 0; i < alLadders.Count; i++)
             {
                 Form2 l = (Form2)alLadders[i];
-                if (string.Compare(l.Text, sFileFullName) == 0)
+                if (string.Compare(Path.GetFullPath(l.Text), Path.GetFullPath(sFileFullName)) == 0)
                 {
                     return (Form2)alLadders[i];
                 }

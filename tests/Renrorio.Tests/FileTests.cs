@@ -138,11 +138,8 @@ namespace Renrorio.Tests
         [Fact]
         public void SubroutineElementTakesATagForTheSubroutinesInputAndKeepsIt()
         {
-            string folder = User.NewProject(form, "batch", "rbLadder");
+            string folder = newProjectWithSub("batch", "mixA.viols");
             Form2 editor = form.ladderProject;
-            User.ChooseController(form, "Ace 11", io => { });
-            var add = new SubAdd { bNewSub = true, sDestination = "mixA.viols", myType = Form2.ProjectType.LadderLogic };
-            User.Call(form, "subEntriesWithEmbedded1_eventAddSubPassThrough", form.subEntriesWithEmbedded1.alSubWithEmbeds[0], add);
             User.Answer<configureInputs>(dialog =>
             {
                 tagPicker input = User.Find<tagPicker>(dialog, "tpNameInSub");
@@ -169,6 +166,38 @@ namespace Renrorio.Tests
             });
             Assert.Equal(new[] { "amountA", "qtyA" }, shown);
             reopened.Close();
+        }
+
+        /// <summary>
+        /// A project whose main program calls its subroutine, reopened with no editor left from File > New, is
+        /// sent to file: the reopened editors are found by the paths the send builds, and the .bin holds the call.
+        /// </summary>
+        [Fact]
+        public void ReopenedProjectCallingASubroutineIsSentToFile()
+        {
+            string folder = newProjectWithSub("pump6", "subX.viols");
+            Form2 editor = form.ladderProject;
+            click(editor, 357, 90);
+            User.Answer<Subroutine>(User.ClickOK, () => placeTool(editor, "buttonSubroutine", 555, 90));
+            User.MenuItem(form, "saveToolStripMenuItem").PerformClick();
+            editor.Close();
+
+            var recent = (ToolStripMenuItem)User.MenuItem(form, "itemRecentProjects");
+            recent.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == folder + "\\pump6.vio").PerformClick();
+            User.MenuItem(form, "sendProgramToFileToolStripMenuItem").PerformClick();
+
+            Assert.Contains("subX.viols", File.ReadAllText(folder + "\\pump6.bin"));
+            form.ladderProject.Close();
+        }
+
+        /// <summary>File > New of a ladder project on an Ace 11, then Add Subroutine of sub, whose editor opens. Returns the folder.</summary>
+        private string newProjectWithSub(string name, string sub)
+        {
+            string folder = User.NewProject(form, name, "rbLadder");
+            User.ChooseController(form, "Ace 11", io => { });
+            var add = new SubAdd { bNewSub = true, sDestination = sub, myType = Form2.ProjectType.LadderLogic };
+            User.Call(form, "subEntriesWithEmbedded1_eventAddSubPassThrough", form.subEntriesWithEmbedded1.alSubWithEmbeds[0], add);
+            return folder;
         }
 
         /// <summary>The subroutine dialog's one parameter row: the tag given here (typed and left when tag isn't null), then OK.</summary>
