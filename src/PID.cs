@@ -480,6 +480,7 @@ namespace Renrorio
             this.flowRight.FlowDirection = FlowDirection.TopDown;
             this.flowRight.Margin = new Padding(10, 0, 0, 0);
             this.flowRight.Name = "flowRight";
+            this.flowRight.WrapContents = false;
             this.flowRight.TabIndex = 1;
             // 
             // labelOutputMax

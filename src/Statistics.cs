@@ -313,6 +313,7 @@ namespace Renrorio
             this.flowInputs.FlowDirection = FlowDirection.TopDown;
             this.flowInputs.Margin = new Padding(0);
             this.flowInputs.Name = "flowInputs";
+            this.flowInputs.WrapContents = false;
             this.flowInputs.TabIndex = 0;
             // 
             // labelInputs
@@ -479,6 +480,7 @@ namespace Renrorio
             this.flowOutputs.FlowDirection = FlowDirection.TopDown;
             this.flowOutputs.Margin = new Padding(10, 0, 0, 0);
             this.flowOutputs.Name = "flowOutputs";
+            this.flowOutputs.WrapContents = false;
             this.flowOutputs.TabIndex = 1;
             // 
             // labelMaximum

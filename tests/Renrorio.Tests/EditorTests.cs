@@ -162,6 +162,9 @@ namespace Renrorio.Tests
                 Type(d, "tpIntegral", "0.5");
                 Type(d, "tpDerivative", "0.1");
                 User.Find<NumericUpDown>(d, "nudSampleRate").Value = 250;
+                CheckBox freeze = User.Find<CheckBox>(d, "cbFreezeBias");
+                Assert.True(d.ClientRectangle.Contains(d.RectangleToClient(freeze.RectangleToScreen(freeze.ClientRectangle))), "Freeze Bias is outside the dialog");
+                freeze.Checked = true;
                 Accept(d);
             });
 
@@ -171,6 +174,7 @@ namespace Renrorio.Tests
             Assert.Equal(new[] { "heatA", "tempA", "75.5", "200", "2", "0.5", "0.1" },
                 new[] { data.eKeyOutput, data.eKeyProcessVariable, data.eKeySetPoint, data.eKeyInputMax, data.eKeyProportional, data.eKeyIntegral, data.eKeyDerivative }.Select(e => e.sAddress));
             Assert.Equal(250, data.iSampleRate);
+            Assert.True(data.bFreezeBias);
             Assert.Equal(dataTypes._float, editor.dictTagsSoftwareLocal.dict["heatA"].dataType);
         }
 
