@@ -77,7 +77,7 @@ namespace Renrorio.Tests
         private static void Type(Form dialog, string picker, string text, string dtNew = null)
         {
             tagPicker tp = User.Find<tagPicker>(dialog, picker);
-            Assert.True(dialog.ClientRectangle.Contains(dialog.RectangleToClient(tp.RectangleToScreen(tp.ClientRectangle))), picker + " is outside the dialog");
+            Shown(dialog, tp);
             tp.cb.Focus();
             tp.cb.Text = text;
             Action tab = () => dialog.SelectNextControl(tp.cb, true, true, true, true);
@@ -89,6 +89,12 @@ namespace Renrorio.Tests
             {
                 User.Answer<selectDataType>(d => Field<ToolStripButton>(d, dtNew).PerformClick(), tab);
             }
+        }
+
+        /// <summary>The control must be drawn inside its dialog.</summary>
+        private static void Shown(Form dialog, Control control)
+        {
+            Assert.True(dialog.ClientRectangle.Contains(dialog.RectangleToClient(control.RectangleToScreen(control.ClientRectangle))), control.Name + " is outside the dialog");
         }
 
         /// <summary>Clicks OK, which takes the focus first as a mouse click does; the dialog must take it and close.</summary>
@@ -163,7 +169,7 @@ namespace Renrorio.Tests
                 Type(d, "tpDerivative", "0.1");
                 User.Find<NumericUpDown>(d, "nudSampleRate").Value = 250;
                 CheckBox freeze = User.Find<CheckBox>(d, "cbFreezeBias");
-                Assert.True(d.ClientRectangle.Contains(d.RectangleToClient(freeze.RectangleToScreen(freeze.ClientRectangle))), "Freeze Bias is outside the dialog");
+                Shown(d, freeze);
                 freeze.Checked = true;
                 Accept(d);
             });
