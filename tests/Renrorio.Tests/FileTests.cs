@@ -37,8 +37,7 @@ namespace Renrorio.Tests
             editor.Close();
             Assert.Null(form.ladderProject);
 
-            var recent = (ToolStripMenuItem)User.MenuItem(form, "itemRecentProjects");
-            recent.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == folder + "\\mixer.vio").PerformClick();
+            openRecent(folder, "mixer");
 
             Form2 reopened = form.ladderProject;
             Assert.NotNull(reopened);
@@ -72,8 +71,7 @@ namespace Renrorio.Tests
             form.sProjectName = "";
             form.sProjectDirectory = "";
 
-            var recent = (ToolStripMenuItem)User.MenuItem(form, "itemRecentProjects");
-            recent.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == folder + "\\tank2.vio").PerformClick();
+            openRecent(folder, "tank2");
             Assert.StartsWith(" Renrorio vBuilder - tank2.viol - ", form.Text);
             File.Delete(folder + "\\tank2.vio"); // Save All has to write it again, under the project's name
             User.MenuItem(form, "saveToolStripMenuItem").PerformClick();
@@ -155,8 +153,7 @@ namespace Renrorio.Tests
             User.MenuItem(form, "saveToolStripMenuItem").PerformClick();
             editor.Close();
 
-            var recent = (ToolStripMenuItem)User.MenuItem(form, "itemRecentProjects");
-            recent.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == folder + "\\batch.vio").PerformClick();
+            openRecent(folder, "batch");
             Form2 reopened = form.ladderProject;
             string[] shown = null;
             User.Answer<Subroutine>(dialog => shown = answerFirstRow(dialog, null), () =>
@@ -182,12 +179,18 @@ namespace Renrorio.Tests
             User.MenuItem(form, "saveToolStripMenuItem").PerformClick();
             editor.Close();
 
-            var recent = (ToolStripMenuItem)User.MenuItem(form, "itemRecentProjects");
-            recent.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == folder + "\\pump6.vio").PerformClick();
+            openRecent(folder, "pump6");
             User.MenuItem(form, "sendProgramToFileToolStripMenuItem").PerformClick();
 
             Assert.Contains("subX.viols", File.ReadAllText(folder + "\\pump6.bin"));
             form.ladderProject.Close();
+        }
+
+        /// <summary>File > Recent Projects: the project name in folder.</summary>
+        private void openRecent(string folder, string name)
+        {
+            var recent = (ToolStripMenuItem)User.MenuItem(form, "itemRecentProjects");
+            recent.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == folder + "\\" + name + ".vio").PerformClick();
         }
 
         /// <summary>File > New of a ladder project on an Ace 11, then Add Subroutine of sub, whose editor opens. Returns the folder.</summary>
