@@ -265,7 +265,7 @@ namespace Renrorio
 
             setButtonText(ref sBNText, myTPData);
 
-            Graphics graphicsOBJ = this.CreateGraphics();
+            Graphics graphicsOBJ = Graphics.FromHwnd(IntPtr.Zero);
 
             SizeF sizeString = graphicsOBJ.MeasureString(sBNText, bnFont);
             int iStringWidth = drawingMain.getStringWidth(sBNText, bnFont, graphicsOBJ);

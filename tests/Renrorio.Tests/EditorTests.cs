@@ -220,6 +220,22 @@ namespace Renrorio.Tests
         }
 
         [Fact]
+        public void StatisticsOverMultipleInputsShowsAndKeepsTheInputsAfterTheFirst()
+        {
+            cell statistics = Place<Statistics>("buttonStatistics", cell.types.coilStatistics, At(3, 1), d =>
+            {
+                User.Find<RadioButton>(d, "rbMultiple").PerformClick();
+                Type(d, "tpInput1", "inA", "bnUnsignedI16");
+                Type(d, "tpInput2", "inB", "bnUnsignedI16");
+                Type(d, "tpAverage", "avg", "bnUnsignedI16");
+                Accept(d);
+            });
+
+            Assert.Equal(new[] { "inA", "inB" }, Field<ArrayList>(statistics.specific, "alInputElements").Cast<Element>().Select(e => e.sAddress));
+            Assert.Equal("avg", Field<Element>(statistics.specific, "eAverage").sAddress);
+        }
+
+        [Fact]
         public void MotionOutFromToolboxIsPlacedWithItsTransition()
         {
             cell motion = Place<MotionOut>("buttonMotionOut", cell.types.motionOut, At(3, 1), d =>
