@@ -125,6 +125,7 @@ namespace Renrorio {
                         SolidBrush backFade = new SolidBrush(Color.FromArgb(200, this.BackColor.R, this.BackColor.G, this.BackColor.B));
                         e.Graphics.FillPath(backFade, pth2);
                         backFade.Dispose();
+                        pth2.Dispose();
                     }
                     iLeafIndex++; 
                     // iLeafIndex has already been incremented, so the icon at position
@@ -136,6 +137,7 @@ namespace Renrorio {
                         Pen penHiglite = new Pen(Color.FromArgb(150, 150, 150), 2.0f);
                         e.Graphics.DrawPath(penHiglite, pth);
                         penHiglite.Dispose();
+                        pth.Dispose();
                     }
 
                     // The next icon starts iShift pixels to the right, matching the positions that
