@@ -110,7 +110,7 @@ namespace Renrorio
 			
 			foreach(KeyValuePair<double, ConfigUnitsPlaced> kvp in this.dictUnitsPlacedParent)
 			{
-				this.dictUnitsPlaced.Add( kvp.Key, kvp.Value);
+				this.dictUnitsPlaced.Add( kvp.Key, ConfigUnitsPlaced.transferConfigUnitsPlacedDataOnly(kvp.Value, (int)kvp.Key));
 			}
 
 			this.unitBeingPlaced.myStep = ConfigUnitsPlaced.placementStep.placed;
@@ -699,6 +699,7 @@ namespace Renrorio
 		private void deleteUnit(double dUnit)
 		{
 			unitAttributesDelete((int)dUnit);
+			this.dataTable1.Rows.Clear();
 			
 			bHighlitePlacedUnit = false;
 
@@ -1043,6 +1044,7 @@ namespace Renrorio
 						Rectangle r = new Rectangle(this.dictConfigUnits[(ConfigUnitsPlaced.unitTypes)alToRepaint[0]].iX, this.dictConfigUnits[(ConfigUnitsPlaced.unitTypes)alToRepaint[0]].iY, iUnitWidth, iUnitHeight);
 						System.Drawing.Region reg = new System.Drawing.Region(r);
 						this.Invalidate(reg);
+						reg.Dispose();
 						alToRepaint.RemoveAt(0);
 					}
 				}
@@ -1188,6 +1190,8 @@ namespace Renrorio
 				{
 					components.Dispose();
 				}
+				myPenFont.Dispose();
+				myLabelFont.Dispose();
 			}
 			base.Dispose( disposing );
 		}
