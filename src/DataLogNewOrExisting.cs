@@ -236,7 +236,8 @@ namespace Renrorio {
 
         private void bnSelect_Click(object sender, EventArgs e)
         {
-            OpenFileDialog diag = new OpenFileDialog();
+            using (OpenFileDialog diag = new OpenFileDialog())
+            {
             diag.InitialDirectory = fileInfoRoot.DirectoryName;
             diag.Filter = "Data Logs (*.vdl)|*.vdl";
             DialogResult dr = diag.ShowDialog();
@@ -262,7 +263,15 @@ namespace Renrorio {
                     }
                     // The copy is made at selection time, so it stays in the project folder even
                     // if the dialog is later cancelled.
-                    fileInfoSelected.CopyTo(fileInfoRoot.Directory + "\\" + fileInfoSelected.Name);
+                    try
+                    {
+                        fileInfoSelected.CopyTo(fileInfoRoot.Directory + "\\" + fileInfoSelected.Name);
+                    }
+                    catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+                    {
+                        MessageBox.Show("The Data Log could not be copied into your project directory.\n" + ex.Message);
+                        return;
+                    }
                 }
                 else
                 {
@@ -282,6 +291,7 @@ namespace Renrorio {
                 // In the copy case fileSelected still points at the original file, not the copy.
                 bnSelect.Text = fileInfoSelected.Name;
                 fileSelected = fileInfoSelected;
+            }
             }
 
         }
