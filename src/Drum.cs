@@ -406,13 +406,15 @@ namespace Renrorio
                 for (int x = 0; x < 16; x++)
                 {
                     Element z = (Element)this.drumDataParent.alElementInputs[x];
-                    if (Element.getIsBlank(z))
+                    if (!Element.getIsBlank(z))
                     {
                         ((tagPickerDrumHorizontal)alTPSteps[x]).tagPicker1.cb.Text = Element.getText(z, true, dictTagsLocal);
                     }
                     // Output elements are copied data-only, so edits in the dialog do not reach
                     // the parent's elements before OK.
                     drumDataLocal.alElementOutputs[x] = Element.transferDataOnly((Element)this.drumDataParent.alElementOutputs[x]);
+                    ((tagPickerVertical)alTPOutputs[x]).elementTPV = (Element)drumDataLocal.alElementOutputs[x];
+                    ((tagPickerVertical)alTPOutputs[x]).initialData(this.dictTagsLocal, (Element)drumDataLocal.alElementOutputs[x], form2Parent.bIsProject | this.form2Parent.bIsEmbeddedSub, form2Parent.myParentForm.ipModule);
                     drumDataLocal.alColumnsValid[x] = (bool)this.drumDataParent.alColumnsValid[x];
                     ((tagPickerVertical)alTPOutputs[x]).bn.Refresh();
                 }
@@ -659,6 +661,7 @@ namespace Renrorio
                 
                 Graphics gfx = CreateGraphics();
                 cellParent.iCellHeightOverride = drawingMain.drawDetailsDrum(dc, dictTagsLocal,  gfx, new ArrayList(), Form1.tagNameOrValue.name, Form1.tagDecOrHex.dec, this.form2Parent.myType);
+                gfx.Dispose();
 
                 // The cell width depends on how many output columns are valid. In ladder logic, up
                 // to 13 columns gives 3 cells and more gives 4. Otherwise, up to 4 gives 5, up to
@@ -810,6 +813,7 @@ namespace Renrorio
 
                 inputDrawingCell.myGraphics.DrawString(sText, fontForText, Brushes.Black, inputDrawingCell.x + iXOffset, inputDrawingCell.y + iYOffset + iWidth * i);
             }
+            fontForText.Dispose();
         }
 
         /// <summary>
@@ -821,6 +825,7 @@ namespace Renrorio
             Pen inputPen = new Pen(inputColor, 1.0F);
             int iY = iYOffset + iIncrement * iWidth;
             inputGFX.DrawLine(inputPen, iXOffset, iY, iXOffset + iVerticalLines * iWidth, iY);
+            inputPen.Dispose();
         }
 
         /// <summary>
@@ -832,6 +837,7 @@ namespace Renrorio
             Pen inputPen = new Pen(inputColor, 1.0F);
             int iX = iXOffset + iIncrement * iWidth - 1;
             inputGFX.DrawLine(inputPen, iX, iYOffset, iX, iYOffset + iHorizontalLines * iWidth);
+            inputPen.Dispose();
         }
 
         /// <summary>
@@ -845,6 +851,7 @@ namespace Renrorio
             int iYUse = iY - 14 + iRowCount * iWidth;
             int iXStart = iX + 1;
             inputGFX.DrawLine(inputPen, iXStart, iYUse, iXStart + 16 * iWidth - 3, iYUse);
+            inputPen.Dispose();
         }
 
         /// <summary>
@@ -857,6 +864,7 @@ namespace Renrorio
             int iYStart = iY;
             int iXUse = iX - 13 + iColumnCount * iWidth;
             inputGFX.DrawLine(inputPen, iXUse, iYStart, iXUse, iYStart + 16 * iWidth - 1);
+            inputPen.Dispose();
         }
 
         /// <summary>
