@@ -210,6 +210,10 @@ namespace Renrorio
                 }
             }
 
+            myStepsLeft.Dispose();
+            myOutputOn.Dispose();
+            myDisabled.Dispose();
+
 
 
         }
