@@ -455,7 +455,7 @@ namespace Renrorio
                             {
                                 bFound = searchCellsInLadder(parentForm1.ladderWithFocus,
                                     parentForm1.ladderWithFocus.alFindSortedFindObjects.Count - 1,
-                                    iCurrentFoundIndex, myDirection);
+                                    Math.Max(iCurrentFoundIndex, 0), myDirection);
                             }
 
                         }
@@ -624,6 +624,11 @@ namespace Renrorio
                                         ((Element)((CalcData)sourceCell.specific).alElementMath[i]),
                                         true,
                                         inputForm2.dictTagsSoftwareLocal);
+                            }
+
+                            if (!cbMatchCase.Checked)
+                            {
+                                sConctenatedTextFromCalc = sConctenatedTextFromCalc.ToLower();
                             }
 
                             if (sConctenatedTextFromCalc.Contains(sFind))
@@ -900,7 +905,8 @@ namespace Renrorio
 
             if (String.Compare(inputElement.sIndex, "") != 0)
             {
-                sInputElement = sInputElement + "[" + inputElement.sIndex + "]";
+                sInputElement = sInputElement + "[" +
+                    (cbMatchCase.Checked ? inputElement.sIndex : inputElement.sIndex.ToLower()) + "]";
             }
 
             if (sInputElement.Contains(sFind))
