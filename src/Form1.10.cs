@@ -789,14 +789,14 @@ namespace Renrorio
                                     }
                                 }
                                 tempSWTK.iNumOf16BitWordsOfStackSpaceUsed += myTagCountCumulative.iUsedBits / 16;
-                                tempSWTK.iIndexOfFirstChar += myTagCountCumulative.iUsedBits / 8;
+                                tempSWTK.iIndexOfFirstChar += (myTagCountCumulative.iUsedBits / 16) * 2;
                                 if (myTagCountCumulative.iUsedBits % 16 > 0)
                                 {
                                     tempSWTK.iNumOf16BitWordsOfStackSpaceUsed++;
                                     tempSWTK.iIndexOfFirstChar += 2;
                                 }
                                 tempSWTK.iNumOf16BitWordsOfStackSpaceUsed += myTagCountCumulative.iUsedU8 / 2;
-                                tempSWTK.iIndexOfFirstU16 = tempSWTK.iIndexOfFirstChar + myTagCountCumulative.iUsedU8 / 2;
+                                tempSWTK.iIndexOfFirstU16 = tempSWTK.iIndexOfFirstChar + (myTagCountCumulative.iUsedU8 / 2) * 2;
                                 if (myTagCountCumulative.iUsedU8 % 2 > 0)
                                 {
                                     tempSWTK.iNumOf16BitWordsOfStackSpaceUsed++;
