@@ -895,7 +895,7 @@ namespace Renrorio
                             case MessageCurrentType.run_debug:
                                 for (var i = 0; i < alToAdd.Count; i++)
                                 {
-                                    if (!myMessages.alRunDebug.Contains((ArrayList) alToAdd[i]))
+                                    if (!checkIfArrayAlreadyOnList(myMessages.alRunDebug, (ArrayList) alToAdd[i]))
                                     {
                                         myMessages.alRunDebug.Add((ArrayList) alToAdd[i]);
                                     }
