@@ -250,6 +250,10 @@ namespace Renrorio
                 int nLenHere = drawingMain.getStringWidth("Here", myFontLabelNewLadder, e.Graphics);
                 e.Graphics.DrawString("Here", myFontLabelNewLadder, Brushes.White, (panelModule.Width / 2) - (nLenHere / 2) - 1 - 1, 45);
                 e.Graphics.DrawString("Here", myFontLabelNewLadder, Brushes.Green, (panelModule.Width / 2) - (nLenHere / 2) - 1, 46);
+                myFontLabelNewLadder.Dispose();
+                brNewLadder.Dispose();
+                pnNewLadderInside.Dispose();
+                pnNewLadder.Dispose();
             }
 
             if (iLargestStartType == 4)
@@ -274,10 +278,12 @@ namespace Renrorio
             {
                 Image unit = Properties.Resources.UnitForDin;
                 e.Graphics.DrawImage(unit, ((int)kvp.Value.dRungIndex * iModuleSize) + 1, 8, iModuleSize, iModuleHeight);
+                unit.Dispose();
             }
 
             int myFontWidth = drawingMain.getStringWidth("Setup Hardware", myFontLabel, e.Graphics);
             e.Graphics.DrawString("Setup Hardware", myFontLabel, Brushes.Black, 6, 80 + 8);
+            myFontLabel.Dispose();
         }
 
         private void gridErrorsWarnings_KeyPress(object sender, KeyPressEventArgs e)
@@ -478,7 +484,7 @@ namespace Renrorio
             try
             {
                 Byte[] readVal = new Byte[_serialPort.BytesToRead];
-                _serialPort.Read(readVal, 0, _serialPort.BytesToRead);
+                _serialPort.Read(readVal, 0, readVal.Length);
                 this.BeginInvoke(new SetTextDeleg(si_DataReceivedEventArgs), new object[] { readVal });
             }
             catch
@@ -549,12 +555,22 @@ namespace Renrorio
             }
         }
 
+        private readonly object oCheckConnsLock = new object();
+
         public void checkConns(object dummyVar)
         {
             string temp = "";
-            if (!bInsideCheckConns)
+            bool bEnterCheckConns = false;
+            lock (oCheckConnsLock)
             {
-                bInsideCheckConns = true;
+                if (!bInsideCheckConns)
+                {
+                    bInsideCheckConns = true;
+                    bEnterCheckConns = true;
+                }
+            }
+            if (bEnterCheckConns)
+            {
 
                 while (bCheckConnsCheckAgain || bInsideCheckConns)
                 {
@@ -564,6 +580,7 @@ namespace Renrorio
                         {
                             _serialPort.Close();
                             _serialPort.Dispose();
+                            iCommNum = -1;
                         }
                     }
                     catch
@@ -736,9 +753,12 @@ namespace Renrorio
                         }
                     }
 
-                    catch
+                    catch (Exception ep)
                     {
-
+                        if (myCOMForm.Visible)
+                        {
+                            myCOMForm.SetText(temp + "Failed: " + ep.Message + "\r\n");
+                        }
                     }
                     if (bCheckConnsCheckAgain)
                     {
@@ -762,13 +782,17 @@ namespace Renrorio
 
             try
             {
-                ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_PnPEntity");
-                foreach (ManagementObject queryObj in searcher.Get())
+                using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_PnPEntity"))
+                using (ManagementObjectCollection results = searcher.Get())
                 {
-                    var name = queryObj["Name"].ToString();
-                    if (name.Contains("(COM"))
+                    foreach (ManagementObject queryObj in results)
                     {
-                        comDevices.Add(name);
+                        var name = Convert.ToString(queryObj["Name"]);
+                        if (name.Contains("(COM"))
+                        {
+                            comDevices.Add(name);
+                        }
+                        queryObj.Dispose();
                     }
                 }
             }
@@ -881,6 +905,8 @@ namespace Renrorio
                     message(UDPMessageTypes.eraseMasterCodeMemory, alMessages, iUnitNumber);
 
                     FileStream fs = new FileStream(sFileName, FileMode.Open);
+                    try
+                    {
 
                     int nRec = 0;
                     int iStart = 0;
@@ -1034,7 +1060,11 @@ namespace Renrorio
                             alMessages.Add(alData);
                         }
                     }
-                    fs.Close();
+                    }
+                    finally
+                    {
+                        fs.Close();
+                    }
 
                     message(UDPMessageTypes.startApplicationProgram, alMessages, iUnitNumber);
                     addMessageToStack(MessageCurrentType.program, alMessages, false, false);

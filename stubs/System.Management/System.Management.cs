@@ -1,5 +1,5 @@
 // Stand-in for the Windows host's WMI (System.Management), which Mono lacks (its copy throws
-// NotImplementedException). Only the members that the program calls: a query "SELECT * FROM <class>"
+// NotImplementedException). Only the members that the program calls (Dispose frees nothing here): a query "SELECT * FROM <class>"
 // answered from this machine's own devices under /sys, for the two classes that the program asks for:
 //   Win32_PnPEntity        Name        one per device that has a driver: "<driver> (<device>)"
 //   Win32_PnPSignedDriver  DeviceName  one per USB device: its product name
@@ -10,7 +10,7 @@ namespace System.Management
     using System.IO;
     using System.Linq;
 
-    public class ManagementObject
+    public class ManagementObject : IDisposable
     {
         private readonly Dictionary<string, object> properties = new Dictionary<string, object>();
 
@@ -33,6 +33,10 @@ namespace System.Management
             }
             return value;
         }
+
+        public void Dispose()
+        {
+        }
     }
 
     public class ManagementException : SystemException
@@ -42,7 +46,7 @@ namespace System.Management
         }
     }
 
-    public class ManagementObjectCollection : IEnumerable
+    public class ManagementObjectCollection : IEnumerable, IDisposable
     {
         private readonly List<ManagementObject> objects;
 
@@ -60,9 +64,13 @@ namespace System.Management
         {
             return objects.GetEnumerator();
         }
+
+        public void Dispose()
+        {
+        }
     }
 
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : IDisposable
     {
         private readonly string className;
 
@@ -107,6 +115,10 @@ namespace System.Management
                 throw new ManagementException("Invalid class");
             }
             return new ManagementObjectCollection(found);
+        }
+
+        public void Dispose()
+        {
         }
 
         private static IEnumerable<string> subfolders(string folder)
