@@ -68,7 +68,10 @@ namespace Renrorio
         private void setIPToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Set_IP myFormSet_IP = new Set_IP(this);
-            myFormSet_IP.ShowDialog();
+            if (myFormSet_IP.ShowDialog() == DialogResult.Cancel)
+            {
+                return;
+            }
 
             ArrayList ar = new ArrayList();
 

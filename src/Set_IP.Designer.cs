@@ -65,7 +65,7 @@ namespace Renrorio
             String sIP = Convert.ToInt16(tbIP1.Text).ToString() + "." + Convert.ToInt16(tbIP2.Text).ToString() + "." + 
                             Convert.ToInt16(tbIP3.Text).ToString() + "." + Convert.ToInt16(tbIP4.Text).ToString();
             parentForm.setIP = IPAddress.Parse(sIP);
-            this.Close();
+            this.DialogResult = DialogResult.OK;
         }
 
         /// <summary>
