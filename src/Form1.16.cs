@@ -291,7 +291,7 @@ public partial class Form1 : System.Windows.Forms.Form
         buttonWireRouter.Text = " ";
         buttonWireRouter.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         buttonWireRouter.TextImageRelation = System.Windows.Forms.TextImageRelation.Overlay;
-        buttonWireRouter.ToolTipText = "Timer";
+        buttonWireRouter.ToolTipText = "Wire Router";
         buttonWireRouter.MouseDown += new System.Windows.Forms.MouseEventHandler(buttonWireRouter_MouseDown);
         buttonWireRouter.MouseLeave += new System.EventHandler(buttonWireRouter_MouseLeave);
         buttonWireRouter.MouseUp += new System.Windows.Forms.MouseEventHandler(buttonWireRouter_MouseUp);
