@@ -194,7 +194,7 @@ namespace Renrorio
             //need to install!
             if (!bFindRenrorioComm)
             { 
-                string path = System.Environment.CurrentDirectory + "\\drivers\\Renrorio_usb_serial.inf";
+                string path = Application.StartupPath + "\\drivers\\Renrorio_usb_serial.inf";
                 var sb = new StringBuilder(260); // MAX_PATH
 
                 SetupAPI.SetupCopyOEMInf(
@@ -568,15 +568,6 @@ namespace Renrorio
                             }                            
                         }
                     }
-                    for (int j = alLadders.Count - 1; j >= 0; j--)
-                    {
-                        Form2 myF2 = (Form2)alLadders[j];
-                        if (String.Compare(myF2.Text, fileInfo.FullName) == 0)
-                        {
-                            alLadders.RemoveAt(j);
-                        }
-                    }
-
                     for (int i = 0; i < alLadders.Count; i++)
                     {
                         Form2 myF2 = (Form2)alLadders[i];
@@ -584,6 +575,15 @@ namespace Renrorio
                         {
                             myF2.Close();
                             break;
+                        }
+                    }
+
+                    for (int j = alLadders.Count - 1; j >= 0; j--)
+                    {
+                        Form2 myF2 = (Form2)alLadders[j];
+                        if (String.Compare(myF2.Text, fileInfo.FullName) == 0)
+                        {
+                            alLadders.RemoveAt(j);
                         }
                     }
 
@@ -840,6 +840,7 @@ namespace Renrorio
                     Form2 myF2Temp = (Form2)(alLadders[j]);
                     if (String.Compare(myF2Temp.Text, sNew) == 0)
                     {
+                        myF2SubResolution = myF2Temp;
                         bAlreadyOpen = true;
                         break;
                     }
