@@ -14,10 +14,11 @@ namespace Renrorio
         #region properties
         private void save(String sSavePath, Form2 ladderToSave)
         {
+            XmlTextWriter writer = null;
             try
             {
                 FileInfo info = new FileInfo(sSavePath);
-                XmlTextWriter writer = new XmlTextWriter(sSavePath, null);
+                writer = new XmlTextWriter(sSavePath, null);
                 if (String.Compare("HCheckInit.viofs", info.Name) == 0)
                 {
                     sEntered = "opened";
@@ -760,6 +761,8 @@ namespace Renrorio
             
             catch (Exception)
             {
+                if (writer != null)
+                    writer.Close();
                 MessageBox.Show("Save failed");
             }
 
