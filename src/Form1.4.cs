@@ -373,11 +373,14 @@ namespace Renrorio
 
             ladderWithFocus.updateCellPosition(0, 0, true);
             ladderWithFocus.iSubInputParameterCellsHigh = drawingMain.drawSubInputParameters(ladderWithFocus.dictTagsSoftwareLocal, myDrawingPage, ladderWithFocus.iSubInputParameterCellsHigh, ladderWithFocus.hoverValues, ladderWithFocus, g, ladderWithFocus.bMouseInsideForm, new ArrayList(), tagNameOrValue.name, tagDecOrHex.dec, 0);
+            g.Dispose();
         }
 
         public SubOutData getCongfigureOutputsDataFromSub(string sInput, ref dictionaryConnections dictConns)
         {
             XmlTextReader textReader = new XmlTextReader(sInput);
+            try
+            {
             textReader.XmlResolver = null;
             FileInfo myInfo = new FileInfo(sInput);
             textReader.Normalization = true;
@@ -403,8 +406,12 @@ namespace Renrorio
 
                 }
             }
-            textReader.Close();
             return mySubOutData;
+            }
+            finally
+            {
+                textReader.Close();
+            }
         }
         //the subroutine blocks that call inputF2 take on how each of its parameters is now passed
         public void updateLadderSubData(Form2 inputF2, bool bRefresh)
