@@ -157,6 +157,8 @@ namespace Renrorio
 
                         myDrawingPage.myGraphics.DrawString(this.ladderWithFocus.Text, myFont, Brushes.Black, fLeft,fFrom );
                         myDrawingPage.myGraphics.DrawString(sTemp, myFont, Brushes.Black, fTo, fFrom);
+                        myFont.Dispose();
+                        myFontBackup.Dispose();
 
                         if (iColumnStep + 1 == (int)alPages[iRowStep])
                         {
@@ -242,6 +244,7 @@ namespace Renrorio
                              }                             
                         }
                         drawingMain.drawGridHeaders(myDrawingPage, this.ladderWithFocus.alRowsInRungs, this.ladderWithFocus.alComments, myBrushTemp, this.ladderWithFocus.iSubInputParameterCellsHigh, this.ladderWithFocus.myType, 0,bGetCellTooltip,new cell(),false);    
+                        myBrushTemp.Dispose();
                 }            
         }
         
@@ -659,6 +662,7 @@ namespace Renrorio
 
             FileInfo myFileInfo = new FileInfo(sFullPathToFile);  
             XmlTextWriter myXmlTextWriter = new XmlTextWriter(sFullPathToFile, null);            
+            myXmlTextWriter.Close();
         }
         
     }
