@@ -34,6 +34,9 @@ namespace Renrorio
                 if (mainLeaf.ioButton == null)
                 {
                     MessageBox.Show("It doesn't look like you've selected any hardware yet.\nClick the 'Start Here' 'Setup Hardware' button on the right side of the screen");
+                    bProgramming = false;
+                    bnRuntimePlay.Enabled = bnRuntimeStop.Enabled = bnRuntimeRestart.Enabled = bnRuntimeDebug.Enabled = bRuntimeAllowed;
+                    updateDebugImage();
                     return;
 
                 }
@@ -347,6 +350,10 @@ namespace Renrorio
                                         if (leaf.ioButton.SWver < 36)
                                         {
                                             MessageBox.Show("To use Serial, you'll need to update your firmware to 2.04 or greater.\nOn the top menu select 'Help' then 'Firmware Update'", "Need to Update Firmware", MessageBoxButtons.OK);
+                                            this.removeTemporaryAddresses();
+                                            bProgramming = false;
+                                            bnRuntimePlay.Enabled = bnRuntimeStop.Enabled = bnRuntimeRestart.Enabled = bnRuntimeDebug.Enabled = bRuntimeAllowed;
+                                            updateDebugImage();
                                             return;
                                         }
                                     }
@@ -355,6 +362,10 @@ namespace Renrorio
                                         if (leaf.ioButton.SWver < 35)
                                         {
                                             MessageBox.Show("To use Ramp, you'll need to update your firmware to 2.03 or greater.\nOn the top menu select 'Help' then 'Firmware Update'", "Need to Update Firmware", MessageBoxButtons.OK);
+                                            this.removeTemporaryAddresses();
+                                            bProgramming = false;
+                                            bnRuntimePlay.Enabled = bnRuntimeStop.Enabled = bnRuntimeRestart.Enabled = bnRuntimeDebug.Enabled = bRuntimeAllowed;
+                                            updateDebugImage();
                                             return;
                                         }
                                     }
@@ -363,6 +374,10 @@ namespace Renrorio
                                         if (leaf.ioButton.SWver < 35)
                                         {
                                             MessageBox.Show("To use Realtime Clock, you'll need to update your firmware to 2.03 or greater.\nOn the top menu select 'Help' then 'Firmware Update'", "Need to Update Firmware", MessageBoxButtons.OK);
+                                            this.removeTemporaryAddresses();
+                                            bProgramming = false;
+                                            bnRuntimePlay.Enabled = bnRuntimeStop.Enabled = bnRuntimeRestart.Enabled = bnRuntimeDebug.Enabled = bRuntimeAllowed;
+                                            updateDebugImage();
                                             return;
                                         }
                                     }
@@ -614,6 +629,10 @@ namespace Renrorio
                                         }
                                         myBinaryWriter.Write(final);
                                         myFileStream.Close();
+                                        this.removeTemporaryAddresses();
+                                        bProgramming = false;
+                                        bnRuntimePlay.Enabled = bnRuntimeStop.Enabled = bnRuntimeRestart.Enabled = bnRuntimeDebug.Enabled = bRuntimeAllowed;
+                                        updateDebugImage();
                                         return;
                                     }
                                 }
