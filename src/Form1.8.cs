@@ -371,6 +371,7 @@ namespace Renrorio {
                             alBlock.Add((byte)0xFF);
                             alBlock.Add((byte)0xFF);
                             alBlock.Add((byte)0xFF);
+                            iNextRegisterIndex++;
                         }
                         else
                         {
@@ -385,7 +386,7 @@ namespace Renrorio {
                                                         true,
                                                         bModbusLittleEndian);
                             connection myConn = ladderProject.dictTagsSoftwareLocal.GetConn(((Element)alModbusDataMain[i]).sAddress);
-                            iNextRegisterIndex = myConn.iModbusEnd + 1;
+                            iNextRegisterIndex = myConn.iModbusEnd;
                         }
                         
                         if (((i != 0) && ((i + 1) % 30 == 0)) || (i + 1 == iContListCount2))
