@@ -115,7 +115,7 @@ namespace Renrorio
 
                         //add this rung after the one that it links off of
                         alSortedRungs.Insert(iAddLocation + 1, cell.transferDataOnly(c));
-                        alSortedRungNumber.Insert(iAddLocation, iLink);
+                        alSortedRungNumber.Insert(iAddLocation + 1, iLink);
                     }
                 }
 
