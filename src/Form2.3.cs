@@ -403,6 +403,7 @@ namespace Renrorio {
             }
                 drawingMain.drawGridHeaders(myDrawingPage, alRowsInRungs, alComments, bluebrush,
                     iSubInputParameterCellsHigh, myType, iDebugMode, bLeafRunning, cellAddRowColumnLocation, bMouseInsideForm);
+                bluebrush.Dispose();
 
 
 
@@ -418,7 +419,7 @@ namespace Renrorio {
                     float fDecimalX = iUnitWidthSmall * (myRuntimeInfo.alAttachedLeafs.Count - 1) + iUnitWidthLarge;  
 
                      //add space for the later pen, so we know how much to add below.
-                    if (!bIsEmbeddedSub) {
+                    if (!bIsEmbeddedSub && swtkThisSub != null) {
                         fDecimalX += fWidth + 4;
 
 
@@ -447,7 +448,9 @@ namespace Renrorio {
 
                     fLocal = (ClientSize.Width - fDecimalX) / (2 * myParentForm.fScale);
 
-                    swtkThisSub.fDebugRunningXShift = fLocal * myParentForm.fScale;
+                    if (swtkThisSub != null) {
+                        swtkThisSub.fDebugRunningXShift = fLocal * myParentForm.fScale;
+                    }
 
                     //this is the background
                     SolidBrush myBrush2 = new SolidBrush(Color.FromArgb(255, 255, 255));
@@ -517,7 +520,7 @@ namespace Renrorio {
                         }
                     }
 
-                    if (!bIsEmbeddedSub) {
+                    if (!bIsEmbeddedSub && swtkThisSub != null) {
                         fLocal += 4;
                         e.Graphics.DrawString("Object#", myPenSmall, Brushes.Black, (int)fLocal, 5);
                         fLocal += fWidth / myParentForm.fScale;
