@@ -107,6 +107,7 @@ namespace Renrorio
                             unplacedCell.specific = p;
                             TimerCompare cr = new TimerCompare(this, unplacedCell);
                             cr.ShowDialog();
+                            cr.Dispose();
                             if (bPopupOK)
                             {
                                 unplacedCell.specific = p;
