@@ -128,7 +128,7 @@ namespace Renrorio
                         for (j = 0; j < alCells.Count; j++)
                         {
                             cellReferencing = (cell)alCells[j];
-                            if (cellReferencing.cellYes != null && cellReferencing.cellYes.iRow == myCell.iRow && cellReferencing.cellYes.iColumn == myCell.iColumn)
+                            if (cellReferencing.cellYes != null && cellReferencing.cellYes.iRow == myCell.iRow && cellReferencing.cellYes.iColumn == myCell.iColumn && !isLinkToProcessedCell(cellReferencing.cellYes, i))
                             {
                                 alCellsReferencingCell.Add(cellReferencing);
                             }
@@ -136,7 +136,7 @@ namespace Renrorio
                         for (k = 0; k < alCells.Count; k++)
                         {
                             cellReferenced = (cell)alCells[k];
-                            if (cellReferenced.cellNo != null && cellReferenced.cellNo.iRow == myCell.iRow && cellReferenced.cellNo.iColumn == myCell.iColumn)
+                            if (cellReferenced.cellNo != null && cellReferenced.cellNo.iRow == myCell.iRow && cellReferenced.cellNo.iColumn == myCell.iColumn && !isLinkToProcessedCell(cellReferenced.cellNo, i))
                             {
                                 alCellsReferencedByCell.Add(cellReferenced);
                             }
@@ -170,7 +170,7 @@ namespace Renrorio
                         for (i1 = 0; i1 < alCells.Count; i1++)
                         {
                             cellReferenced3 = (cell)alCells[i1];
-                            if (cellReferenced3.cellYes != null && cellReferenced3.cellYes.iRow == cellReferencing3.iRow && cellReferenced3.cellYes.iColumn == cellReferencing3.iColumn)
+                            if (cellReferenced3.cellYes != null && cellReferenced3.cellYes.iRow == cellReferencing3.iRow && cellReferenced3.cellYes.iColumn == cellReferencing3.iColumn && !isLinkToProcessedCell(cellReferenced3.cellYes, n))
                             {
                                 alCellsReferencingCell2.Add(cellReferenced3);
                             }
@@ -178,7 +178,7 @@ namespace Renrorio
                         for (j1 = 0; j1 < alCells.Count; j1++)
                         {
                             cellReferencing4 = (cell)alCells[j1];
-                            if (cellReferencing4.cellNo != null && cellReferencing4.cellNo.iRow == cellReferencing3.iRow && cellReferencing4.cellNo.iColumn == cellReferencing3.iColumn)
+                            if (cellReferencing4.cellNo != null && cellReferencing4.cellNo.iRow == cellReferencing3.iRow && cellReferencing4.cellNo.iColumn == cellReferencing3.iColumn && !isLinkToProcessedCell(cellReferencing4.cellNo, n))
                             {
                                 alCellsReferencedByCell2.Add(cellReferencing4);
                             }
@@ -410,12 +410,14 @@ namespace Renrorio
                                 comment1.sComment = this.sCommentBoxResult;
                                 this.alComments[this.unplacedCell.iRung - 1] = comment1;
                                 adjustRungs(true);
+                                historyAdd();
                             }
                             else if (this.myCommentBoxResult == CommentBoxResult.Remove)
                             {
                                 Comment comment2 = new Comment();
                                 this.alComments[this.unplacedCell.iRung - 1] = comment2;
                                 adjustRungs(true);
+                                historyAdd();
                             }
                             if (this.myParentForm.bFindOpen)
                             {
@@ -505,6 +507,18 @@ namespace Renrorio
         public void throwEventChangedDeviceOrObject(Form2 inputF2, int iLeaf, int iObject)
         {
             cq.Invoke(inputF2, iLeaf, iObject);
+        }
+
+        private bool isLinkToProcessedCell(cell target, int iProcessed)
+        {
+            for (int iIndex = 0; iIndex < iProcessed; iIndex++)
+            {
+                if (object.ReferenceEquals(alCells[iIndex], target))
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         public int getConnectedWireLeft()
@@ -785,7 +799,7 @@ namespace Renrorio
                 return false;
             }
             // wire past the coil column is invalid
-            if (this.cellWirePoint.iRung - 1 > 0 && this.cellWireExtension.iColumn > (int)this.alCoilColumn[this.cellWirePoint.iRung - 1])
+            if (this.cellWirePoint.iRung - 1 >= 0 && this.cellWireExtension.iColumn > (int)this.alCoilColumn[this.cellWirePoint.iRung - 1])
             {
                 return false;
             }
