@@ -124,6 +124,7 @@ namespace Renrorio
             Addresses addresses = new Addresses(tagData, ref tagOptions, false, false, this.bIsProject, true, false, this.myParentForm.ipModule, this.myParentForm);
             addresses.bDontSelectOnClick = true;
             DialogResult dialogResult = addresses.ShowDialog();
+            addresses.Dispose();
             connection.commitDictChanges(this.dictTagsSoftwareLocal, tagData, this.bIsProject);
             Warning.updateWarningsAndUsedBits(this.myParentForm);
             if (dialogResult == DialogResult.OK)
@@ -234,7 +235,7 @@ namespace Renrorio
                             cell2.iCellHeightOverride = -1;
                             cell2.iCellsWideOverride = -1;
                         }
-                        else
+                        else if (this.myType != ProjectType.FlowChart)
                             this.alCells.RemoveAt(iCell);
                     }
                     if (this.myType == ProjectType.FlowChart)
