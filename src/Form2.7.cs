@@ -665,7 +665,7 @@ namespace Renrorio
 		    string[] sFileNameNoDirectoryArray = currentFile.Name.Split(delimiters);
 
 
-		    sNameNoDirectory = sFileNameNoDirectoryArray[0];
+		    sNameNoDirectory = Path.GetFileNameWithoutExtension(currentFile.Name);
 
 		}
 
