@@ -350,7 +350,7 @@ namespace Renrorio
             }
 
             // need to make sure this is unique
-            string sKey = sSource + connection.getDataTypesString(inputDataType) + "_" + iPortPinNumber.ToString();
+            string sKey = sSource + connection.getDataTypesString(inputDataType) + "_" + ((int)tempUnit.dRungIndex).ToString() + "_" + iModulePinNumber.ToString();
 
             if (!dictConnsLocal.dict.ContainsKey(sKey))
             {
