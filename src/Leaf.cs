@@ -269,7 +269,7 @@ namespace Renrorio
 
         public System.Drawing.SolidBrush getBrush(bool bIOButtonIsSelected)
         {
-            System.Drawing.SolidBrush outBrush = new System.Drawing.SolidBrush(Color.FromArgb(0, 0, 0));
+            System.Drawing.SolidBrush outBrush = null;
             switch (myColor)
             {
                 case color.blue:
@@ -300,6 +300,8 @@ namespace Renrorio
                     outBrush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(1, 90, 44));
                     break;
             }
+            if (outBrush == null)
+                outBrush = new System.Drawing.SolidBrush(Color.FromArgb(0, 0, 0));
             if (depth > 1 && ioButton == null)
             {
                 if ((HoveringOver == true && bIOButtonIsSelected == true))
@@ -308,7 +310,9 @@ namespace Renrorio
                 }
                 else
                 {
-                    outBrush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(85, outBrush.Color.R, outBrush.Color.G, outBrush.Color.B));
+                    System.Drawing.SolidBrush sbOpaque = outBrush;
+                    outBrush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(85, sbOpaque.Color.R, sbOpaque.Color.G, sbOpaque.Color.B));
+                    sbOpaque.Dispose();
                 }
             }
 
@@ -426,7 +430,7 @@ namespace Renrorio
         }
         public void draw(System.Drawing.Graphics gfx, bool bIOButtonIsSelected, bool bMouseDown, bool bForceDrawAll, bool bAllowDrawX, bool bForButton, bool bDrawGrayedOut)
         {
-            int iLengthToUse = getLengthToUse(bForButton, -1);
+            int iLengthToUse = bForButton ? iLengthForButton : getLengthToUse(bForButton, -1);
             float fFactor = (float)iLengthToUse / (float)iLength;
             int iRootX = this.locationButton.ptLocation.X + (int)(fFactor * this.RootOffsetX);
             int iRootY = this.locationButton.ptLocation.Y + (int)(fFactor * this.RootOffsetY);
@@ -451,11 +455,14 @@ namespace Renrorio
                         System.Drawing.Pen pnBlack = new System.Drawing.Pen(System.Drawing.Brushes.Black, 2 * fScale);
                         if (fScale > 1.5)
                         {
+                            pnBlack.Dispose();
                             pnBlack = new System.Drawing.Pen(System.Drawing.Brushes.Black, 3);
                         }
                         System.Drawing.Pen pnToUse = pnBlack;
                         System.Drawing.SolidBrush sbInside = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(235, 233, 237));
                         System.Drawing.SolidBrush sbOutside = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(0, 0, 0));
+                        try
+                        {
                         if (depth > 1 && Button == null)
                         {
                             pnToUse = pn;
@@ -465,11 +472,14 @@ namespace Renrorio
                             }
                             else
                             {
+                                sbOutside.Dispose();
                                 sbOutside = sbInside;
                             }
                         }
                         if (depth == 4)
                         {
+                            if (sbOutside != sbInside)
+                                sbOutside.Dispose();
                             sbOutside = new System.Drawing.SolidBrush(System.Drawing.Color.White);
                         }
 
@@ -526,7 +536,10 @@ namespace Renrorio
                         }
                         else
                         {
-                            gfx.FillPath(getBrush(bIOButtonIsSelected), localPath);
+                            using (System.Drawing.SolidBrush sbFill = getBrush(bIOButtonIsSelected))
+                            {
+                                gfx.FillPath(sbFill, localPath);
+                            }
                             gfx.DrawPath(pnToUse, localPath);
                         }
 
@@ -540,7 +553,8 @@ namespace Renrorio
                         float fTextOffsetForSub = 0;
                         if (depth > 1)
                         {
-                            System.Drawing.Font myFont = new System.Drawing.Font("Tahoma", 19 * fScaleToUse, FontStyle.Regular, GraphicsUnit.Pixel, 0);
+                            using (System.Drawing.Font myFont = new System.Drawing.Font("Tahoma", 19 * fScaleToUse, FontStyle.Regular, GraphicsUnit.Pixel, 0))
+                            {
 
                             if (bLeftBranch == true)
                             {
@@ -554,15 +568,18 @@ namespace Renrorio
                                 int iOffsetLeft = iLengthToUse / 2 - iWidthLeft / 2;
                                 gfx.DrawString("2", myFont, sbOutside, iRootX + iOffsetLeft + fTextOffsetForSub - fOffsetFont, iRootY + 1 * fScale + fOffsetFont + iTextShiftY + iDescriptionTextOffset);
                             }
+                            }
                         }
                         if (iLayersDeep == 1)//a button at the root level for the ladder, gets the top legend
                         {
                             if (bForButton == true)
                             {
-                                System.Drawing.Font myFontBottom = new System.Drawing.Font("Tahoma", 13, FontStyle.Regular, GraphicsUnit.Pixel, 0);
+                                using (System.Drawing.Font myFontBottom = new System.Drawing.Font("Tahoma", 13, FontStyle.Regular, GraphicsUnit.Pixel, 0))
+                                {
                                 int iWidthBottom = drawingMain.getStringWidth(ioButton.TitleForDisplay, myFontBottom, gfx);
                                 int iOffsetBottom = (this.locationButton.ptLocation.X) + iLengthToUse / 2 - iWidthBottom / 2;
                                 gfx.DrawString(ioButton.TitleForDisplay, myFontBottom, System.Drawing.Brushes.Black, iOffsetBottom, iLengthToUse / 2);
+                                }
                             }
 
                         }
@@ -580,13 +597,19 @@ namespace Renrorio
 
                                 gfx.DrawLine(pnRed, iRootX + iLengthToUse / 5, iRootY + iLengthToUse / 5, iRootX + iLengthToUse - iLengthToUse / 5, iRootY + iLengthToUse - iLengthToUse / 5);
                                 gfx.DrawLine(pnRed, iRootX + iLengthToUse - iLengthToUse / 5, iRootY + iLengthToUse / 5, iRootX + iLengthToUse / 5, iRootY + iLengthToUse - iLengthToUse / 5);
+                                pnRed.Dispose();
+                                pnWhite.Dispose();
                             }
                         }
 
-                        pn.Dispose();
-                        pnToUse.Dispose();
-                        sbInside.Dispose();
-                        sbOutside.Dispose();
+                        }
+                        finally
+                        {
+                            pn.Dispose();
+                            pnBlack.Dispose();
+                            sbInside.Dispose();
+                            sbOutside.Dispose();
+                        }
                     }
                 }
             }
