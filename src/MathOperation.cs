@@ -185,7 +185,7 @@ namespace Renrorio
             }
             tmpOperation.eConn1 = Element.transferDataOnly(tmpLeft);
             tmpOperation.eConn2 = Element.transferDataOnly(tmpRight);
-            myCalcData.alElementMath.RemoveRange(iFoundOp - 1, 3);
+            myCalcData.alElementMath.RemoveRange(Math.Max(iFoundOp - 1, 0), iFoundOp > 0 ? 3 : 2);
             if (myCalcData.alElementMath.Count == 0)
             {
                 tmpOperation.eConnResult = Element.transferDataOnly(myCalcData.eStoreIn);
@@ -213,7 +213,7 @@ namespace Renrorio
                             inputdictConns.GetConn("VE_TempFloat_" + i.ToString()).bUsedInCell = true;
                             tmpAddTo.sAddress = "VE_TempFloat_" + i.ToString();
                             tmpAddTo.dtAddress = dataTypes._float;
-                            myCalcData.alElementMath.Insert(iFoundOp - 1, tmpAddTo);
+                            myCalcData.alElementMath.Insert(Math.Max(iFoundOp - 1, 0), tmpAddTo);
                             tmpOperation.eConnResult.sAddress = "VE_TempFloat_" + i.ToString();
                             tmpOperation.eConnResult.dtAddress = dataTypes._float;
                             break;
@@ -230,7 +230,7 @@ namespace Renrorio
                             inputdictConns.GetConn("VE_TempUI16_" + i.ToString()).bUsedInCell = true;
                             tmpAddTo.sAddress = "VE_TempUI16_" + i.ToString();
                             tmpAddTo.dtAddress = dataTypes._ui16;
-                            myCalcData.alElementMath.Insert(iFoundOp - 1, tmpAddTo);
+                            myCalcData.alElementMath.Insert(Math.Max(iFoundOp - 1, 0), tmpAddTo);
                             tmpOperation.eConnResult.sAddress = "VE_TempUI16_" + i.ToString();
                             tmpOperation.eConnResult.dtAddress = dataTypes._ui16;
                             break;
@@ -247,7 +247,7 @@ namespace Renrorio
                             inputdictConns.GetConn("VE_TempI32_" + i.ToString()).bUsedInCell = true;
                             tmpAddTo.sAddress = "VE_TempI32_" + i.ToString();
                             tmpAddTo.dtAddress = dataTypes._i32;
-                            myCalcData.alElementMath.Insert(iFoundOp - 1, tmpAddTo);
+                            myCalcData.alElementMath.Insert(Math.Max(iFoundOp - 1, 0), tmpAddTo);
                             tmpOperation.eConnResult.sAddress = "VE_TempI32_" + i.ToString();
                             tmpOperation.eConnResult.dtAddress = dataTypes._i32;
                             break;
