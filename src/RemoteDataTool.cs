@@ -145,7 +145,7 @@ namespace Renrorio
             else
             {
                 bool bLastLineIsEmpty = false;
-                for (int i = 0; i < alRemoteAddressConnections.Count; i++)
+                for (int i = alRemoteAddressConnections.Count - 1; i < alRemoteAddressConnections.Count; i++)
                 {
                     remoteAddressConnection r = (remoteAddressConnection)alRemoteAddressConnections[i];
                     if (String.Compare(Element.getText(r.localElement, true, localDictConns), "") == 0 )
