@@ -209,6 +209,7 @@ namespace Renrorio
         {
             try
             {
+                ClientStream.EndRead(ar);
                 int responseData = byteData[0];
 
                 if (responseData == (byte)MessageType.readOneTag)
@@ -222,8 +223,6 @@ namespace Renrorio
                         m = () => processReceivedData(byteData);
                     }
                     this.Invoke(m);
-
-                    ClientStream.EndRead(ar);
                 }
             }
             catch (ObjectDisposedException)
@@ -757,7 +756,7 @@ namespace Renrorio
                         iSetupButton = setupHardwareIOButton.ReadModuleDefinition(iModelModel, iUid, iSuid, iFuid,
                             sName, iPorts, alModel, iTreeButtonsNewScanItem == 0, ((Leaf)alLeafs[iTreeButtonsNewScanItem]).ioButton, detail: iPosition);
                     }
-                    if (iSetupButton.org_Code != 0xfffff)
+                    if (iSetupButton.org_Code == 0xfffff)
                     {
                         ArrayList myArrayList = new ArrayList();
                         message(UDPMessageTypes.readModuleDefinition, myArrayList, destination, 0, 0xFFFF, iTreeButtonsNewScanItem);
@@ -1048,6 +1047,7 @@ namespace Renrorio
             else
             {
                 MessageBox.Show("The Read Modlue General Definition message returned an error");
+                return;
             }
 
             if (myModlueGeneralDef.Ports > 0)
