@@ -244,6 +244,7 @@ namespace Renrorio
 				for (int i = 0; i < alInputs.Count; ++i)
 				{
 					float fInputLocal = 0;
+					if (String.Compare(((tagPicker)alInputs[i]).cb.Text, "") == 0 || String.Compare(((tagPicker)alOutputs[i]).cb.Text, "") == 0) continue;
 					//add to list
 					if (connection.getDataTypeInt(tpInput.myTPData.dtAddress))
 					{
@@ -294,7 +295,7 @@ namespace Renrorio
                     for (int i = 0; i < alFloatInput.Count - 1; ++i)
                     {
                         float fA = (float)alFloatInput[i];
-                        for (int j = i + 1; j < alFloatOutput.Count; ++j)
+                        for (int j = i + 1; j < alFloatInput.Count && j < alFloatOutput.Count; ++j)
                         {
                             float fB = (float)alFloatInput[j];
                             if (fA > fB)
@@ -361,8 +362,8 @@ namespace Renrorio
 
                                 rampGrid2.panelGraph1.handleNewArrayPoint(1, 1, fXGraph, fYGraph);
 
-								if (fXNew != j && (j + fIncX) > fXNew) { j = fXNew - fIncX; }
-								j += fIncX;
+								if (fXNew != j && (j + fIncX) > fXNew) { j = fXNew; }
+								else j += fIncX;
 							}
 						}
 					}
@@ -494,6 +495,7 @@ namespace Renrorio
 
 				Graphics g = CreateGraphics();
                 cellParent.iCellHeightOverride = drawingMain.drawDetailsScale(dcInput, dictTagsLocal, g, new ArrayList(), Form1.tagNameOrValue.name, Form1.tagDecOrHex.dec, form2Parent.myType);
+                g.Dispose();
 
                 form2Parent.bPopupOK = true;
                 Close();
@@ -567,6 +569,7 @@ namespace Renrorio
             Graphics g = CreateGraphics();
             for (float i = 1; i < 36; i+=0.1F)
             {
+                fontTest.Dispose();
                 fontTest = new Font("Tahoma", i, FontStyle.Regular, GraphicsUnit.Pixel);
                 SizeF szF = g.MeasureString("Specify Output to Enable Output Values", fontTest);
                 if (szF.Width > (float)(((float)iWidth) * fMaxOfTb))
@@ -575,6 +578,8 @@ namespace Renrorio
             }
             myBubbleFont = new Font("Tahoma", fSize, FontStyle.Regular, GraphicsUnit.Pixel);
             fHeightOffset = g.MeasureString(sBubbleOutput, myBubbleFont).Height;
+            fontTest.Dispose();
+            g.Dispose();
             fHeightOffset = (((float)iHeight) - fHeightOffset) / 2.0F;
         }
 
