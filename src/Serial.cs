@@ -127,7 +127,8 @@ namespace Renrorio
 
                 theLeaf.alCopyFilesToWorkingDirectory.Clear();
             }
-            comboBox1.SelectedIndex = checkSelected;
+            if (comboBox1.Items.Count > 0)
+                comboBox1.SelectedIndex = checkSelected;
         }
 
         protected override void Dispose(bool disposing)
@@ -443,7 +444,7 @@ namespace Renrorio
 
                 drawingCell drawCell = new drawingCell();
                 drawCell.myCell = cellParent;
-                Graphics g = this.CreateGraphics();
+                using (Graphics g = this.CreateGraphics())
                 cellParent.iCellHeightOverride = drawingMain.drawDetailsSerialComm(drawCell, dictTagsLocal, g, new ArrayList(),
                     Form1.tagNameOrValue.name, Form1.tagDecOrHex.dec, form2Parent.myType);
 
