@@ -34,7 +34,7 @@ namespace Renrorio
                 Element.addElementToListIfNotADuplicate(ref alInput, record.eReceiveMinBreak, inputDictConns);
                 Element.addElementToListIfNotADuplicate(ref alInput, record.eReceiveStartChar, inputDictConns);
                 Element.addElementToListIfNotADuplicate(ref alInput, record.eReceiveAvailableBit, inputDictConns);
-                Element.addElementToListIfNotADuplicate(ref alInput, record.eSendDoneBit, inputDictConns);
+                Element.addElementToListIfNotADuplicate(ref alInput, record.eReceiveArray, inputDictConns);
             }
         }
 
