@@ -36,7 +36,7 @@ namespace Renrorio
             if ("" == tbIP1.Text || "" == tbIP2.Text || "" == tbIP3.Text || "" == tbIP4.Text)
                 ipSet = null;
             TextBox tb = (TextBox)sender;
-            if (0 == tb.Text.Length || 0 == Convert.ToInt16(tb.Text))
+            if (0 == tb.Text.Length || (tb == tbIP1 && 0 == Convert.ToInt16(tb.Text)))
             {
                 tb.BackColor = Color.LightCoral;
             }
