@@ -31,12 +31,15 @@ namespace Renrorio
                 this.setupHardwareIO1.dictESubsLocal.Add(pair.Key, ESub.transferDataOnly(pair.Value));
             }
 
-            Leaf l = (Leaf)alLeafsIn[0];
+            if (alLeafsIn.Count > 0)
+            {
+                Leaf l = (Leaf)alLeafsIn[0];
 
-            ESub childESub = setupHardwareIO1.dictESubsLocal[l.Destination];
+                ESub childESub = setupHardwareIO1.dictESubsLocal[l.Destination];
 
-            childESub.myMotionComboBoxes.Visible = false;
-            setupHardwareIO1.Controls.Add(childESub.myMotionComboBoxes);            
+                childESub.myMotionComboBoxes.Visible = false;
+                setupHardwareIO1.Controls.Add(childESub.myMotionComboBoxes);
+            }
 
             setupHardwareIO1.myDefaultType = defaultType;
                         
@@ -76,8 +79,8 @@ namespace Renrorio
                         || string.Compare((string)sSplit.GetValue(0), "E100") == 0
                         || string.Compare((string)sSplit.GetValue(0), "X100") == 0)
                     {
-                        string sTest = (string)sSplit.GetValue(1);
-                        char c = sTest[2];
+                        string sTest = sSplit.Length > 1 ? (string)sSplit.GetValue(1) : "";
+                        char c = sTest.Length > 2 ? sTest[2] : '0';
                         if(c > '0' && sTest.Length == 4)
                         {
                             sOutput = sInput.Remove(sInput.Length -1, 1);
