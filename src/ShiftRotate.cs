@@ -221,6 +221,7 @@ namespace Renrorio
             Graphics g = this.CreateGraphics();
             System.Collections.ArrayList arr = new System.Collections.ArrayList();
             parentCell.iCellHeightOverride = drawingMain.drawDetailsShiftRotate(tempDC, dictTagsLocal, g, arr, Form1.tagNameOrValue.name, Form1.tagDecOrHex.dec, form2Parent.myType);
+            g.Dispose();
             #endregion
 
             this.Close();
