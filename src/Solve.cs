@@ -1001,10 +1001,10 @@ namespace Renrorio
                                     iSubNumber = myLinked.iSubNumber;
                                     break;
                                 }
-                                if (iSubNumber > -1)
-                                {
-                                    break;
-                                }
+                            }
+                            if (iSubNumber > -1)
+                            {
+                                break;
                             }
                         }
 
@@ -1973,7 +1973,7 @@ namespace Renrorio
                 }
 
                 // account for remoteData in contact coil
-                if (string.Compare(elementRemote.sIndex, "") == 0)
+                if (string.Compare(elementRemote.sIndex, "") != 0)
                 {
                     UInt16 temp = Solve.getIndexAsInt(elementRemote.sIndex);
                     Form1.seperateUI16IntoTwoBytes(temp, ref byIndexFO, ref byIndexFThO);
@@ -1986,7 +1986,7 @@ namespace Renrorio
                 // cast the immediate string as a ui16 (account for hex and not hex too)
                 // send it back from this function as high and low bytes to fill the 4th and 5th byte in the cell structure
                 // account for remote data in contact coil
-                if (string.Compare(elementRemote.sIndex, "") == 0)
+                if (string.Compare(elementRemote.sIndex, "") != 0)
                 {
                     UInt16 temp = Solve.getIndexAsInt(elementRemote.sIndex);
                     Form1.seperateUI16IntoTwoBytes(temp, ref byIndexFO, ref byIndexFThO);
