@@ -47,6 +47,10 @@ namespace Renrorio
         /// </summary>
         public void clearEntries()
         {
+            foreach (SubEntry seOld in alSubEntries)
+            {
+                seOld.Dispose();
+            }
             alSubEntries = new ArrayList();
             this.Controls.Clear();
         }
@@ -64,6 +68,7 @@ namespace Renrorio
                 if (string.Compare(se.sName, sEntry) == 0)
                 {
                     alSubEntries.RemoveAt(i);
+                    se.Dispose();
                     break;
                 }
             }
@@ -104,10 +109,17 @@ namespace Renrorio
             int offset = 0;
             if (alSubEntries.Count > 0)
             {
-                // The array is sized for every entry but one, so exactly one entry must be the
-                // main one. The loop below fills the array with the other names and keeps the main
-                // name apart.
-                string[] alSortList = new string[alSubEntries.Count - 1];
+                // The array is sized for every entry that is not a main one. The loop below fills
+                // the array with those names and keeps the main name apart.
+                int iSubCount = 0;
+                foreach (SubEntry seCount in alSubEntries)
+                {
+                    if (seCount.bMain == false)
+                    {
+                        iSubCount++;
+                    }
+                }
+                string[] alSortList = new string[iSubCount];
                 int i = 0;
 
                 string sMain = "";
