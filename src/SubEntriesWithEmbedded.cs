@@ -300,6 +300,7 @@ namespace Renrorio
                             DataLogForm form = new DataLogForm(this.myF1, data);
                             this.bDataLogFormOpen = true;
                             form.ShowDialog();
+                            form.Dispose();
                             this.bDataLogFormOpen = false;
                             if (!data.bOKPressed)
                             {
