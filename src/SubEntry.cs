@@ -70,6 +70,7 @@ namespace Renrorio {
             base.OnPaintBackground(e);
             Brush b = new SolidBrush(SystemColors.ControlText);
             if (bFocused) {
+                b.Dispose();
                 b = new SolidBrush(SystemColors.HighlightText);
             }
             int iOffset = 3;
@@ -77,6 +78,7 @@ namespace Renrorio {
                 iOffset = this.Font.Height+ 3;
             }
             e.Graphics.DrawString(sName, this.Font, b, iOffset, 3);
+            b.Dispose();
         }
         private void SubEntry_Enter(object sender, EventArgs e) {
             bFocused = true;
