@@ -28,8 +28,10 @@ namespace Renrorio
         protected override void OnPaintBackground(PaintEventArgs e)
         {
             base.OnPaintBackground(e);
-            Pen myPen = new Pen(Brushes.White, 8.0f);
-            e.Graphics.DrawRectangle(myPen, e.ClipRectangle);
+            using (Pen myPen = new Pen(Brushes.White, 8.0f))
+            {
+                e.Graphics.DrawRectangle(myPen, e.ClipRectangle);
+            }
         }
 
         public static void getAllRelativeBranches(string sSelectedName, Leaf inputLeaf, string sPinModule, ArrayList alRelativeBranches, Form1 inputForm1)
@@ -81,7 +83,7 @@ namespace Renrorio
                         for (int k = 0; k < mySWTK.alLinkedSubs.Count; k++)
                         {
                             linkedSub myLS = (linkedSub)mySWTK.alLinkedSubs[k];
-                            if (string.Compare(myLS.myF2.Text, parentForm2.Text) == 0)
+                            if (myLS.myF2 != null && string.Compare(myLS.myF2.Text, parentForm2.Text) == 0)
                             {
                                 if (!bFound)
                                 {
@@ -255,6 +257,7 @@ namespace Renrorio
                 {
                     this.Controls.RemoveAt(i);
                 }
+                ((SubOutTool)alTools[alTools.Count-1]).Dispose();
                 alTools.RemoveAt(alTools.Count-1);
             }
         }
