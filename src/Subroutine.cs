@@ -723,6 +723,7 @@ namespace Renrorio
                 // names in decimal, and stores the result as the cell's height override.
                 parentCell.iCellHeightOverride = drawingMain.drawDetailsSubroutine(dc, subroutinePassGrid1.dictConnsLocal, g, new ArrayList(),
                     Form1.tagNameOrValue.name, Form1.tagDecOrHex.dec, form2Parent.myType, form2Parent.myParentForm, true);
+                g.Dispose();
 
                 parentSOD.eKeyDataSetNumber = Element.transferTagPickerDataToElement(subroutinePassGrid1.tpDataSetNumber.myTPData);
                 parentSOD.bIsEmbeddedSub = bIsEmbeddedSub;
