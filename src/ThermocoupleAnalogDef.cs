@@ -361,10 +361,10 @@ namespace Renrorio
             cbConfig.Font = f;
             
  
-            // This disables cbConfig even though the selection above enabled it through
+            // This keeps cbConfig enabled only when the selection above picked a mode through
             // cbType_SelectedIndexChanged. Both boxes start hidden, and nothing in this class sets
             // Visible back to true.
-            cbConfig.Enabled = false;
+            cbConfig.Enabled = cbType.SelectedIndex >= 0;
             cbType.Visible = false;
             cbConfig.Visible = false;
 
