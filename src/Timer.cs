@@ -280,6 +280,7 @@ namespace Renrorio
                 Graphics formGraphics = this.CreateGraphics();
 
                 parentCell.iCellHeightOverride = drawingMain.drawDetailsTimer(myCell, dictTagsLocal, formGraphics, new System.Collections.ArrayList(), Form1.tagNameOrValue.name, Form1.tagDecOrHex.dec, form2Parent.myType);
+                formGraphics.Dispose();
 
                 form2Parent.bPopupOK = true;
 
