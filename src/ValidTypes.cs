@@ -874,7 +874,7 @@ namespace Renrorio
                     //if it makes it here, the user put a register, or something, as an array index
                     if (inputTPData.vtElement.indexMustBeImmediate)
                     {
-                        if (String.Compare(inputTPData.sIndex, "") == 0)
+                        if (!inputTPData.sIndex.StartsWith("0x"))
                         {
                             inputTPData.errorIndex = myErrors.indexMustBeImmediate;
                             return false;
@@ -952,7 +952,10 @@ namespace Renrorio
             }
 
             if (inputTPData.sIndex.StartsWith("VE_"))
+            {
                 inputTPData.errorIndex = myErrors.containsReservedPrefix;
+                return false;
+            }
 
             if (inputDictConns.dict.ContainsKey(inputTPData.sAddress))
             {
@@ -1230,7 +1233,7 @@ namespace Renrorio
                         else
                         {
                             inputError = ValidTypes.myErrors.type;
-                            return true;
+                            return false;
                         }
                     }
                 }
@@ -1282,13 +1285,13 @@ namespace Renrorio
                             else
                             {
                                 inputError = ValidTypes.myErrors.type;
-                                return true;  //$very important
+                                return false;  //$very important
                             }
                         }
                         else
                         {
                             inputError = ValidTypes.myErrors.type;
-                            return true; //$very important
+                            return false; //$very important
                         }
                     }
                 }
