@@ -81,6 +81,8 @@ namespace Renrorio
                 + buttonWarnings.Image.Width + 
                 (int)dummy_graphics.MeasureString(buttonWarnings.Text, buttonWarnings.Font).Width,
                 buttonWarnings.Size.Height);
+            dummy_graphics.Dispose();
+            dummy_form.Dispose();
         }
 
         public static void updateWireRouterErrors(Form1 inputForm1)
@@ -288,10 +290,6 @@ namespace Renrorio
 
                                             if (thisCell.CellType == Renrorio.cell.types.coilLoop)
                                             {
-                                                if (iLoopCount < 0)
-                                                    iLoopCount = 1;
-                                                else
-                                                    iLoopCount++;
                                                 wng.sError =
                                                     "Can't place contacts or comparisons in front of Loop Statements";
                                             }
@@ -410,7 +408,7 @@ namespace Renrorio
                             }
                             else
                             {
-                                thisCell.bError = false;
+                                thisCell.bError = !bFileFound;
                             }
                         }
                     }
