@@ -48,6 +48,13 @@ namespace Renrorio
 			this.ResumeLayout(false);
 
 		}
+		private static float tahomaHeight(int size)
+		{
+			using (Font probe = new Font("Tahoma", size, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0))))
+			{
+				return probe.GetHeight();
+			}
+		}
 		private void buttonIO_Paint(object sender, PaintEventArgs e)
 		{
 			e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
@@ -58,7 +65,7 @@ namespace Renrorio
 				 this.Width / 8, this.Width - (int)width, this.Height - (int)width);
 
 			int textHeight = 1;		//Default the size to one and loop to find the biggest font that will fit.
-			while (new Font("Tahoma", textHeight + 1, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0))).GetHeight() < (int)(this.Height - width) / 6)
+			while (tahomaHeight(textHeight + 1) < (int)(this.Height - width) / 6)
 			{
 				textHeight++;
 			}
@@ -71,6 +78,8 @@ namespace Renrorio
 			SolidBrush textBrush = new SolidBrush(Color.FromArgb(102, 102, 102));
 			if (bSelected)
 			{
+				fillBrush.Dispose();
+				textBrush.Dispose();
 				fillBrush = new SolidBrush(Color.FromArgb(0, 160, 198));
 				textBrush = new SolidBrush(Color.FromArgb(255, 255, 255));
 
@@ -109,6 +118,10 @@ namespace Renrorio
 				int upperStringWidth = drawingMain.getStringWidth(tmp, textFont, e.Graphics);
 				e.Graphics.DrawString(tmp, textFont, textBrush, this.Width / 2 - upperStringWidth / 2, textFont.GetHeight() * 4 + startY);
 			}
+			textFont.Dispose();
+			fillBrush.Dispose();
+			textBrush.Dispose();
+			OutlinePen.Dispose();
 		}
 		public bool Selected
 		{
