@@ -80,8 +80,8 @@ namespace Renrorio
 
         public void draw(Graphics gfx, float fIPenHalf = 1.0f)
         {
-            Font fontIO = new Font("Tahoma", 16, FontStyle.Regular, GraphicsUnit.Pixel);
-            draw(gfx, fontIO, fIPenHalf);
+            using (Font fontIO = new Font("Tahoma", 16, FontStyle.Regular, GraphicsUnit.Pixel))
+                draw(gfx, fontIO, fIPenHalf);
         }        
 
         public void draw(Graphics gfx, Font fontIO, float fIPenHalf = 1.0f, int iYTextOffset = 0)
@@ -92,18 +92,22 @@ namespace Renrorio
             SolidBrush sb = new SolidBrush(Color.Black);
             if (bEnabled == false)
             {
+                sb.Dispose();
                 sb = new SolidBrush(Color.LightGray);
             }
+            pen.Dispose();
             pen = new Pen(sb, fIPenHalf * 2);
             // draw rounded rectangle
             GraphicsPath gp = drawingMain.getRoundedRectangle(ptLocation.X, ptLocation.Y, 5, iWidth, iHeight);
             if (Hover == true && bEnabled == true)
             {
-                gfx.FillPath(new SolidBrush(Color.FromArgb(200, 200, 200)), gp);
+                using (SolidBrush fill = new SolidBrush(Color.FromArgb(200, 200, 200)))
+                    gfx.FillPath(fill, gp);
             }
             else
             {
-                gfx.FillPath(new SolidBrush(Color.FromArgb(240, 240, 240)), gp);
+                using (SolidBrush fill = new SolidBrush(Color.FromArgb(240, 240, 240)))
+                    gfx.FillPath(fill, gp);
             }
             gfx.DrawPath(pen, gp);
             if (Down == true)
@@ -111,6 +115,7 @@ namespace Renrorio
                 gp = drawingMain.getRoundedRectangle(ptLocation.X + 1, ptLocation.Y + 1, 5, iWidth - 2, iHeight - 2);
                 Pen penWhite = new Pen(Brushes.White, fIPenHalf);
                 gfx.DrawPath(penWhite, gp);
+                penWhite.Dispose();
             }
             GraphicsPath gloss = setupHardwareIOButton.getRoundedGloss((int)(fIPenHalf * 3) + ptLocation.X, (int)(fIPenHalf * 3) + ptLocation.Y, iHeight / 8, iWidth - (int)(fIPenHalf * 6), iHeight * 2 / 3);
             Color ltGray = Color.FromArgb(180, 180, 180);
@@ -123,8 +128,11 @@ namespace Renrorio
             Rectangle stopGradientRectangle = new Rectangle((int)(fIPenHalf * 3) + ptLocation.X, (int)(fIPenHalf * 3) + ptLocation.Y, iWidth - (int)(fIPenHalf * 6), iHeight / 3);
             LinearGradientBrush lgb = new LinearGradientBrush(stopGradientRectangle, edgeGray, ltGray, 90 + 180 - 7);
             gfx.FillPath(lgb, gloss);
+            lgb.Dispose();
             int iStringWidth = drawingMain.getStringWidth(Text, fontIO, gfx);
             gfx.DrawString(Text, fontIO, sb, Location.X + Width / 2 - iStringWidth / 2, Location.Y + 3 + iYTextOffset);
+            pen.Dispose();
+            sb.Dispose();
         }
     }
 }
