@@ -469,7 +469,7 @@ namespace Renrorio
                             ((PIDData)tempCell.specific).eKeyProportional = Element.transferDataOnly(((PIDData)inputCell.specific).eKeyProportional);
                             ((PIDData)tempCell.specific).eKeySetPoint = Element.transferDataOnly(((PIDData)inputCell.specific).eKeySetPoint);
                             ((PIDData)tempCell.specific).myPIDType = PIDData.transferPIDTypeDataOnly(((PIDData)inputCell.specific).myPIDType);
-                            ((PIDData)tempCell.specific).eAutoKeyTimer = ((PIDData)inputCell.specific).eAutoKeyTimer;
+                            ((PIDData)tempCell.specific).eAutoKeyTimer = Element.transferDataOnly(((PIDData)inputCell.specific).eAutoKeyTimer);
                             break;
 
                         case types.coilSerialComm:
@@ -576,7 +576,7 @@ namespace Renrorio
                             //Input data tagPickers.  Its easier to just copy the whole thing at once.
                             for (int i = 0; i < ((DrumData)inputCell.specific).alElementInputs.Count; i++)
                             {
-                                ((DrumData)tempCell.specific).alElementInputs.Add(((Element)((DrumData)inputCell.specific).alElementInputs[i]));
+                                ((DrumData)tempCell.specific).alElementInputs.Add(Element.transferDataOnly((Element)((DrumData)inputCell.specific).alElementInputs[i]));
                             }
                             for (int i = 0; i < ((DrumData)inputCell.specific).alElementOutputs.Count; i++)
                             {
