@@ -181,6 +181,8 @@ namespace Renrorio
 
             regions = graphics.MeasureCharacterRanges(text, font, rect, format);
             rect = regions[0].GetBounds(graphics);
+            regions[0].Dispose();
+            format.Dispose();
 
             return (int)(rect.Right + 1.0f);
         }
@@ -292,6 +294,8 @@ namespace Renrorio
                 // top-left corner: 4 for the inset plus the 7-pixel arrow width.
                 inputGFX.DrawString(inputNoteData.sText, drawingMain.myPenFont, Brushes.Black, xOffset + 4 + arrowwidth, yOffset + 4 + arrowwidth);
             }
+            myBGBrush.Dispose();
+            myTileBrush.Dispose();
 
         }
 
