@@ -277,6 +277,7 @@ namespace Renrorio
             }
             
             System.Drawing.Font myFont = new System.Drawing.Font("Tahoma", 15, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
+            myFont.Dispose();
         }
 
         private void tagPickerUpdateTag(tagPicker inputTP, string sText)
