@@ -369,6 +369,7 @@ namespace Renrorio
 				connection.commitDictChanges(this.form2Parent.dictTagsSoftwareLocal, this.dictTagsLocal, false);
 				Graphics g = this.CreateGraphics();
 				this.form2Parent.iSubInputParameterCellsHigh = drawingMain.drawSubInputParameters(this.form2Parent.dictTagsSoftwareLocal, this.form2Parent.myDrawingPage, form2Parent.iSubInputParameterCellsHigh, this.form2Parent.hoverValues,this.form2Parent, g, this.form2Parent.bMouseInsideForm, new ArrayList(), Form1.tagNameOrValue.name, Form1.tagDecOrHex.dec, 0);
+				g.Dispose();
 				this.Close();
 			}
 			else
