@@ -179,7 +179,7 @@ namespace Renrorio
                                 this.passParamTool1.Enabled = false;
                                 this.passParamTool1.setImage();
                             }
-                            this.bWasArrayLastTime = true;
+                            this.bWasInexedArrayElementLastTime = true;
                             return;
                         }
                     }
