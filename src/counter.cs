@@ -599,9 +599,9 @@ namespace Renrorio
 			}
 			else if (this.oldMouseDownCause != this.newMouseDownCause)
 			{
-				if (this.oldHoverCause == counterDataRemix.cause.Rise || this.newHoverCause == counterDataRemix.cause.Rise)
+				if (this.oldMouseDownCause == counterDataRemix.cause.Rise || this.newMouseDownCause == counterDataRemix.cause.Rise)
 					this.panelRise.BackgroundImage = imageRise1;
-				if (this.oldHoverCause == counterDataRemix.cause.Fall || this.newHoverCause == counterDataRemix.cause.Fall)
+				if (this.oldMouseDownCause == counterDataRemix.cause.Fall || this.newMouseDownCause == counterDataRemix.cause.Fall)
 					this.panelFall.BackgroundImage = imageFall1;
 			}
 		}
