@@ -132,7 +132,10 @@ namespace Renrorio
             }
             if (myDrawingCell.myCell.bOneShot)
             {
-                inputGraphics.DrawImage(Properties.Resources.bulletDark, myDrawingCell.x + 322, myDrawingCell.y + 10, 25, 25);
+                using (Image bulletImage = Properties.Resources.bulletDark)
+                {
+                    inputGraphics.DrawImage(bulletImage, myDrawingCell.x + 322, myDrawingCell.y + 10, 25, 25);
+                }
             }
             return getCellsHighFromPixelsHigh(myDrawingCell.y, pointLeft, pointRight, myType, false);
         }
@@ -167,6 +170,7 @@ namespace Renrorio
             inputGFX.TranslateTransform(37, 18);
             inputGFX.RotateTransform(270F);
             inputGFX.DrawString(sAddress, drawFontGrid, Brushes.Black, -iY, iX);
+            drawFontGrid.Dispose();
             inputGFX.RotateTransform(90F);
             inputGFX.TranslateTransform(-37, -18);
         }
@@ -237,6 +241,8 @@ namespace Renrorio
             drawFormat.SetMeasurableCharacterRanges(characterRanges);
             stringRegions = inputGFX.MeasureCharacterRanges(text, font, characterBounds, drawFormat);
             characterBounds = stringRegions[0].GetBounds(inputGFX);
+            stringRegions[0].Dispose();
+            drawFormat.Dispose();
             return (int)(characterBounds.Right + 1);
         }
 
@@ -337,7 +343,7 @@ namespace Renrorio
                 ArrayList alComments, int iSubInputParameterCellsHigh, Form1 myForm1, ArrayList alElements,
                 Form1.tagNameOrValue inputTagNameOrValue, Form1.tagDecOrHex inputTagDecOrHex, int iDebugOffset, Form2 myForm2)
         {
-            GraphicsPath myPath = new System.Drawing.Drawing2D.GraphicsPath();
+            GraphicsPath myPath;
 
             int iRealRow = Form2.getRealRow(unplacedCell.iRung, unplacedCell.iRow,
         		alRowsInRungs, alComments, iSubInputParameterCellsHigh);
@@ -369,6 +375,7 @@ namespace Renrorio
                 SolidBrush myBrush = new SolidBrush(Color.FromArgb(64, 255, 0, 0));
                 if (bUnplacedCellValid)
                 {
+                    myBrush.Dispose();
                     myBrush = new SolidBrush(Color.FromArgb(64, 0, 255, 0));
                 }
                 if (cell.typeCheck(unplacedCell.CellType, cell.typesDrawing.blankHorizontal) ||
@@ -402,6 +409,7 @@ namespace Renrorio
                 	RectangleF myRectangle = new RectangleF(x, y, getCellWidth(myType) * cell.getCellsWide(myType,
                         unplacedCell), getCellHeight(myType) * cell.getCellsHigh(myType,unplacedCell));
 
+                    myPath.Dispose();
                     myPath = new GraphicsPath();
             		myPath.AddRectangle(myRectangle);
 
@@ -421,7 +429,9 @@ namespace Renrorio
                             inputTagNameOrValue, inputTagDecOrHex,myForm1,myForm2);
                     }
                 }
+                myBrush.Dispose();
             }
+            myPath.Dispose();
         }
 
         private static void drawRowLabel(Graphics inputGraphics, int iRow, int iRowFrom, Font myGridFont,
@@ -526,6 +536,9 @@ namespace Renrorio
 
                     inputGFX.DrawPath(outsidePen, myPath);
                     inputGFX.DrawPath(insidePen, myPath);
+                    outsidePen.Dispose();
+                    insidePen.Dispose();
+                    myPath.Dispose();
 
                     myDrawingPage.myGraphics.DrawLine(penWireShadow, iRightX, iRightY, iRightX + 7, iRightY);
                     myDrawingPage.myGraphics.DrawLine(penWireOutside, iRightX, iRightY, iRightX + 7, iRightY);
@@ -542,7 +555,7 @@ namespace Renrorio
             {
                 int iRealRow = Form2.getRealRow(iCommentRung, 0,   alRowsInRungs, alComments, iSubInputParameterCellsHigh);
                 
-                GraphicsPath myPath = new System.Drawing.Drawing2D.GraphicsPath();
+                GraphicsPath myPath;
                 Brush myBrush = new SolidBrush(Color.FromArgb(201, 226, 247));
                 
             	int y = ((iRealRow - myDrawingPage.rowFrom - 1)*getCellHeight(myType)) + ProgramSettings.iColumnLabelHeight;
@@ -553,6 +566,8 @@ namespace Renrorio
             	myPath = getRoundedRectangle(x, y, 30
                     , (getCellWidth(myType) * 3) + (getCellWidth(myType) / 2), getCellHeight(myType));
                 inputGFX.FillPath(myBrush, myPath);
+                myPath.Dispose();
+                myBrush.Dispose();
             }
         }
 
@@ -577,9 +592,12 @@ namespace Renrorio
                     cell.typeCheck(cellSelected.CellType, cell.typesDrawing.noop) ||
                     (cellSelected.CellType == cell.types.start))
                 {
+                    myPath.Dispose();
                     myPath = getRoundedRectangle(x, y, 30, 
                         getCellWidth(myType) * cell.getCellsWide(myType,cellSelected), getCellHeight(myType) * cell.getCellsHigh(myType, cellSelected));
                     inputGFX.FillPath(myBrush, myPath);
+                    myPath.Dispose();
+                    myBrush.Dispose();
                     return;
                 }
                 else if (cellSelected.CellType == cell.types.flowComment)
@@ -588,6 +606,8 @@ namespace Renrorio
                         cellSelected), getCellHeight(myType) * cell.getCellsHigh(myType,cellSelected));
                     myPath.AddRectangle(myRectangle);
                     inputGFX.FillPath(myBrush, myPath);
+                    myPath.Dispose();
+                    myBrush.Dispose();
                     return;
                 }
                 else if(cell.typeCheck(cellSelected.CellType, cell.typesDrawing.function) ||
@@ -601,11 +621,15 @@ namespace Renrorio
                     int iPixelsWide = getCellWidth(myType) * iCellsWide;
                     int iPixelsHigh = getCellHeight(myType) * cell.getCellsHigh(myType, cellSelected);
 
+                    myPath.Dispose();
                     myPath = getRoundedRectangle(x, y, 20, iPixelsWide , iPixelsHigh);
                     Pen myPen = new Pen(myBrush, 14);
                     inputGFX.DrawPath(myPen, myPath);
+                    myPen.Dispose();
                 }
             }
+            myPath.Dispose();
+            myBrush.Dispose();
         }
 
         // highliteWire
@@ -630,7 +654,7 @@ namespace Renrorio
                     ((getCellHeight(myType) / 2)) + getCellHeight(myType);
 
                 myPath.AddLine(x, iTopRow, x, iBottomRow);
-                inputGFX.DrawPath(new Pen(myBrush, iWireThickness), myPath);
+                using (Pen widePen = new Pen(myBrush, iWireThickness)) { inputGFX.DrawPath(widePen, myPath); }
             }
             else if (cellSelected.CellType == cell.types.blankHorizontal)
             {
@@ -646,10 +670,12 @@ namespace Renrorio
                     alComments, myDrawingPage.rowFrom, iSubInputParameterCellsHigh, myType, iDebugOffset) + ((getCellHeight(myType) / 2));
 
                 myPath.AddLine(x1, y, x2, y);
-                inputGFX.DrawPath(new Pen(myBrush, iWireThickness), myPath);
+                using (Pen widePen = new Pen(myBrush, iWireThickness)) { inputGFX.DrawPath(widePen, myPath); }
             }
             // no wire highlight if its a wire over a blank horizontal, coil, or other type, because user 
             // clicking in this box means they will enter in that cell
+            myPath.Dispose();
+            myBrush.Dispose();
         }
 
 
