@@ -104,6 +104,7 @@ namespace Renrorio
 
 
 
+            gp.Dispose();
             gp = new GraphicsPath();
             gp.StartFigure();
             gp.AddArc(u - d, y, d, d, 270, 180);  // Right half circle
@@ -114,6 +115,7 @@ namespace Renrorio
                 inputGFX.FillPath(Brushes.Lime, gp);
             }
             inputGFX.DrawPath(Pens.Gray, gp);
+            gp.Dispose();
 
             if (bEmbedded)
             {
@@ -173,6 +175,7 @@ namespace Renrorio
 
 
             inputGFX.FillPath(Brushes.Black, pathArrow);
+            pathArrow.Dispose();
         }
 
         public static void drawArrowRightToLeft(Graphics inputGFX, int iX, int iY, float fOffsetX, float fOffsetY)
@@ -219,6 +222,7 @@ namespace Renrorio
 
 
             inputGFX.FillPath(Brushes.Black, pathArrow);
+            pathArrow.Dispose();
         }
 
 
