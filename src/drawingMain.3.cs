@@ -84,7 +84,7 @@ namespace Renrorio
 
 				toTopLane = toTop - 27;
 
-				if (fromLeft >= toRight && fromLeft - toRight < getCellHeight( Form2.ProjectType.FlowChart ))
+				if (fromLeft >= toRight && fromLeft - toRight < getCellWidth( Form2.ProjectType.FlowChart ))
 				{
 					fromLeftLane = fromLeft - 9;
 				}
@@ -1547,6 +1547,9 @@ namespace Renrorio
 					//
 					myPenFront.Dispose();
 					myPenBack.Dispose();
+					gp1.Dispose();
+					gp2.Dispose();
+					connectionLine.Dispose();
 
 					//
 					// Validate Return Connection
@@ -1571,6 +1574,9 @@ namespace Renrorio
 				}
 				else
 				{
+					myPenFront.Dispose();
+					myPenBack.Dispose();
+					connectionLine.Dispose();
 					return;
 				}
 			}
