@@ -21,6 +21,8 @@ namespace Renrorio
 				System.Drawing.Drawing2D.GraphicsPath errorPath = getRoundedRectangle(myDrawingCell.x + errorWidth, myDrawingCell.y + errorWidth, 20, myWidth - 2 * errorWidth, myHeight - 2 * errorWidth);
 				System.Drawing.SolidBrush brushError = new System.Drawing.SolidBrush(Color.FromArgb(95, 255, 0, 0));
 				myDrawingCell.myGraphics.FillPath(brushError, errorPath);
+				brushError.Dispose();
+				errorPath.Dispose();
 			}
 
 			bool bValue = false;
@@ -63,6 +65,10 @@ namespace Renrorio
 					case cell.types.TimerCompare:
 						{
 							TimerCompareData TCD = (TimerCompareData)myDrawingCell.myCell.specific;
+							if (TCD == null)
+							{
+								break;
+							}
 							float fTimerValue = 0;
 							bool bTimerValue = Element.getElementValAsFloat(TCD.eKeyTimerValue.sAddress, TCD.eKeyTimerValue.sIndex, ref fTimerValue, alElements, inputDictConns);
 							float f2 = 0;
@@ -182,6 +188,9 @@ namespace Renrorio
 			{
 				if (bDebugMode == true)
 				{
+					penHigh.Dispose();
+					penLow.Dispose();
+					pLight.Dispose();
 					if (bValue == true)
 					{
 						penHigh = new System.Drawing.Pen(Color.FromArgb(255, 160, 240, 160), 6);
@@ -333,6 +342,9 @@ namespace Renrorio
 						}
 				}
 			}
+			penHigh.Dispose();
+			penLow.Dispose();
+			pLight.Dispose();
 		}
 
 		public static void drawBreakPoints(Form2 inputForm2, Graphics inputGFX, cell cellHoveringOver, Form2.ProjectType myType, drawingPage myDrawingPage, ArrayList alBreakpoints, ArrayList alRowsInRungs, ArrayList alComments, int iSubInputParameterCellsHigh, hoverOver hoverValue, bool bMouseInsideForm, bool bIsProject, int iDebugOffset, cell cellBreakout)
@@ -432,6 +444,10 @@ namespace Renrorio
 
 				inputGraphics.DrawPath(penGray, PathProposedEquation);
 				inputGraphics.FillPath(brushWhite, PathProposedEquation);
+				penGray.Dispose();
+				brushGray.Dispose();
+				brushWhite.Dispose();
+				PathProposedEquation.Dispose();
 			}
 
 			if (bDrawBorder == true)
@@ -465,7 +481,7 @@ namespace Renrorio
 
 			for (int iCounter = 0; iCounter < ((CalcData)myDrawingCell.myCell.specific).alElementMath.Count; iCounter++)
 			{
-				if (getStringWidth(stempMath + Element.getText((Element)((CalcData)myDrawingCell.myCell.specific).alElementMath[iCounter], true, inputDictConns), fontTemp, inputGraphics) < 355)
+				if ((string.Compare(stempMath, "") == 0) || (getStringWidth(stempMath + Element.getTextOrValue((Element)((CalcData)myDrawingCell.myCell.specific).alElementMath[iCounter], true, inputTagNameOrValue, alElements, inputDictConns), fontTemp, inputGraphics) < 355))
 				{
 					stempMath += Element.getTextOrValue((Element)((CalcData)myDrawingCell.myCell.specific).alElementMath[iCounter], true, inputTagNameOrValue, alElements, inputDictConns);
 				}
@@ -495,6 +511,11 @@ namespace Renrorio
 			}
 
 			pointFarthest.Y += 4 + alStrings.Count * 13;
+			penGray.Dispose();
+			brushGray.Dispose();
+			brushWhite.Dispose();
+			PathProposedEquation.Dispose();
+			fontTemp.Dispose();
 		}
 
 		public static void drawTitleAndVariable(drawingCell myDrawingCell, string sTitle, string sAddress, string sIndex, string sCustomTypeMessage, Units.TimeUnits inputTimeUnit, dictionaryConnections inputDictConns, int iXOffsetProposed, int iYOffsetProposed, ref Point pointFarthest, Graphics inputGraphics, ArrayList alElements, Form1.tagNameOrValue inputTagNameOrValue, Form1.tagDecOrHex inputTagDecOrHex, bool bError, Form2.ProjectType myType, bool bAdustValueToTimer)
@@ -537,6 +558,8 @@ namespace Renrorio
 			System.Drawing.Pen penGray = new System.Drawing.Pen(brushOuter, 2);
 			inputGraphics.DrawPath(penGray, PathProposedEquation);
 			inputGraphics.FillPath(System.Drawing.Brushes.White, PathProposedEquation);
+			penGray.Dispose();
+			PathProposedEquation.Dispose();
 
 			if (bValue == true)
 			{
