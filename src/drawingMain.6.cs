@@ -68,6 +68,7 @@ namespace Renrorio
                     iYOffsetRemote = 44-2*iHeight;
                     iXOffsetRealTime = 36;
                     iYOffsetRealTime = 40-iHeight;
+                    whitePenFlow.Dispose();
                     whitePenFlow = new Pen(brushOuter, 2);
                 }
 
@@ -100,6 +101,7 @@ namespace Renrorio
 
                     }
                     inputGraphics.FillPath(blueBrush, rectType);
+                    blueBrush.Dispose();
 
                     int iDataTypeOffset = 14;
                     dataTypes dataType = inputConnection.dataType;
@@ -233,6 +235,7 @@ namespace Renrorio
                     iYOffsetRemote = 44 - 2 * iHeight;
                     iXOffsetRealTime = 36;
                     iYOffsetRealTime = 40 - iHeight;
+                    whitePenFlow.Dispose();
                     whitePenFlow = new Pen(brushOuter, 2);
                 }
 
@@ -262,6 +265,7 @@ namespace Renrorio
 
                     }
                     inputGraphics.FillPath(blueBrush, rectType);
+                    blueBrush.Dispose();
 
                     int iDataTypeOffset = 14;
                     int iDataTypeOffsetRight = 56;
@@ -350,7 +354,7 @@ namespace Renrorio
                             break;
                     }
                 }
-
+                whitePenFlow.Dispose();
             }
         }
 
@@ -371,6 +375,7 @@ namespace Renrorio
                 GraphicsPath brushPath = getRoundedRectangle(pointFarthest.X + 4, pointFarthest.Y + 2, 4, iHeight - 4, 146);
                 Pen myPenBlue = new Pen(brushOuter, 4);
                 inputGraphics.DrawPath(myPenBlue, brushPath);
+                myPenBlue.Dispose();
 
                 if (String.Compare(inputElement.sError, "") == 0)
                     inputGraphics.FillPath(Brushes.White, brushPath);
@@ -383,6 +388,7 @@ namespace Renrorio
                 GraphicsPath brushPath2 = getRoundedRectangle(pointFarthest.X + 4, pointFarthest.Y + 2, 4, iHeight - 4, 31);
                 SolidBrush blueBrush = new SolidBrush(Color.FromArgb(112, 177, 235));
                 inputGraphics.FillPath(blueBrush, brushPath2);
+                blueBrush.Dispose();
 
 
 
@@ -498,9 +504,13 @@ namespace Renrorio
             GraphicsPath rect3 = getRoundedRectangle(pointFarthest.X + 4, pointFarthest.Y + 2, 4, 146, iHeight - 4);
             Pen bluePenFlow = new Pen(brushOuter, 2);
             if (bLightBorder)
+            {
+                bluePenFlow.Dispose();
                 bluePenFlow = whitePenFlow;
+            }
             if (myType == Form2.ProjectType.FlowChart)
             {
+                bluePenFlow.Dispose();
                 bluePenFlow = new Pen(brushOuter, 2);
             }
             inputGraphics.DrawPath(bluePenFlow, rect3);
@@ -563,6 +573,7 @@ namespace Renrorio
                     GraphicsPath rect2 = getRoundedRectangle(pointFarthest.X + 4, pointFarthest.Y + 2, 4, iStringWidth + 2, iHeight - 4);
                     SolidBrush blueBrush = new SolidBrush(Color.FromArgb(112, 177, 235));
                     inputGraphics.FillPath(blueBrush, rect2);
+                    blueBrush.Dispose();
 
                     inputGraphics.DrawString(sDataType, myPenFont, Brushes.White, pointFarthest.X + 4, pointFarthest.Y + 3);
 
@@ -592,6 +603,7 @@ namespace Renrorio
                 GraphicsPath rect2 = getRoundedRectangle(pointFarthest.X + 4, pointFarthest.Y + 2, 4, iStringWidth + 2, iHeight - 4);
                 SolidBrush blueBrush = new SolidBrush(Color.FromArgb(112, 177, 235));
                 inputGraphics.FillPath(blueBrush, rect2);
+                blueBrush.Dispose();
 
                 inputGraphics.DrawString(sCustomTypeMessage, myPenFont, Brushes.White, pointFarthest.X + 4, pointFarthest.Y + 3);
                 inputGraphics.DrawString(sFirstString, myPenFont, Brushes.Black, pointFarthest.X + iStringWidth + 6, pointFarthest.Y + 3);
@@ -625,6 +637,7 @@ namespace Renrorio
             pointFarthest.Y = pointFarthest.Y + iHeight;
             
             bluePenFlow.Dispose();
+            whitePenFlow.Dispose();
         }
 
         #endregion
