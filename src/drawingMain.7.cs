@@ -56,10 +56,13 @@ namespace Renrorio
                 y = myDrawingCell.y + 8;
                 w = getCellWidth(myType) * cellsWide - 16;
                 h = getCellHeight(myType) * cellsHigh - 16;
+                path1.Dispose();
                 path1 = getRoundedRectangle(x, y, 18, w, h);
 
                 myGraphics.FillEllipse(myWhite, x, y, w, h);
                 myGraphics.DrawEllipse(Pens.Gray, x, y, w, h);
+                path1.Dispose();
+                myBrush.Dispose();
             }
             else if (myDrawingCell.myCell.CellType == cell.types.wireRouter)
             {
@@ -83,10 +86,13 @@ namespace Renrorio
                 y = myDrawingCell.y + 8;
                 w = getCellWidth(myType) * cellsWide - 16;
                 h = getCellHeight(myType) * cellsHigh - 16;
+                path1.Dispose();
                 path1 = getRoundedRectangle(x, y, 10, w, h);
 
                 myGraphics.FillPath(myWhite, path1);
                 myGraphics.DrawPath(Pens.Gray, path1);
+                path1.Dispose();
+                myBrush.Dispose();
             }
             else
             {
@@ -108,6 +114,7 @@ namespace Renrorio
                 y = myDrawingCell.y + 8;
                 w = getCellWidth(myType) * cellsWide - 16;
                 h = getCellHeight(myType) * cellsHigh - 16;
+                path1.Dispose();
                 path1 = getRoundedRectangle(x, y, 16, w, h);
 
                 myGraphics.FillPath(myWhite, path1);
@@ -138,6 +145,9 @@ namespace Renrorio
                 myGraphics.DrawLine(Pens.Gray, x + w, y + yCount, x + w - xCount, y + yCount);
                 myGraphics.DrawLine(Pens.Gray, x + w - xCount, y + yCount, x + w - xCount, y);
                 myGraphics.DrawPath(Pens.Gray, path1);
+                path1.Dispose();
+                path2.Dispose();
+                myBrush.Dispose();
             }
 
             if (myDrawingCell.myCell.bError)
@@ -152,6 +162,8 @@ namespace Renrorio
                 GraphicsPath pathError = getRoundedRectangle(myDrawingCell.x + iOffset, myDrawingCell.y + iOffset, 18, w - 2 * iOffset, h - 2 * iOffset);
                 SolidBrush myErrorBrush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(95, 255, 0, 0));
                 myGraphics.FillPath(myErrorBrush, pathError);
+                myErrorBrush.Dispose();
+                pathError.Dispose();
             }
 
             if (myType == Form2.ProjectType.LadderLogic)
@@ -318,6 +330,7 @@ namespace Renrorio
                             }
                         }
                     }
+                    disposeWirePens();
                     if (bConnectionWasHigh)
                     {
                         drawingMain.penWireShadow = new Pen(System.Drawing.Color.FromArgb(255, 160, 240, 160), 6);
@@ -353,7 +366,10 @@ namespace Renrorio
                     //Draw the bullet
                     if (myDrawingCell.myCell.bOneShot)
                     {
-                        myGFX.DrawImage(Properties.Resources.bulletDark, myDrawingCell.x + 132, myDrawingCell.y + 48, 25, 25);
+                        using (Image bulletImage = Properties.Resources.bulletDark)
+                        {
+                            myGFX.DrawImage(bulletImage, myDrawingCell.x + 132, myDrawingCell.y + 48, 25, 25);
+                        }
                     }
 
                 }
@@ -364,6 +380,7 @@ namespace Renrorio
                 }
                 
                 
+                disposeWirePens();
                 drawingMain.penWireOutside = new Pen(System.Drawing.Color.FromArgb(255, 169, 169, 169), 5);
                 drawingMain.penWireInside = new Pen(System.Drawing.Brushes.Gainsboro, 2);
                 drawingMain.penWireShadow = new Pen(System.Drawing.Brushes.Gainsboro, 6);
@@ -544,6 +561,8 @@ namespace Renrorio
             System.Drawing.Pen penToUse = new Pen(Brushes.Gray, 1);
             if (bDebugMode)
             {
+                penToUse.Dispose();
+                myBrush.Dispose();
                 if (bSolvesTrue)
                 {
                     penToUse = new Pen(System.Drawing.Color.FromArgb(83, 190, 83), 1);
@@ -586,6 +605,7 @@ namespace Renrorio
 
 
             // inner decision
+            path3.Dispose();
             path3 = new GraphicsPath();
             path3.StartFigure();
 
@@ -609,6 +629,7 @@ namespace Renrorio
 
             if (bDebugMode)
             {
+                myWhite.Dispose();
                 if (bSolvesTrue)
                 {
                     myWhite = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(193, 238, 193));
@@ -696,6 +717,17 @@ namespace Renrorio
 
             penToUse.Dispose();
             myWhite.Dispose();
+            myBrush.Dispose();
+            path1.Dispose();
+            path3.Dispose();
+            path4.Dispose();
+        }
+
+        private static void disposeWirePens()
+        {
+            if (drawingMain.penWireShadow != null) drawingMain.penWireShadow.Dispose();
+            if (drawingMain.penWireOutside != null) drawingMain.penWireOutside.Dispose();
+            if (drawingMain.penWireInside != null) drawingMain.penWireInside.Dispose();
         }
 
     }
