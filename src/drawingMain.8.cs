@@ -20,6 +20,7 @@ namespace Renrorio
             LinearGradientBrush rgbBrush1 = new LinearGradientBrush(destRect, Color.FromArgb(0xf4, 0xf4, 0xf4), Color.FromArgb(0xc0, 0xc0, 0xc0), (float) 90f, false);
             GraphicsPath path = getRoundedRectangle(ix, iy, 0x12, pixelsWide, pixelsHigh);
             myGraphics.FillPath(rgbBrush1, path);
+            rgbBrush1.Dispose();
             myGraphics.DrawPath(Pens.Gray, path);
             ix = myDrawingCell.x + 8;
             iy = myDrawingCell.y + 8;
@@ -43,6 +44,7 @@ namespace Renrorio
             gpCorner.AddLine((int) ((x + pixelsW) - notchW), (int) (y + notchH), (int) ((x + pixelsW) - notchW), y);
             gpCorner.CloseFigure();
             myGraphics.FillPath(Brushes.White, gpCorner);
+            gpCorner.Dispose();
             myGraphics.DrawLine(Pens.Gray, (int) (x + pixelsW), (int) (y + notchH), (int) ((x + pixelsW) - notchW), (int) (y + notchH));
             myGraphics.DrawLine(Pens.Gray, (int) ((x + pixelsW) - notchW), (int) (y + notchH), (int) ((x + pixelsW) - notchW), y);
             myGraphics.DrawPath(Pens.Gray, path);
@@ -68,6 +70,7 @@ namespace Renrorio
                 int cellHeight = getCellHeight(myType);
                 SolidBrush brush = new SolidBrush(Color.FromArgb(0xee, 0xee, 0xee));
                 myGraphics.FillRectangle(brush, myDrawingCell.x + 4, myDrawingCell.y + 4, (cellsWide * cellWidth) - 8, (cellsHigh * cellHeight) - 8);
+                brush.Dispose();
                 drawCornerImage(myDrawingCell, false, passed, false, cellsWide, myType);
             }
         }
@@ -131,6 +134,7 @@ namespace Renrorio
                 int num50 = getStringWidth("Start", font2, myDrawingCell.myGraphics);
                 int num4 = (myDrawingCell.x + ((getCellWidth(myType) * cell.getCellsWide(myType, myDrawingCell.myCell)) / 2)) - (num50 / 2);
                 myDrawingCell.myGraphics.DrawString("Start", font2, Brushes.Black, (float) num4, (float) (myDrawingCell.y + 0x2d));
+                font2.Dispose();
             }
             else if (myDrawingCell.myCell.CellType == cell.types.coilCalc)
             {
