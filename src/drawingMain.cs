@@ -72,6 +72,8 @@ namespace Renrorio
 
 
                 inputPage.myGraphics.DrawLine(penToDrawWith, ProgramSettings.getRungLabelWidth(myType) + ProgramSettings.iRowLabelWidth + getCellWidth(myType) / 2 + xOffset, yStart, ProgramSettings.getRungLabelWidth(myType) + ProgramSettings.iRowLabelWidth + getCellWidth(myType) / 2 + xOffset, yStart + (inputPage.rowsWide + inputPage.rowFrom) * (getCellHeight(myType) + 1));
+                if (bMakeGreen)
+                    penToDrawWith.Dispose();
             }
 
 
@@ -110,6 +112,7 @@ namespace Renrorio
             GraphicsPath graphicsPath2 = getRoundedRectangle(xLocation, yLocation, 7, iWideIn, iHighIn);
             inputPage.myGraphics.FillPath(sbLabelBackground, graphicsPath2);
             inputPage.myGraphics.DrawPath(Pens.Gray, graphicsPath2);
+            graphicsPath2.Dispose();
             drawHeaderColumnString(i + inputPage.columnFrom, inputPage.myGraphics, ProgramSettings.getRungLabelWidth(myType) + ProgramSettings.iRowLabelWidth + i * getCellWidth(myType), myType, iDebugOffset);
         }
 
@@ -123,6 +126,7 @@ namespace Renrorio
             GraphicsPath graphicsPath = getRoundedRectangle(xLocation, yLocation, 7, iWideIn, iHighIn);
             inputPage.myGraphics.FillPath(sbLabelBackground, graphicsPath);
             inputPage.myGraphics.DrawPath(Pens.Gray, graphicsPath);
+            graphicsPath.Dispose();
           drawHeaderRowString(i + inputPage.rowFrom + 1, inputPage.myGraphics, ProgramSettings.iColumnLabelHeight + i * getCellHeight(myType) + iDebugOffset, myType);
         }
 
@@ -155,6 +159,7 @@ namespace Renrorio
             GraphicsPath graphicsPath = getRoundedRectangle(xLocation, yLocation, 7, iWideIn, iHighIn);
             inputPage.myGraphics.FillPath(sbLabelBackground, graphicsPath);
             inputPage.myGraphics.DrawPath(Pens.Gray, graphicsPath);
+            graphicsPath.Dispose();
         }
 
 
@@ -229,6 +234,7 @@ namespace Renrorio
         noEntryFont.Dispose();
         numberHighliteBackground.Dispose();
         sbLabelBackground.Dispose();
+        penFake.Dispose();
 
     }
 
@@ -246,7 +252,7 @@ namespace Renrorio
 
                 int iStringWidth = drawingMain.getStringWidth(strText, fontGrid, inputPage.myGraphics);
 
-                int yStart = ProgramSettings.iColumnLabelHeight + ((iCurrentRow - inputPage.rowFrom)) * (drawingMain.getCellHeight(myType)) + iRowsInCurrentRung * (drawingMain.getCellHeight(myType) / 2) + iStringWidth / 2;
+                int yStart = ProgramSettings.iColumnLabelHeight + ((iCurrentRow - inputPage.rowFrom)) * (drawingMain.getCellHeight(myType)) + iRowsInCurrentRung * (drawingMain.getCellHeight(myType) / 2) + iStringWidth / 2 + iDebugOffset;
                 inputPage.myGraphics.TranslateTransform(2, yStart);
                 inputPage.myGraphics.RotateTransform(270);
                 inputPage.myGraphics.DrawString(strText, fontGrid, Brushes.Black, 0, 0);
@@ -331,6 +337,8 @@ namespace Renrorio
             routedCell.CloseFigure();
 
             inputPage.myGraphics.FillPath(sbHighlite, routedCell);
+            routedCell.Dispose();
+            sbHighlite.Dispose();
         }
 
 
@@ -462,6 +470,8 @@ namespace Renrorio
 
 
             }
+            routedRow.Dispose();
+            sbHighlite.Dispose();
         }
 
 
@@ -631,7 +641,7 @@ namespace Renrorio
             if (cellConnecting == null)
             {//disconnect selection - not picked up, eleminate connection if it's well-used
 
-                if (iCellHoveringOver > 0)
+                if (iCellHoveringOver > -1)
                 {
                     cell inputCell = (cell)alCells[iCellHoveringOver];
 
