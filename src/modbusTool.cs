@@ -114,6 +114,8 @@ namespace Renrorio
             switch ( e.KeyCode )
             {
                 case Keys.Delete:
+                case Keys.Home:
+                case Keys.End:
                 case Keys.PageUp:
                 case Keys.PageDown:
                 case Keys.Left:
@@ -135,7 +137,7 @@ namespace Renrorio
             // if the key is ascii
             bool bIsBlockableCharacter = e.Control || e.Alt || e.Shift;
             bool bSymbol = char.IsLetter ( key ) || char.IsSymbol ( key ) || char.IsWhiteSpace ( key ) || char.IsPunctuation ( key );
-            if ( !bIsBlockableCharacter && bSymbol ) { e.SuppressKeyPress = true; }
+            if ( !bIsBlockableCharacter && bSymbol && !( e.KeyCode >= Keys.NumPad0 && e.KeyCode <= Keys.NumPad9 ) ) { e.SuppressKeyPress = true; }
 
             // Ctrl+V?
             if ( e.Control && e.KeyCode == Keys.V )
@@ -150,10 +152,12 @@ namespace Renrorio
                 if ( string.Compare ( sNewStr, "" ) != 0 )
                 {
                     // if it's still bigger than the allowed max, don't let this get pasted in
-                    int iBytePossibleOne = Convert.ToInt32 ( sNewStr );
-                    // Cleaned text above 1000 is not pasted at all; "2,500" cleans to 2500 and is
-                    // refused.
-                    if ( iBytePossibleOne > 1000 ) { e.SuppressKeyPress = true; return; }
+                    TextBox tbPaste = ( TextBox ) sender;
+                    string sCombined = tbPaste.Text.Remove ( tbPaste.SelectionStart, tbPaste.SelectionLength ).Insert ( tbPaste.SelectionStart, sNewStr );
+                    int iBytePossibleOne;
+                    // Cleaned text that would leave the box above 1000 is not pasted at all; "2,500"
+                    // cleans to 2500 and is refused.
+                    if ( !int.TryParse ( sCombined, out iBytePossibleOne ) || iBytePossibleOne > 1000 ) { e.SuppressKeyPress = true; return; }
                 }
 
                 // if it has contained some modified digits ( ascii or something )
