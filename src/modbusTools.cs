@@ -798,7 +798,7 @@ namespace Renrorio
                 myKeys.Add(kvp.Key);
             }
 
-            for (int i = 0; i < iModbusNumberMax; i++)
+            for (int i = 0; i <= iModbusNumberMax; i++)
             {
                 for (int j = 0; j < myKeys.Count; j++)
                 {
@@ -1014,7 +1014,7 @@ namespace Renrorio
                 }
             }
 
-            for (int i = iOldValue; i < iOldValue + 16; i++)
+            for (int i = 0; i < 16; i++)
             {
                 if (alTools.Count >= i + 1)
                 {
