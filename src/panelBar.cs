@@ -41,7 +41,7 @@ namespace Renrorio
 
 
             this.SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer, true);
-             this.CreateGraphics();
+             this.CreateGraphics().Dispose();
              #region grow shrink
              pbGrowShrink.Width = iGrowShrinkWidth;
              pbGrowShrink.Height = this.Height;
@@ -183,8 +183,9 @@ namespace Renrorio
                 }
                 else
                 {
+                    if (this.Width > (int)(iGrowShrinkWidth * fScale))
+                        iLastWidth = this.Width;
                     this.Width = (int)(iGrowShrinkWidth * fScale);
-                    iLastWidth = this.Width;
 
                     assignGSImage();
                     this.Refresh();
@@ -265,7 +266,7 @@ namespace Renrorio
 
             myTabLogs.AddLine(iMiddle + 7 + iTabWidth + 3, iTabLowerHeight - iTabHeight + 3, iMiddle + 7 + iTabWidth + 7, iTabLowerHeight);
             myTabLogs.AddLine(iMiddle + 7 + iTabWidth + 7, iTabLowerHeight, this.Width, iTabLowerHeight);
-            myTabLogs.AddLine(this.Width, iTabLowerHeight, iMiddle + this.Width, this.Height);
+            myTabLogs.AddLine(this.Width, iTabLowerHeight, this.Width, this.Height);
             myTabLogs.AddLine(this.Width, this.Height, 0, this.Height);
             #endregion
           
@@ -324,6 +325,7 @@ namespace Renrorio
 
             #region release controls
 
+            sbGrey.Dispose();
             sbUnSelected.Dispose();
             sbSelected.Dispose();
             myTabSolution.Dispose();
