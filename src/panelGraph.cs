@@ -121,7 +121,7 @@ namespace Renrorio
             setLineWidth();
 
             e.Graphics.FillRectangle(myBackColorBrush, new Rectangle(0, 0, Width, Height));
-            e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(255,255,255)), new Rectangle(0, 0, iLineWidth * iCellsWide+1, iLineWidth * iCellsWide+1));
+            using (SolidBrush myWhiteBrush = new SolidBrush(Color.FromArgb(255,255,255))) e.Graphics.FillRectangle(myWhiteBrush, new Rectangle(0, 0, iLineWidth * iCellsWide+1, iLineWidth * iCellsWide+1));
 
             e.Graphics.SmoothingMode = SmoothingMode.HighQuality;
             Pen myPen = new Pen(Color.FromArgb(190, 190, 190), 1.0f);
@@ -154,6 +154,9 @@ namespace Renrorio
                 }
 
             }
+            myPen.Dispose();
+            myPenGray.Dispose();
+            myPenGrayDark.Dispose();
         }
 
         protected override void Dispose(bool disposing)
