@@ -46,6 +46,12 @@ namespace Renrorio
             
             e.Graphics.DrawLine(penWhite, 0, 25, this.Width, 25);
 
+            penBlue25.Dispose();
+            penBlue.Dispose();
+            penWhite.Dispose();
+            f1.Dispose();
+            sbrush.Dispose();
+
             // Drawing a pretty fill
             int theight = this.Height/200+1;
             for (int i = 0; i < theight; i++)
