@@ -48,7 +48,7 @@ namespace Renrorio
 
         protected override void OnStyleChanged(EventArgs e)
         {
-            base.OnSizeChanged(e);
+            base.OnStyleChanged(e);
             this.Refresh();
         }
 
