@@ -30,8 +30,10 @@ namespace Renrorio
 
             sText = "Select '" + inputTagPicker.cb.Text + "' Data Type";
 
-            Graphics g = this.CreateGraphics();
-            iWidth = 38 + drawingMain.getStringWidth(sText, fontAddresses, g);
+            using (Graphics g = this.CreateGraphics())
+            {
+                iWidth = 38 + drawingMain.getStringWidth(sText, fontAddresses, g);
+            }
         }
 
         private void backgroundPanel1_Paint(object sender, PaintEventArgs e)
