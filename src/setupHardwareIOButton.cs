@@ -45,6 +45,9 @@ namespace Renrorio
                 outputButton.Image = inputButton.Image;
                 outputButton.mod_type = inputButton.mod_type;
                 outputButton.SWver = inputButton.SWver;
+                outputButton.org_Code = inputButton.org_Code;
+                outputButton.prod_code = inputButton.prod_code;
+                outputButton.numPorts = inputButton.numPorts;
                 outputButton.programCheckSum = inputButton.programCheckSum;
                 outputButton.sESub = inputButton.sESub.ToString();
 
@@ -90,7 +93,7 @@ namespace Renrorio
                 button.sESub = inputSetupHardwareButton.sESub.ToString();
             }
 
-            button.bIsCPU = false;
+            button.bIsCPU = bIsCPUIn;
             button.SWver = SWverIn;
             button.org_Code = org_codeIn * 16 + (prod_codeIn / 4096);
             button.prod_code = (UInt16)(prod_codeIn & 0x0FFF);
@@ -155,7 +158,7 @@ namespace Renrorio
 
                 button.mod_type = 0x1480;  // IO_CPU_NO_PORTS_DEFINED
             }
-            else if (board_type == 0x1041)  //// 4177 //// 0x1041
+            else if (board_type == 0x1041 && !(Detail1 == 6540 && Detail2 == 288 && Detail3 == 0x0010))  //// 4177 //// 0x1041
             {
                 if (Detail1 == 3468 && Detail2 == 0x4000 && Detail3 == 0x0010 && Detail4 == 0x0000)
                 {
@@ -217,6 +220,8 @@ namespace Renrorio
                     button.alPorts.Add(new port(4, 6, dataTypes._bit, port.portTypes.digitalIn));
                     button.alPorts.Add(new port(5, 6, dataTypes._bit, port.portTypes.digitalIn));
                 }
+                button.mod_type = 0x1085; // ACE_8590
+                button.IsCPU = true;
             }
             else if (board_type == 0x1040 || board_type == 0x1041) //// 4176 or 4177 //// 0x1040 or 0x1041
             {
@@ -856,6 +861,14 @@ namespace Renrorio
             return path;
         }
 
+        private static float getTahomaHeight(float fSize)
+        {
+            using (Font font = new Font("Tahoma", fSize, System.Drawing.FontStyle.Regular, GraphicsUnit.Point, (byte)0))
+            {
+                return font.GetHeight();
+            }
+        }
+
         public void drawButton(Graphics gfx)
         {
             gfx.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
@@ -863,8 +876,7 @@ namespace Renrorio
             int k = (int)(fBorderWidth / 2);
             GraphicsPath buttonPath = drawingMain.getRoundedRectangle(k + ptLocation.X, k + ptLocation.Y, iLength / 8, iLength - (int)(fBorderWidth), iLength - (int)(fBorderWidth));
             int iHeightFontSize = 1;
-            while (new Font("Tahoma", (float)iHeightFontSize + 1, System.Drawing.FontStyle.Regular,
-                        GraphicsUnit.Point, (byte)0).GetHeight() < ((int)(iLength - 3 * fBorderWidth) / 5))
+            while (getTahomaHeight((float)iHeightFontSize + 1) < ((int)(iLength - 3 * fBorderWidth) / 5))
             {
                 iHeightFontSize++;
             }
@@ -874,7 +886,9 @@ namespace Renrorio
             SolidBrush textBrush = new SolidBrush(Color.FromArgb(102, 102, 102));
             if (bSelected)
             {
+                textBrush.Dispose();
                 textBrush = new SolidBrush(Color.FromArgb(255, 255, 255));
+                buttonBrush.Dispose();
                 if (IsCPU)
                 {
                     buttonBrush = new SolidBrush(Color.FromArgb(0, 160, 198));
@@ -886,6 +900,7 @@ namespace Renrorio
             }
             else if (HoveringOver)
             {
+                buttonBrush.Dispose();
                 buttonBrush = new SolidBrush(Color.FromArgb(200, 200, 200));
             }
             Pen buttonPen = new Pen(Brushes.Black, (float)fBorderWidth);
@@ -907,10 +922,13 @@ namespace Renrorio
                     color1 = Color.FromArgb(150, 150, 150);
                     color2 = Color.FromArgb(220, 220, 220);
 
+                    lgBrush.Dispose();
                     lgBrush = new LinearGradientBrush(rect, color2, color1, 250);
                 }
 
                 gfx.FillPath(lgBrush, gloss);
+                lgBrush.Dispose();
+                gloss.Dispose();
             }
             if (Selected)
             {
@@ -918,6 +936,8 @@ namespace Renrorio
                 // draw inset
                 Pen penInset = new Pen(Brushes.WhiteSmoke, (float)(k * 2));
                 gfx.DrawPath(penInset, pathInset);
+                penInset.Dispose();
+                pathInset.Dispose();
             }
             /////////////////// end gloss
             if (TitleForDisplay != null)
@@ -976,6 +996,11 @@ namespace Renrorio
                 // draw a little sinwave
                 setupHardwareIO.drawSinWave(gfx, ptLocation.X + iLength / 2 - 17, ptLocation.Y + 35, 35, 1, false);
             }
+            fontMain.Dispose();
+            buttonBrush.Dispose();
+            textBrush.Dispose();
+            buttonPen.Dispose();
+            buttonPath.Dispose();
         }
     }
 }
