@@ -36,6 +36,7 @@ namespace Renrorio
                 case ShiftRotateType.Shift: tmpSRData.mySRType = ShiftRotateType.Shift; break;
                 case ShiftRotateType.Rotate: tmpSRData.mySRType = ShiftRotateType.Rotate; break;
             }
+            tmpSRData.bExcludeSignBit = inputData.bExcludeSignBit;
 
             return tmpSRData;
         }
