@@ -269,6 +269,7 @@ namespace Renrorio
 
             SizeF sizeString = graphicsOBJ.MeasureString(sBNText, bnFont);
             int iStringWidth = drawingMain.getStringWidth(sBNText, bnFont, graphicsOBJ);
+            graphicsOBJ.Dispose();
 
 
             pointBNText.X = bn.Width / 2 - iStringWidth / 2;
@@ -330,6 +331,7 @@ namespace Renrorio
                         {
                             bUIntChosenForElement = true;
                         }
+                        form2.Dispose();
                     }
                 }
                 else
@@ -342,6 +344,7 @@ namespace Renrorio
 
                     selectDataTypeArray form2 = new selectDataTypeArray(this, true, bRequired);
                     form2.ShowDialog(this);
+                    form2.Dispose();
                 }
 
                 //if false then user pressed no, they don't want a new address:
@@ -351,7 +354,7 @@ namespace Renrorio
                 }
                 else if (myTPData.errorAddress == ValidTypes.myErrors.newTag)
                 {
-                    createConnection(myTPData.dtAddress, myTPData.dsAddress, cb.Text.ToString(), ref myTPData.errorAddress, bUIntChosenForElement);
+                    createConnection(myTPData.dtAddress, myTPData.dsAddress, myTPData.sAddress, ref myTPData.errorAddress, bUIntChosenForElement);
                     retVal = true;
                 }
 
@@ -754,6 +757,9 @@ namespace Renrorio
             {
                 e.Graphics.DrawPath(myCurvePen2, myPath);
             }
+            myPath.Dispose();
+            myCurvePen1.Dispose();
+            myCurvePen2.Dispose();
             int iYOffset = bn.Width / 2 - (bn.Height - 2) / 2;
             if (String.Compare(sBNText, "") == 0)
             {
@@ -769,18 +775,21 @@ namespace Renrorio
 
         private void bn_MouseEnter(object sender, EventArgs e)
         {
+            brushInner.Dispose();
             brushInner = new SolidBrush(Color.FromArgb(72, 137, 205));
             bn.Refresh();
         }
 
         private void bn_MouseLeave(object sender, EventArgs e)
         {
+            brushInner.Dispose();
             brushInner = new SolidBrush(Color.FromArgb(112, 177, 235));
             bn.Refresh();
         }
 
         private void bn_MouseDown(object sender, MouseEventArgs e)
         {
+            brushInner.Dispose();
             brushInner = new SolidBrush(Color.FromArgb(32, 97, 175));
             bBNDown = true;
             bn.Refresh();
@@ -791,6 +800,7 @@ namespace Renrorio
             if (e.X >= 0 && e.X <= bn.Width && 
                 e.Y >= 0 && e.Y <= bn.Height)
             {
+                brushInner.Dispose();
                 brushInner = new SolidBrush(Color.FromArgb(72, 137, 205));
                 if (bBNDown == true)
                 {
@@ -800,6 +810,7 @@ namespace Renrorio
             }
             else
             {
+                brushInner.Dispose();
                 brushInner = new SolidBrush(Color.FromArgb(112, 177, 235));
             }
             bBNDown = true;
@@ -824,6 +835,7 @@ namespace Renrorio
             Addresses window1 = new Addresses(dictParent, ref myTPData, false, true, bGlobal, overlap, bFromForm, ipModule, Form1Parent);
 
             DialogResult dialogresult = window1.ShowDialog();
+            window1.Dispose();
             cb.Focus();
             if (dialogresult == DialogResult.OK)
             {
@@ -882,9 +894,6 @@ namespace Renrorio
 
         private void tagPicker_ControlRemoved(object sender, ControlEventArgs e)
         {
-            myPenFont.Dispose();
-            myBorderPen.Dispose();
-            myPen.Dispose();
             this.brushInner.Dispose();
             this.bnFont.Dispose();
         }
