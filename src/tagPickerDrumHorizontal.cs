@@ -28,8 +28,8 @@ namespace Renrorio
         {
             InitializeComponent();
 
-            Graphics g = CreateGraphics();
-            this.abbrevSize = g.MeasureString("min", Font);
+            using (Graphics g = CreateGraphics())
+                this.abbrevSize = g.MeasureString("min", Font);
             abbrevSize.Width += 4f;// Compensate for extra space between "l" and space.
 
             tagPicker1.cb.BackColorChanged += new EventHandler(cb_BackColorChanged);
@@ -150,8 +150,8 @@ namespace Renrorio
             if (rbEvent.Checked == false)
             {
                 int abbrevYLocation = Height / 2 - (int)this.abbrevSize.Height / 2;
-                Pen p = new Pen(tagPicker1.cb.BackColor, this.Height);
-                e.Graphics.DrawLine(p, tagPicker1.Location.X + tagPicker1.Width , this.Height / 2 + 1, this.Width, this.Height / 2 + 1);
+                using (Pen p = new Pen(tagPicker1.cb.BackColor, this.Height))
+                    e.Graphics.DrawLine(p, tagPicker1.Location.X + tagPicker1.Width , this.Height / 2 + 1, this.Width, this.Height / 2 + 1);
                 e.Graphics.DrawString(sTimeAbbrev, Font, Brushes.Black, tagPicker1.Location.X + tagPicker1.Width, abbrevYLocation);
                 e.Graphics.DrawLine(Pens.White, tagPicker1.Location.X + tagPicker1.Width, 0, this.Width, 0);
             }
