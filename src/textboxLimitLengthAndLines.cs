@@ -57,8 +57,8 @@ namespace Renrorio
                 {
                     int iCurPixels = drawingMain.getStringWidth(sJustTypedRowText, inputFont, inputGFX);
 
-                    using (System.Drawing.Graphics G = System.Drawing.Graphics.FromImage(
-                    new System.Drawing.Bitmap(1, 1))) // any size 
+                    using (System.Drawing.Bitmap B = new System.Drawing.Bitmap(1, 1)) // any size 
+                    using (System.Drawing.Graphics G = System.Drawing.Graphics.FromImage(B))
                     {
                         iCurPixels = (int)G.MeasureString( sJustTypedRowText, inputFont).Width;
                        
