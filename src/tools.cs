@@ -16,8 +16,9 @@ namespace Renrorio
                 string tb = inputTB.Text;
                 tb = tb.Insert(cursorPosition, e.KeyChar.ToString());
 
-                int FourbitInput = Convert.ToInt32(tb);
-                if (FourbitInput > (Math.Pow(2, iMaxNumOfBits) - 1))
+                int FourbitInput;
+                if (!int.TryParse(tb, out FourbitInput)
+                    || FourbitInput > (Math.Pow(2, iMaxNumOfBits) - 1))
                 {
                     e.Handled = true;
                 }
