@@ -358,6 +358,7 @@ namespace Renrorio
                 Graphics g = this.CreateGraphics();
                 this.cellParent.iCellHeightOverride =
                     drawingMain.drawDetailsCalculator(dCell, dictTagsLocal, g, new ArrayList(), Form1.tagNameOrValue.name, Form1.tagDecOrHex.dec, form2Parent.myType);
+                g.Dispose();
 
                 this.Close();
             }
@@ -1197,17 +1198,17 @@ namespace Renrorio
             //create reverse index:
             alIndexToMathTextArray = new ArrayList();
             // Adds the element's index once per character of its text, so the elements "ab", " ",
-            // "+" give the map 0, 0, 1, 2; elements typed _none or _blank add nothing.
+            // "+" give the map 0, 0, 1, 2; elements typed _blank add nothing.
             for (int i = 0; i < alInput.Count; i++)     //iterate through all Strings in the equation array (could be tags or numbers or operators).
             {
                 Element eTemp = (Element)alInput[i];
 
                 switch (Element.getDataTypeAddress(eTemp, this.dictTagsLocal))
                 {
-                    case dataTypes._none:
                     case dataTypes._blank:
                         //do .. nothing
                         break;
+                    case dataTypes._none:
                     default:
                         for (int ii = 0; ii < eTemp.sAddress.Length; ii++)
                         {
@@ -1395,6 +1396,7 @@ namespace Renrorio
                             // allowed types; ShowDialog blocks until it closes.
                             Addresses frmAddresses2 = new Addresses(this.dictTagsLocal, ref tpData, true, true, this.form2Parent.bIsProject, true, false, this.form2Parent.myParentForm.ipModule, this.form2Parent.myParentForm);
                             frmAddresses2.ShowDialog();
+                            frmAddresses2.Dispose();
                             sTemp = tpData.sAddress;
 
                             int iSecondLength = (sTemp).Length;
@@ -1564,8 +1566,8 @@ namespace Renrorio
                 this.bEquationValid = true;
             }
 
-            // The solve runs only when nothing was listed; bEquationValid is already set at this
-            // point, and the result doesn't change it.
+            // The solve runs only when nothing was listed; a failure there also clears
+            // bEquationValid.
             if (lbErrors.Items.Count == 0)
             {
                 // Prepares dictTagsLocal through Form1.setTempDictConns before solving; it is
@@ -1579,6 +1581,7 @@ namespace Renrorio
                 if (!success)
                 {
                     lbErrors.Items.Add("Calculation too complex");
+                    this.bEquationValid = false;
                 }
             }
         }
@@ -1604,6 +1607,8 @@ namespace Renrorio
                 // 16; points below the number of lines times that height, plus one, count as past
                 // the text.
                 double eachlineHeight = Math.Round(g.MeasureString(this.richTextBoxEx1.Lines[0], this.richTextBoxEx1.Font, this.richTextBoxEx1.Width, strFmt).Height + 1.5);
+                strFmt.Dispose();
+                g.Dispose();
 
                 Point pLocation = new Point(e.X, e.Y);
                 // GetCharIndexFromPosition returns the nearest character even for points beyond
@@ -1611,8 +1616,8 @@ namespace Renrorio
                 iPosition = richTextBoxEx1.GetCharIndexFromPosition(pLocation);
 
                 bool b = false;
-                // The index must also fall within the reverse map, which has no entries for _none
-                // or blank elements.
+                // The index must also fall within the reverse map, which has no entries for blank
+                // elements.
                 if (((e.Y) < Convert.ToInt32(this.richTextBoxEx1.Lines.Count() * eachlineHeight) + 1) &&
                     (iPosition < alIndexToMathTextArray.Count))
                 {
