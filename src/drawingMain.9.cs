@@ -140,7 +140,10 @@ namespace Renrorio
 
             if (myDrawingCell.myCell.bOneShot == true)
             {
-                inputGraphics.DrawImage(Properties.Resources.bulletDark, myDrawingCell.x + 322, myDrawingCell.y + 10, 25, 25);
+                using (Image bulletImage = Properties.Resources.bulletDark)
+                {
+                    inputGraphics.DrawImage(bulletImage, myDrawingCell.x + 322, myDrawingCell.y + 10, 25, 25);
+                }
             }
 
             return getCellsHighFromPixelsHigh(myDrawingCell.y, myPoint, myPoint2, myType, false);
@@ -221,7 +224,10 @@ namespace Renrorio
 
             if (myDrawingCell.myCell.bOneShot == true)
             {
-                inputGraphics.DrawImage(Properties.Resources.bulletDark, myDrawingCell.x + 322, myDrawingCell.y + 10, 25, 25);
+                using (Image bulletImage = Properties.Resources.bulletDark)
+                {
+                    inputGraphics.DrawImage(bulletImage, myDrawingCell.x + 322, myDrawingCell.y + 10, 25, 25);
+                }
             }
 
             return getCellsHighFromPixelsHigh(myDrawingCell.y, myPoint, myPoint2, myType, false);
@@ -512,7 +518,10 @@ namespace Renrorio
 
             if (myDrawingCell.myCell.bOneShot == true)
             {
-                inputGraphics.DrawImage(Properties.Resources.bulletDark, myDrawingCell.x + 322, myDrawingCell.y + 10, 25, 25);
+                using (Image bulletImage = Properties.Resources.bulletDark)
+                {
+                    inputGraphics.DrawImage(bulletImage, myDrawingCell.x + 322, myDrawingCell.y + 10, 25, 25);
+                }
             }
 
             return getCellsHighFromPixelsHigh(myDrawingCell.y, myPoint, myPoint2, myType, false);
@@ -611,7 +620,10 @@ namespace Renrorio
 
             if (myDrawingCell.myCell.bOneShot == true)
             {
-                inputGraphics.DrawImage(Properties.Resources.bulletDark, myDrawingCell.x + 322, myDrawingCell.y + 10, 25, 25);
+                using (Image bulletImage = Properties.Resources.bulletDark)
+                {
+                    inputGraphics.DrawImage(bulletImage, myDrawingCell.x + 322, myDrawingCell.y + 10, 25, 25);
+                }
             }
 
             return getCellsHighFromPixelsHigh(myDrawingCell.y, myPoint, myPoint2, myType, false);

@@ -263,7 +263,12 @@ namespace Renrorio
                 drawTitleAndVariable(myDrawingCell, "Derivative (Rate)", pd.eKeyDerivative, "", Units.TimeUnits.none, inputDictConns, 0, 12, ref locNoteSampleRate, inputGraphics, alElements, inputTagNameOrValue, inputTagDecOrHex, myType);
 
                 if (myDrawingCell.myCell.bOneShot)
-                    inputGraphics.DrawImage(Renrorio.Properties.Resources.bulletDark, myDrawingCell.x + 322, myDrawingCell.y + 10, 25, 25);
+                {
+                    using (Image bulletImage = Renrorio.Properties.Resources.bulletDark)
+                    {
+                        inputGraphics.DrawImage(bulletImage, myDrawingCell.x + 322, myDrawingCell.y + 10, 25, 25);
+                    }
+                }
                 return getCellsHighFromPixelsHigh(myDrawingCell.y, locDefault, locNoteSampleRate, myType, false);
             }
             if (pd.myPIDType == PIDData.PIDType.Pause)
@@ -409,7 +414,12 @@ namespace Renrorio
             drawNote(myDrawingCell, 0, 16, ref locStatus, inputGraphics, true);
 
             if (myDrawingCell.myCell.bOneShot)
-                inputGraphics.DrawImage(Renrorio.Properties.Resources.bulletDark, myDrawingCell.x + 322, myDrawingCell.y + 10, 25, 25);
+            {
+                using (Image bulletImage = Renrorio.Properties.Resources.bulletDark)
+                {
+                    inputGraphics.DrawImage(bulletImage, myDrawingCell.x + 322, myDrawingCell.y + 10, 25, 25);
+                }
+            }
             return getCellsHighFromPixelsHigh(myDrawingCell.y, locDefault, locStatus, myType, false);
         }
 
