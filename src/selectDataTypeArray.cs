@@ -35,8 +35,10 @@ namespace Renrorio
 
             sText = "Select '" + inputTagPicker.myTPData.sAddress + "' Data Type";
 
-            Graphics g = this.CreateGraphics();
-            iWidth = 38 + drawingMain.getStringWidth(sText, fontAddresses, g);
+            using (Graphics g = this.CreateGraphics())
+            {
+                iWidth = 38 + drawingMain.getStringWidth(sText, fontAddresses, g);
+            }
 
             // the array must hold the index typed and the size the field asks for
             int iMinimumSize = 1;
