@@ -155,6 +155,32 @@ namespace Renrorio.Tests
             Assert.Equal(seconds, (uint)((set[6] << 24) | (set[7] << 16) | (set[8] << 8) | set[9]));
             form.myMessages = new Messages();
         }
+
+        /// <summary>Tools > Set IP Address: closed without OK it sends nothing; an address with a 0 in it is taken and queued on OK.</summary>
+        [Fact]
+        public void SetIpAddressIsQueuedOnOkOnly()
+        {
+            form.myMessages = new Messages();
+            ToolStripItem setIP = User.MenuItem(form, "setIPToolStripMenuItem");
+            User.Answer<Set_IP>(dialog => dialog.Close(), () => setIP.PerformClick());
+            Assert.Empty(form.myMessages.alProgram);
+
+            User.Answer<Set_IP>(dialog =>
+            {
+                User.Find<TextBox>(dialog, "tbIP3").Text = "0";
+                User.ClickOK(dialog);
+            }, () => setIP.PerformClick());
+            try
+            {
+                byte[] frame = ((ArrayList)form.myMessages.alProgram.Cast<object>().Single()).Cast<byte>().ToArray();
+                Assert.Equal(new byte[] { 254, 1, 169, 254, 0, 2 }, frame.Skip(frame.Length - 7).Take(6));
+            }
+            finally
+            {
+                typeof(Form1).GetField("bBootloadProgramInProgress", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(form, false);
+                form.myMessages = new Messages();
+            }
+        }
     }
 
     public class ControllerRuleTests
