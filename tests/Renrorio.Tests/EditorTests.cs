@@ -350,6 +350,13 @@ namespace Renrorio.Tests
                 User.Call(find, "bnNext_MouseUp", find.bnNext, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
                 Assert.Equal(timer.iColumn, editor.cellSelected.iColumn);
                 Assert.Equal(cell.types.coilTimer, editor.cellSelected.CellType);
+
+                editor.cellSelected = new cell();
+                User.Find<ComboBox>(find, "cbFind").Text = "absent";
+                bool told = false;
+                User.Answer<Form>(box => { told = true; box.Close(); },
+                    () => User.Call(find, "bnPrevious_MouseUp", find.bnPrevious, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0)), f => f.Modal);
+                Assert.True(told, "Previous with nothing selected says nothing of the absent tag");
             }
             finally
             {

@@ -68,14 +68,14 @@ namespace Renrorio.Tests
             Find<Button>(dialog, "bnOK").PerformClick();
         }
 
-        /// <summary>Runs answer on the dialog of type T once it shows, while action waits for it.</summary>
-        public static void Answer<T>(Action<T> answer, Action action) where T : Form
+        /// <summary>Runs answer on the dialog of type T (and which, if given) once it shows, while action waits for it.</summary>
+        public static void Answer<T>(Action<T> answer, Action action, Func<T, bool> which = null) where T : Form
         {
             var timer = new Timer { Interval = 50 };
             Exception failed = null;
             timer.Tick += (s, e) =>
             {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (which == null || which(f)));
                 if (dialog == null)
                 {
                     return;
