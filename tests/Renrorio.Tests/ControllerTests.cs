@@ -156,6 +156,32 @@ namespace Renrorio.Tests
             form.myMessages = new Messages();
         }
 
+        /// <summary>A hardware scan takes the module that the controller reports into its tree and asks no more of it.</summary>
+        [Fact]
+        public void HardwareScanTakesTheReportedModule()
+        {
+            form.myMessages = new Messages();
+            form.setupHardwareIO1_eventAutoSetup();
+            Func<int> asked = () => form.myMessages.alStatus.Cast<ArrayList>().Count(f => (byte)f[Form1.iFrameTypeIndex] == (byte)Form1.MessageType.readModuleDefinition);
+            Assert.Equal(1, asked());
+            // the controller's definition: type, software version 30, organization 1, product 0x001, name, no ports
+            byte[] reply = Enumerable.Repeat((byte)0xFF, 44).ToArray();
+            new byte[] { 0x56, 0xFF, 0xFF, 0, 44, (byte)Form1.MessageType.readModuleDefinition, 6, 0, 0, 0x10, 0x00, 0, 30, 0, 1, 0, 1 }.CopyTo(reply, 0);
+            System.Text.Encoding.ASCII.GetBytes("A100-110").CopyTo(reply, 17);
+            reply[41] = 0;
+            try
+            {
+                form.processReceivedData(reply);
+                var scanned = (Leaf)((ArrayList)typeof(Form1).GetField("alLeafsNewScan", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form))[0];
+                Assert.StartsWith("A100-110", scanned.ioButton?.Title ?? "");
+                Assert.Equal(1, asked());
+            }
+            finally
+            {
+                form.myMessages = new Messages();
+            }
+        }
+
         /// <summary>Tools > Set IP Address: closed without OK it sends nothing; an address with a 0 in it is taken and queued on OK.</summary>
         [Fact]
         public void SetIpAddressIsQueuedOnOkOnly()
