@@ -17,7 +17,7 @@ namespace Renrorio
             int pixelsWide = (getCellWidth(myType) * cellsWide) - 8;
             int pixelsHigh = (getCellHeight(myType) * cellsHigh) - 8;
             Rectangle destRect = new Rectangle(ix, iy, pixelsWide, pixelsHigh);
-            LinearGradientBrush rgbBrush1 = new LinearGradientBrush(destRect, Color.FromArgb(0xf4, 0xf4, 0xf4), Color.FromArgb(0xc0, 0xc0, 0xc0), (float) 90f, false);
+            LinearGradientBrush rgbBrush1 = new LinearGradientBrush(destRect, Color.FromArgb(0xf4, 0xf4, 0xf4), Color.FromArgb(0xc0, 0xc0, 0xc0), 90f, false);
             GraphicsPath path = getRoundedRectangle(ix, iy, 0x12, pixelsWide, pixelsHigh);
             myGraphics.FillPath(rgbBrush1, path);
             rgbBrush1.Dispose();
@@ -40,13 +40,13 @@ namespace Renrorio
             GraphicsPath gpCorner = new GraphicsPath();
             gpCorner.StartFigure();
             gpCorner.AddArc(xCorner, y, xRadiusNotch, xRadiusNotch, 270f, 90f);
-            gpCorner.AddLine((int) (x + pixelsW), (int) (y + notchH), (int) ((x + pixelsW) - notchW), (int) (y + notchH));
-            gpCorner.AddLine((int) ((x + pixelsW) - notchW), (int) (y + notchH), (int) ((x + pixelsW) - notchW), y);
+            gpCorner.AddLine(x + pixelsW, y + notchH, (x + pixelsW) - notchW, y + notchH);
+            gpCorner.AddLine((x + pixelsW) - notchW, y + notchH, (x + pixelsW) - notchW, y);
             gpCorner.CloseFigure();
             myGraphics.FillPath(Brushes.White, gpCorner);
             gpCorner.Dispose();
-            myGraphics.DrawLine(Pens.Gray, (int) (x + pixelsW), (int) (y + notchH), (int) ((x + pixelsW) - notchW), (int) (y + notchH));
-            myGraphics.DrawLine(Pens.Gray, (int) ((x + pixelsW) - notchW), (int) (y + notchH), (int) ((x + pixelsW) - notchW), y);
+            myGraphics.DrawLine(Pens.Gray, x + pixelsW, y + notchH, (x + pixelsW) - notchW, y + notchH);
+            myGraphics.DrawLine(Pens.Gray, (x + pixelsW) - notchW, y + notchH, (x + pixelsW) - notchW, y);
             myGraphics.DrawPath(Pens.Gray, path);
             brush.Dispose();
         }
@@ -86,55 +86,55 @@ namespace Renrorio
                     point = new Point();
                     point.X = myDrawingCell.x + 10;
                     point.Y = myDrawingCell.y + 40;
-                    int num43 = 0;
+                    int iExtraYOffset = 0;
                     myDrawingCell.myGraphics.DrawString("turn", myPenFont, Brushes.Black, (float) (point.X + 2), (float) (myDrawingCell.y + 0x23));
-                    string str = "off";
+                    string sState = "off";
                     if (myDrawingCell.myCell.CellType == cell.types.coilSet)
                     {
-                        str = "on";
+                        sState = "on";
                     }
-                    myDrawingCell.myGraphics.DrawString(str, myPenFont, Brushes.Black, (float) (point.X + 0x9b), (float) (point.Y + 14));
-                    drawVariable(((ConnectionSingle) myDrawingCell.myCell.specific).eAddress1, "", Units.TimeUnits.none, inputDictConns, 0, 10 + num43, ref point, myDrawingCell.myGraphics, true, alElements, inputTagNameOrValue, inputTagDecOrHex, myType);
+                    myDrawingCell.myGraphics.DrawString(sState, myPenFont, Brushes.Black, (float) (point.X + 0x9b), (float) (point.Y + 14));
+                    drawVariable(((ConnectionSingle) myDrawingCell.myCell.specific).eAddress1, "", Units.TimeUnits.none, inputDictConns, 0, 10 + iExtraYOffset, ref point, myDrawingCell.myGraphics, true, alElements, inputTagNameOrValue, inputTagDecOrHex, myType);
                     return;
                 }
             }
             if (myDrawingCell.myCell.CellType == cell.types.coilOut)
             {
                 int stringWidth = getStringWidth("out", myPenFont, myDrawingCell.myGraphics);
-                int num45 = (myDrawingCell.x + (getCellWidth(myType) / 2)) - (stringWidth / 2);
-                myDrawingCell.myGraphics.DrawString("out", myPenFont, Brushes.Black, (float) num45, (float) (myDrawingCell.y + 0x34));
-                Point point2 = new Point();
-                point2.X = myDrawingCell.x + 10;
-                point2.Y = myDrawingCell.y + 5;
-                drawVariable(((ConnectionSingle) myDrawingCell.myCell.specific).eAddress1, "", Units.TimeUnits.none, inputDictConns, 10, 10, ref point2, myDrawingCell.myGraphics, true, alElements, inputTagNameOrValue, inputTagDecOrHex, myType);
+                int iTextX = (myDrawingCell.x + (getCellWidth(myType) / 2)) - (stringWidth / 2);
+                myDrawingCell.myGraphics.DrawString("out", myPenFont, Brushes.Black, (float) iTextX, (float) (myDrawingCell.y + 0x34));
+                Point tl = new Point();
+                tl.X = myDrawingCell.x + 10;
+                tl.Y = myDrawingCell.y + 5;
+                drawVariable(((ConnectionSingle) myDrawingCell.myCell.specific).eAddress1, "", Units.TimeUnits.none, inputDictConns, 10, 10, ref tl, myDrawingCell.myGraphics, true, alElements, inputTagNameOrValue, inputTagDecOrHex, myType);
             }
             else if (myDrawingCell.myCell.CellType == cell.types.coilSet)
             {
-                int num44 = getStringWidth("set", myPenFont, myDrawingCell.myGraphics);
-                int num2 = (myDrawingCell.x + (getCellWidth(myType) / 2)) - (num44 / 2);
-                myDrawingCell.myGraphics.DrawString("set", myPenFont, Brushes.Black, (float) num2, (float) (myDrawingCell.y + 0x34));
-                Point point3 = new Point();
-                point3.X = myDrawingCell.x + 10;
-                point3.Y = myDrawingCell.y + 5;
-                drawVariable(((ConnectionSingle) myDrawingCell.myCell.specific).eAddress1, "", Units.TimeUnits.none, inputDictConns, 10, 10, ref point3, myDrawingCell.myGraphics, true, alElements, inputTagNameOrValue, inputTagDecOrHex, myType);
+                int stringWidth = getStringWidth("set", myPenFont, myDrawingCell.myGraphics);
+                int iTextX = (myDrawingCell.x + (getCellWidth(myType) / 2)) - (stringWidth / 2);
+                myDrawingCell.myGraphics.DrawString("set", myPenFont, Brushes.Black, (float) iTextX, (float) (myDrawingCell.y + 0x34));
+                Point tl = new Point();
+                tl.X = myDrawingCell.x + 10;
+                tl.Y = myDrawingCell.y + 5;
+                drawVariable(((ConnectionSingle) myDrawingCell.myCell.specific).eAddress1, "", Units.TimeUnits.none, inputDictConns, 10, 10, ref tl, myDrawingCell.myGraphics, true, alElements, inputTagNameOrValue, inputTagDecOrHex, myType);
             }
             else if (myDrawingCell.myCell.CellType == cell.types.coilReset)
             {
-                int num52 = getStringWidth("reset", myPenFont, myDrawingCell.myGraphics);
-                int num3 = (myDrawingCell.x + (getCellWidth(myType) / 2)) - (num52 / 2);
-                myDrawingCell.myGraphics.DrawString("reset", myPenFont, Brushes.Black, (float) num3, (float) (myDrawingCell.y + 0x34));
-                Point point4 = new Point();
-                point4.X = myDrawingCell.x + 10;
-                point4.Y = myDrawingCell.y + 5;
-                drawVariable(((ConnectionSingle) myDrawingCell.myCell.specific).eAddress1, "", Units.TimeUnits.none, inputDictConns, 10, 10, ref point4, myDrawingCell.myGraphics, true, alElements, inputTagNameOrValue, inputTagDecOrHex, myType);
+                int stringWidth = getStringWidth("reset", myPenFont, myDrawingCell.myGraphics);
+                int iTextX = (myDrawingCell.x + (getCellWidth(myType) / 2)) - (stringWidth / 2);
+                myDrawingCell.myGraphics.DrawString("reset", myPenFont, Brushes.Black, (float) iTextX, (float) (myDrawingCell.y + 0x34));
+                Point tl = new Point();
+                tl.X = myDrawingCell.x + 10;
+                tl.Y = myDrawingCell.y + 5;
+                drawVariable(((ConnectionSingle) myDrawingCell.myCell.specific).eAddress1, "", Units.TimeUnits.none, inputDictConns, 10, 10, ref tl, myDrawingCell.myGraphics, true, alElements, inputTagNameOrValue, inputTagDecOrHex, myType);
             }
             else if (myDrawingCell.myCell.CellType == cell.types.start)
             {
-                Font font2 = new Font("Corbel", 25f, FontStyle.Bold, GraphicsUnit.Pixel);
-                int num50 = getStringWidth("Start", font2, myDrawingCell.myGraphics);
-                int num4 = (myDrawingCell.x + ((getCellWidth(myType) * cell.getCellsWide(myType, myDrawingCell.myCell)) / 2)) - (num50 / 2);
-                myDrawingCell.myGraphics.DrawString("Start", font2, Brushes.Black, (float) num4, (float) (myDrawingCell.y + 0x2d));
-                font2.Dispose();
+                Font fontStart = new Font("Corbel", 25f, FontStyle.Bold, GraphicsUnit.Pixel);
+                int stringWidth = getStringWidth("Start", fontStart, myDrawingCell.myGraphics);
+                int iTextX = (myDrawingCell.x + ((getCellWidth(myType) * cell.getCellsWide(myType, myDrawingCell.myCell)) / 2)) - (stringWidth / 2);
+                myDrawingCell.myGraphics.DrawString("Start", fontStart, Brushes.Black, (float) iTextX, (float) (myDrawingCell.y + 0x2d));
+                fontStart.Dispose();
             }
             else if (myDrawingCell.myCell.CellType == cell.types.coilCalc)
             {
@@ -214,9 +214,9 @@ namespace Renrorio
             }
             else if (myDrawingCell.myCell.CellType == cell.types.noop)
             {
-                int num5 = getStringWidth("no-op", myPenFont, myDrawingCell.myGraphics);
-                int num6 = (myDrawingCell.x + (getCellWidth(myType) / 2)) - (num5 / 2);
-                myDrawingCell.myGraphics.DrawString("no-op", myPenFont, Brushes.Black, (float) num6, (float) (myDrawingCell.y + 0x34));
+                int stringWidth = getStringWidth("no-op", myPenFont, myDrawingCell.myGraphics);
+                int iTextX = (myDrawingCell.x + (getCellWidth(myType) / 2)) - (stringWidth / 2);
+                myDrawingCell.myGraphics.DrawString("no-op", myPenFont, Brushes.Black, (float) iTextX, (float) (myDrawingCell.y + 0x34));
             }
             else if (myDrawingCell.myCell.CellType == cell.types.coilFilter)
             {
@@ -231,49 +231,49 @@ namespace Renrorio
                 new connection();
                 if (cell.typeCheck(myDrawingCell.myCell.CellType, cell.typesDrawing.contact) || cell.typeCheck(myDrawingCell.myCell.CellType, cell.typesDrawing.coil))
                 {
-                    Point point9;
-                    point9 = new Point();
-                    point9.X = myDrawingCell.x + 10;
-                    point9.Y = myDrawingCell.y + 5;
-                    int num58 = 0;
+                    Point tl;
+                    tl = new Point();
+                    tl.X = myDrawingCell.x + 10;
+                    tl.Y = myDrawingCell.y + 5;
+                    int iExtraYOffset = 0;
                     if (myType == Form2.ProjectType.FlowChart)
                     {
-                        num58 = 0x24;
+                        iExtraYOffset = 0x24;
                     }
-                    drawVariable(((ConnectionSingle) myDrawingCell.myCell.specific).eAddress1, "", Units.TimeUnits.none, inputDictConns, 10, 10 + num58, ref point9, myDrawingCell.myGraphics, true, alElements, inputTagNameOrValue, inputTagDecOrHex, myType);
+                    drawVariable(((ConnectionSingle) myDrawingCell.myCell.specific).eAddress1, "", Units.TimeUnits.none, inputDictConns, 10, 10 + iExtraYOffset, ref tl, myDrawingCell.myGraphics, true, alElements, inputTagNameOrValue, inputTagDecOrHex, myType);
                 }
                 else if (cell.typeCheck(myDrawingCell.myCell.CellType, cell.typesDrawing.compare))
                 {
-                    Point point10;
-                    point10 = new Point();
-                    point10.X = myDrawingCell.x + 2;
-                    point10.Y = myDrawingCell.y + 15;
+                    Point tlLeft;
+                    tlLeft = new Point();
+                    tlLeft.X = myDrawingCell.x + 2;
+                    tlLeft.Y = myDrawingCell.y + 15;
                     string hexString = "";
                     if (inputTagDecOrHex == Form1.tagDecOrHex.hex)
                     {
                         hexString = Element.getElementHexValAsString(((ConnectionDouble) myDrawingCell.myCell.specific).eAddress1.sAddress, ((ConnectionDouble) myDrawingCell.myCell.specific).eAddress1.sIndex, alElements, inputTagNameOrValue, Units.TimeUnits.none, inputDictConns);
                     }
-                    drawVariableCompareLeft(myDrawingCell, ((ConnectionDouble) myDrawingCell.myCell.specific).eAddress1, inputDictConns, point10, myDrawingCell.myGraphics, alElements, inputTagNameOrValue, hexString, myType, false, inputForm2);
-                    Point point11;
-                    point11 = new Point();
-                    point11.X = myDrawingCell.x + 0x65;
-                    point11.Y = myDrawingCell.y + 15;
-                    string str4 = "";
+                    drawVariableCompareLeft(myDrawingCell, ((ConnectionDouble) myDrawingCell.myCell.specific).eAddress1, inputDictConns, tlLeft, myDrawingCell.myGraphics, alElements, inputTagNameOrValue, hexString, myType, false, inputForm2);
+                    Point tlRight;
+                    tlRight = new Point();
+                    tlRight.X = myDrawingCell.x + 0x65;
+                    tlRight.Y = myDrawingCell.y + 15;
+                    string hexStringRight = "";
                     if (inputTagDecOrHex == Form1.tagDecOrHex.hex)
                     {
-                        str4 = Element.getElementHexValAsString(((ConnectionDouble) myDrawingCell.myCell.specific).eAddress2.sAddress, ((ConnectionDouble) myDrawingCell.myCell.specific).eAddress2.sIndex, alElements, inputTagNameOrValue, Units.TimeUnits.none, inputDictConns);
+                        hexStringRight = Element.getElementHexValAsString(((ConnectionDouble) myDrawingCell.myCell.specific).eAddress2.sAddress, ((ConnectionDouble) myDrawingCell.myCell.specific).eAddress2.sIndex, alElements, inputTagNameOrValue, Units.TimeUnits.none, inputDictConns);
                     }
-                    drawVariableCompareRight(myDrawingCell, ((ConnectionDouble) myDrawingCell.myCell.specific).eAddress2, inputDictConns, point11, myDrawingCell.myGraphics, alElements, inputTagNameOrValue, str4, myType);
+                    drawVariableCompareRight(myDrawingCell, ((ConnectionDouble) myDrawingCell.myCell.specific).eAddress2, inputDictConns, tlRight, myDrawingCell.myGraphics, alElements, inputTagNameOrValue, hexStringRight, myType);
                 }
                 string src = "";
                 myDrawingCell.myGraphics.DrawString(src, myPenFont, Brushes.Black, (float) x, (float) ((myDrawingCell.y + (getCellHeight(myType) / 2)) - 0x25));
                 if (myType == Form2.ProjectType.LadderLogic)
                 {
-                    Point point12;
-                    point12 = new Point();
-                    point12.X = myDrawingCell.x + 13;
-                    point12.Y = myDrawingCell.y + 14;
-                    drawNote(myDrawingCell, 0, 0x41, ref point12, myDrawingCell.myGraphics, false);
+                    Point tl;
+                    tl = new Point();
+                    tl.X = myDrawingCell.x + 13;
+                    tl.Y = myDrawingCell.y + 14;
+                    drawNote(myDrawingCell, 0, 0x41, ref tl, myDrawingCell.myGraphics, false);
                 }
             }
         }
