@@ -27,25 +27,25 @@ namespace Renrorio
                     sFirstString = sHexVersion;
                 else if (inputTagNameOrValue == Form1.tagNameOrValue.value)
                 {
-                    object obj = new object();
-                    if (Element.getElementVal(inputElement.sAddress, inputElement.sIndex, alElements, ref obj, inputDictConns))
+                    object objVal = new object();
+                    if (Element.getElementVal(inputElement.sAddress, inputElement.sIndex, alElements, ref objVal, inputDictConns))
                     {
                         if (bFromTimerCompare)
                         {
                             
                             int iVal;
-                            if (!int.TryParse(obj.ToString(), out iVal))
+                            if (!int.TryParse(objVal.ToString(), out iVal))
                             {
-                                float x;
-                                if (float.TryParse(obj.ToString(), out x))
-                                    iVal = (int)x;
+                                float fVal;
+                                if (float.TryParse(objVal.ToString(), out fVal))
+                                    iVal = (int)fVal;
                             }
                             iVal = (int)((float)iVal / Units.getUnitToMs(inputTimeUnit,inputForm2));
 
-                            obj = iVal;
+                            objVal = iVal;
 
                         }
-                        sFirstString = obj.ToString();
+                        sFirstString = objVal.ToString();
                     }
                 }
 
@@ -212,10 +212,10 @@ namespace Renrorio
                     sFirstString = sHexVersion;
                 else if (inputTagNameOrValue == Form1.tagNameOrValue.value)
                 {
-                    object obj = new object();
-                    if (Element.getElementVal(inputElement.sAddress, inputElement.sIndex, alElements, ref obj, inputDictConns))
+                    object objVal = new object();
+                    if (Element.getElementVal(inputElement.sAddress, inputElement.sIndex, alElements, ref objVal, inputDictConns))
                     {
-                        sFirstString = obj.ToString();
+                        sFirstString = objVal.ToString();
                     }
                 }
                 int iHeightBuffer = 0;
@@ -398,10 +398,10 @@ namespace Renrorio
                     sFirstString = sHexVersion;
                 else if (inputTagNameOrValue == Form1.tagNameOrValue.value)
                 {
-                    object obj = new object();
-                    if (Element.getElementVal(inputElement.sAddress, inputElement.sIndex, alElements, ref obj, inputDictConns))
+                    object objVal = new object();
+                    if (Element.getElementVal(inputElement.sAddress, inputElement.sIndex, alElements, ref objVal, inputDictConns))
                     {
-                        sFirstString = obj.ToString();
+                        sFirstString = objVal.ToString();
                     }
 
                 }
@@ -477,24 +477,24 @@ namespace Renrorio
                 sFirstString = sHexVersion;
             else if (inputTagNameOrValue == Form1.tagNameOrValue.value)
             {
-                object obj = new object();
-                if (Element.getElementVal( sAddress,  sIndex,  alElements,ref obj, inputDictConns))
+                object objVal = new object();
+                if (Element.getElementVal( sAddress,  sIndex,  alElements,ref objVal, inputDictConns))
                 {
-                    sFirstString = obj.ToString();
+                    sFirstString = objVal.ToString();
                     
                     if (bAdustValueToTimer)
                     {
                         int iVal;
-                        if (!int.TryParse(obj.ToString(), out iVal))
+                        if (!int.TryParse(objVal.ToString(), out iVal))
                         {
-                            float x;
-                            if (float.TryParse(obj.ToString(), out x))
-                                iVal = (int)x;
+                            float fVal;
+                            if (float.TryParse(objVal.ToString(), out fVal))
+                                iVal = (int)fVal;
                         }
                         iVal = (int)((float)iVal / Units.getUnitToMs(inputTimeUnit));
 
-                        obj = iVal;
-                        sFirstString = obj.ToString();
+                        objVal = iVal;
+                        sFirstString = objVal.ToString();
                     }
                 }
             }
