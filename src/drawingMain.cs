@@ -109,10 +109,10 @@ namespace Renrorio
             int iWideIn = getCellWidth(myType) - 4;
             int iHighIn = ProgramSettings.iColumnLabelHeight - 4;
 
-            GraphicsPath graphicsPath2 = getRoundedRectangle(xLocation, yLocation, 7, iWideIn, iHighIn);
-            inputPage.myGraphics.FillPath(sbLabelBackground, graphicsPath2);
-            inputPage.myGraphics.DrawPath(Pens.Gray, graphicsPath2);
-            graphicsPath2.Dispose();
+            GraphicsPath graphicsPath = getRoundedRectangle(xLocation, yLocation, 7, iWideIn, iHighIn);
+            inputPage.myGraphics.FillPath(sbLabelBackground, graphicsPath);
+            inputPage.myGraphics.DrawPath(Pens.Gray, graphicsPath);
+            graphicsPath.Dispose();
             drawHeaderColumnString(i + inputPage.columnFrom, inputPage.myGraphics, ProgramSettings.getRungLabelWidth(myType) + ProgramSettings.iRowLabelWidth + i * getCellWidth(myType), myType, iDebugOffset);
         }
 
@@ -166,7 +166,7 @@ namespace Renrorio
         drawRungHeaderLabel(inputPage, alRowsWithComment,sbBackground, iSubInputParameterCellsHigh, myType, iDebugOffset, bRunning);
 
         SolidBrush numberHighliteBackground = new SolidBrush(Color.FromArgb(32, 0, 255, 0));
-        SolidBrush graphicsPath2Brush = new SolidBrush(Color.FromArgb(64, 0, 255, 0));
+        SolidBrush sbAddButtonHover = new SolidBrush(Color.FromArgb(64, 0, 255, 0));
         Pen noEntryFont = new Pen(Brushes.Black, 1);
 
         if (myType == Form2.ProjectType.FlowChart)
@@ -188,7 +188,7 @@ namespace Renrorio
 
                         if (cellAddRowColumnLocation.bOnRowHeader)
                         {
-                            inputPage.myGraphics.FillPath(graphicsPath2Brush, newRow);
+                            inputPage.myGraphics.FillPath(sbAddButtonHover, newRow);
                         }
                         else
                         {
@@ -214,7 +214,7 @@ namespace Renrorio
 
                         if (cellAddRowColumnLocation.bOnColumnHeader)
                         {
-                            inputPage.myGraphics.FillPath(graphicsPath2Brush, newColumn);
+                            inputPage.myGraphics.FillPath(sbAddButtonHover, newColumn);
                         }
                         else
                         {
@@ -230,7 +230,7 @@ namespace Renrorio
         }
 
 
-        graphicsPath2Brush.Dispose();
+        sbAddButtonHover.Dispose();
         noEntryFont.Dispose();
         numberHighliteBackground.Dispose();
         sbLabelBackground.Dispose();
@@ -517,45 +517,43 @@ namespace Renrorio
             int yLoc = inputRowYStart + getCellHeight(myType)/2 - 10;
             if (inputRowNumber < 100)
             {
-                int iStringWidth3 = drawingMain.getStringWidth(inputRowNumber.ToString(), fontGrid, inputGraphics);
-                int xLoc = ProgramSettings.getRungLabelWidth(myType) + ProgramSettings.iRowLabelWidth / 2 - iStringWidth3 / 2 - 1;
+                int iStringWidth = drawingMain.getStringWidth(inputRowNumber.ToString(), fontGrid, inputGraphics);
+                int xLoc = ProgramSettings.getRungLabelWidth(myType) + ProgramSettings.iRowLabelWidth / 2 - iStringWidth / 2 - 1;
                 inputGraphics.DrawString(inputRowNumber.ToString(), fontGrid, Brushes.Black, xLoc, yLoc);
                 return;
             }
             if (inputRowNumber < 1000)
             {
-                int iStringWidth3 = getStringWidth(inputRowNumber.ToString(), fontGridSmall, inputGraphics);
-                int xLoc = ProgramSettings.getRungLabelWidth(myType) + ProgramSettings.iRowLabelWidth / 2 - iStringWidth3 / 2 - 1;
+                int iStringWidth = getStringWidth(inputRowNumber.ToString(), fontGridSmall, inputGraphics);
+                int xLoc = ProgramSettings.getRungLabelWidth(myType) + ProgramSettings.iRowLabelWidth / 2 - iStringWidth / 2 - 1;
                 inputGraphics.DrawString(inputRowNumber.ToString(), fontGridSmall, Brushes.Black, xLoc, yLoc + 1);
                 return;
             }
             if (inputRowNumber >= 10000){ return;
-            }   int iStringWidth4 = getStringWidth(inputRowNumber.ToString(), fontGridVerySmall, inputGraphics);
-            int num4 = ProgramSettings.getRungLabelWidth(myType) + ProgramSettings.iRowLabelWidth / 2 - iStringWidth4 / 2 - 1;
-            inputGraphics.DrawString(inputRowNumber.ToString(), fontGridVerySmall, Brushes.Black, num4, yLoc + 2);
+            }   int iStringWidthVerySmall = getStringWidth(inputRowNumber.ToString(), fontGridVerySmall, inputGraphics);
+            int xLocVerySmall = ProgramSettings.getRungLabelWidth(myType) + ProgramSettings.iRowLabelWidth / 2 - iStringWidthVerySmall / 2 - 1;
+            inputGraphics.DrawString(inputRowNumber.ToString(), fontGridVerySmall, Brushes.Black, xLocVerySmall, yLoc + 2);
         }
 
 
-        public static string colNumberToString(int i)
+        public static string colNumberToString(int iColumnIndex)
         {
-            int num = i;
-            string text = "";
-            if (num / 26 > 0)
+            int iColumn = iColumnIndex;
+            string sColumn = "";
+            if (iColumn / 26 > 0)
             {
-                int num2 = num % 26;
-                num /= 26;
-                int num3 = 65 + num2;
-                text = ((char)num3).ToString();
-                num2 = num % 26;
-                num3 = 65 + num2 - 1;
-                string text2 = text;
-                text = ((char)num3).ToString() + text2;
-                return text;
+                int iLetter = iColumn % 26;
+                iColumn /= 26;
+                int iCharCode = 65 + iLetter;
+                sColumn = ((char)iCharCode).ToString();
+                iLetter = iColumn % 26;
+                iCharCode = 65 + iLetter - 1;
+                sColumn = ((char)iCharCode).ToString() + sColumn;
+                return sColumn;
             }
-            int num4 = num % 26;
-            int num5 = 65 + num4;
-            text = ((char)num5).ToString();
-            return text;
+            int iSingleLetter = iColumn % 26;
+            sColumn = ((char)(65 + iSingleLetter)).ToString();
+            return sColumn;
         }
 
         #endregion
