@@ -11,36 +11,36 @@ namespace Renrorio
         {
             if (cellWirePoint.iColumn > cellWireExtension.iColumn)
             {
-                for (int index1 = cellWirePoint.iColumn - 1; index1 >= cellWireExtension.iColumn + 1; --index1)
+                for (int iColumn = cellWirePoint.iColumn - 1; iColumn >= cellWireExtension.iColumn + 1; --iColumn)
                 {
                     for (int index2 = 0; index2 < alWires.Count; ++index2)
                     {
                         Wire wire = (Wire)alWires[index2];
-                        if (wire.iColumn == index1 - 1 && wire.iRung == cellWirePoint.iRung && (wire.iRow == cellWireExtension.iRow || wire.iRow == cellWireExtension.iRow - 1))
+                        if (wire.iColumn == iColumn - 1 && wire.iRung == cellWirePoint.iRung && (wire.iRow == cellWireExtension.iRow || wire.iRow == cellWireExtension.iRow - 1))
                             return false;
                     }
                     for (int index2 = 0; index2 < alCells.Count; ++index2)
                     {
                         cell cell = (cell)alCells[index2];
-                        if (cell.iColumn == index1 - 1 && cell.iRung == cellWirePoint.iRung && (cell.iRow == cellWireExtension.iRow && cellWireExtension.iColumn != index1))
+                        if (cell.iColumn == iColumn - 1 && cell.iRung == cellWirePoint.iRung && (cell.iRow == cellWireExtension.iRow && cellWireExtension.iColumn != iColumn))
                             return false;
                     }
                 }
             }
             else if (cellWirePoint.iColumn < cellWireExtension.iColumn)
             {
-                for (int index1 = cellWireExtension.iColumn - 1; index1 >= cellWirePoint.iColumn + 1; --index1)
+                for (int iColumn = cellWireExtension.iColumn - 1; iColumn >= cellWirePoint.iColumn + 1; --iColumn)
                 {
                     for (int index2 = 0; index2 < alWires.Count; ++index2)
                     {
                         Wire wire = (Wire)alWires[index2];
-                        if (wire.iColumn == index1 - 1 && wire.iRung == cellWirePoint.iRung && (wire.iRow == cellWireExtension.iRow || wire.iRow == cellWireExtension.iRow - 1))
+                        if (wire.iColumn == iColumn - 1 && wire.iRung == cellWirePoint.iRung && (wire.iRow == cellWireExtension.iRow || wire.iRow == cellWireExtension.iRow - 1))
                             return false;
                     }
                     for (int index2 = 0; index2 < alCells.Count; ++index2)
                     {
                         cell cell = (cell)alCells[index2];
-                        if (cell.iColumn == index1 && cell.iRung == cellWirePoint.iRung && (cell.iRow == cellWireExtension.iRow && cellWireExtension.iColumn != index1))
+                        if (cell.iColumn == iColumn && cell.iRung == cellWirePoint.iRung && (cell.iRow == cellWireExtension.iRow && cellWireExtension.iColumn != iColumn))
                             return false;
                     }
                 }
@@ -48,30 +48,30 @@ namespace Renrorio
             return true;
         }
 
-        public bool upDownTurn(int x)
+        public bool upDownTurn(int iRow)
         {
-            if (x == cellWireExtension.iRow)
+            if (iRow == cellWireExtension.iRow)
             {
                 for (int index = 0; index < alCells.Count; ++index)
                 {
                     cell cell = (cell)alCells[index];
-                    if ((cell.iRung == cellWirePoint.iRung && cell.iRow == x && cell.iColumn == cellWirePoint.iColumn) && cellWirePoint.iColumn != cellWireExtension.iColumn ||
-                        (cell.iRung == cellWirePoint.iRung && cell.iRow == x && (cell.iColumn == cellWirePoint.iColumn - 1) && cellWirePoint.iColumn != cellWireExtension.iColumn))
+                    if ((cell.iRung == cellWirePoint.iRung && cell.iRow == iRow && cell.iColumn == cellWirePoint.iColumn) && cellWirePoint.iColumn != cellWireExtension.iColumn ||
+                        (cell.iRung == cellWirePoint.iRung && cell.iRow == iRow && (cell.iColumn == cellWirePoint.iColumn - 1) && cellWirePoint.iColumn != cellWireExtension.iColumn))
                         return false;
                 }
             }
             return true;
         }
 
-        public bool upDownVerticalCellCross(int x)
+        public bool upDownVerticalCellCross(int iRow)
         {
-            if (x != cellWirePoint.iRow && x != cellWireExtension.iRow)
+            if (iRow != cellWirePoint.iRow && iRow != cellWireExtension.iRow)
             {
                 for (int index = 0; index < alCells.Count; ++index)
                 {
                     cell cell = (cell)alCells[index];
-                    if ((cell.iRung == cellWirePoint.iRung && cell.iRow == x && cell.iColumn == cellWirePoint.iColumn) ||
-                        (cell.iRung == cellWirePoint.iRung && cell.iRow == x && cell.iColumn == cellWirePoint.iColumn - 1))
+                    if ((cell.iRung == cellWirePoint.iRung && cell.iRow == iRow && cell.iColumn == cellWirePoint.iColumn) ||
+                        (cell.iRung == cellWirePoint.iRung && cell.iRow == iRow && cell.iColumn == cellWirePoint.iColumn - 1))
                         return false;
                 }
             }
@@ -80,9 +80,9 @@ namespace Renrorio
 
         public void setupRightClickMenu()
         {
-            cell cell = (cell)this.alCells[this.iCellHoveringOver];
+            cell cellHovered = (cell)this.alCells[this.iCellHoveringOver];
             this.rightClickMenu.Items.Clear();
-            if (cell.CellType != cell.types.blankHorizontal || cell.iRow != 1)
+            if (cellHovered.CellType != cell.types.blankHorizontal || cellHovered.iRow != 1)
             {
                 this.rightClickMenu.Items.Insert(this.rightClickMenu.Items.Count, this.itemCut);
                 this.rightClickMenu.Items.Insert(this.rightClickMenu.Items.Count, this.itemCopy);
@@ -102,7 +102,7 @@ namespace Renrorio
             this.rightClickMenu.Items.Insert(this.rightClickMenu.Items.Count, this.itemRowDelete);
             this.rightClickMenu.Items.Insert(this.rightClickMenu.Items.Count, this.mySeperator3);
             this.rightClickMenu.Items.Insert(this.rightClickMenu.Items.Count, this.itemColumnInsertBefore);
-            if (cell.typeCheck(cell.CellType, cell.typesDrawing.blankHorizontal) || cell.typeCheck(cell.CellType, cell.typesDrawing.contact) || cell.typeCheck(cell.CellType, cell.typesDrawing.compare))
+            if (cell.typeCheck(cellHovered.CellType, cell.typesDrawing.blankHorizontal) || cell.typeCheck(cellHovered.CellType, cell.typesDrawing.contact) || cell.typeCheck(cellHovered.CellType, cell.typesDrawing.compare))
                 this.rightClickMenu.Items.Insert(this.rightClickMenu.Items.Count, this.itemColumnInsertAfter);
             this.rightClickMenu.Items.Insert(this.rightClickMenu.Items.Count, this.itemColumnDelete);
         }
@@ -134,7 +134,7 @@ namespace Renrorio
 
         public void adjustFormSize(bool bRefresh)
         {
-            this.iVisiableColumns = (int)(((float)this.Width / this.myParentForm.fScale - (float)ProgramSettings.getRungLabelWidth(this.myType) - (float)ProgramSettings.iRowLabelWidth) / (float)drawingMain.getCellWidth(this.myType));
+            this.iVisiableColumns = (int)((this.Width / this.myParentForm.fScale - ProgramSettings.getRungLabelWidth(this.myType) - ProgramSettings.iRowLabelWidth) / drawingMain.getCellWidth(this.myType));
             this.alSelectedHorizontalWires = new ArrayList();
             this.adjustNumOfVisiableColumns(false);
             this.adjustHeight();
@@ -146,10 +146,9 @@ namespace Renrorio
         private void buttonPressed(PreviewKeyDownEventArgs e)
         {
             int keyValue = e.KeyValue;
-            if (keyValue == 84 || keyValue != 8)
+            if (keyValue == (int)Keys.T || keyValue != (int)Keys.Back)
                 return;
-            int index = this.alCells.IndexOf(this.cellSelected);
-            this.deleteCell(index, false, true);
+            this.deleteCell(this.alCells.IndexOf(this.cellSelected), false, true);
             this.Refresh();
         }
 
@@ -175,38 +174,38 @@ namespace Renrorio
             bool bCleared = false;
             if (iCell > -1)
             {
-                cell cell2 = (cell)this.alCells[iCell];
-                cell2.sDescription = "";
+                cell cellDeleted = (cell)this.alCells[iCell];
+                cellDeleted.sDescription = "";
                 if (this.myType == ProjectType.FlowChart)
                 {
                     for (int index2 = 0; index2 < this.alCells.Count; ++index2)
                     {
-                        cell cell3 = (cell)this.alCells[index2];
-                        if (cell3.cellYes != null && cell3.cellYes.iRow == cell2.iRow && cell3.cellYes.iColumn == cell2.iColumn)
-                            cell3.cellYes = null;
-                        if (cell3.cellNo != null && cell3.cellNo.iRow == cell2.iRow && cell3.cellNo.iColumn == cell2.iColumn)
-                            cell3.cellNo = null;
+                        cell cellReferencing = (cell)this.alCells[index2];
+                        if (cellReferencing.cellYes != null && cellReferencing.cellYes.iRow == cellDeleted.iRow && cellReferencing.cellYes.iColumn == cellDeleted.iColumn)
+                            cellReferencing.cellYes = null;
+                        if (cellReferencing.cellNo != null && cellReferencing.cellNo.iRow == cellDeleted.iRow && cellReferencing.cellNo.iColumn == cellDeleted.iColumn)
+                            cellReferencing.cellNo = null;
                     }
                 }
-                iRung = cell2.iRung;
+                iRung = cellDeleted.iRung;
                 this.iCellHoveringOver = -1;
-                if (cell.typeCheck(cell2.CellType, cell.typesDrawing.blankHorizontal) || cell.typeCheck(cell2.CellType, cell.typesDrawing.contact) || cell.typeCheck(cell2.CellType, cell.typesDrawing.compare))
+                if (cell.typeCheck(cellDeleted.CellType, cell.typesDrawing.blankHorizontal) || cell.typeCheck(cellDeleted.CellType, cell.typesDrawing.contact) || cell.typeCheck(cellDeleted.CellType, cell.typesDrawing.compare))
                 {
-                    if (cell2.iRow == 1 && !bFromDeleteColumn && this.myType == ProjectType.LadderLogic)
+                    if (cellDeleted.iRow == 1 && !bFromDeleteColumn && this.myType == ProjectType.LadderLogic)
                     {
-                        cell2.CellType = cell.types.blankHorizontal;
+                        cellDeleted.CellType = cell.types.blankHorizontal;
                     }
                     else
                     {
                         this.alCells.RemoveAt(iCell);
                         if (!bFromDeleteColumn && this.cellSelected.CellType == cell.types.blankHorizontal)
                         {
-                            for (int index2 = this.iWireLeft; index2 <= this.iWireRight; ++index2)
+                            for (int iColumn = this.iWireLeft; iColumn <= this.iWireRight; ++iColumn)
                             {
                                 for (int index3 = 0; index3 < this.alCells.Count; ++index3)
                                 {
-                                    cell cell3 = (cell)this.alCells[index3];
-                                    if (cell3.iRung == this.cellSelected.iRung && cell3.iRow == this.cellSelected.iRow && cell3.iColumn == index2)
+                                    cell cellWireSegment = (cell)this.alCells[index3];
+                                    if (cellWireSegment.iRung == this.cellSelected.iRung && cellWireSegment.iRow == this.cellSelected.iRow && cellWireSegment.iColumn == iColumn)
                                     {
                                         this.alCells.RemoveAt(index3);
                                         break;
@@ -216,24 +215,24 @@ namespace Renrorio
                         }
                     }
                 }
-                else if (cell.typeCheck(cell2.CellType, cell.typesDrawing.coil) || cell.typeCheck(cell2.CellType, cell.typesDrawing.function) || cell.typeCheck(cell2.CellType, cell.typesDrawing.comment))
+                else if (cell.typeCheck(cellDeleted.CellType, cell.typesDrawing.coil) || cell.typeCheck(cellDeleted.CellType, cell.typesDrawing.function) || cell.typeCheck(cellDeleted.CellType, cell.typesDrawing.comment))
                 {
-                    int num = 0;
+                    int iHighestRung = 0;
                     for (int index2 = 0; index2 < this.alCells.Count; ++index2)
                     {
-                        if (((cell)this.alCells[index2]).iRung > num)
-                            num = ((cell)this.alCells[index2]).iRung;
+                        if (((cell)this.alCells[index2]).iRung > iHighestRung)
+                            iHighestRung = ((cell)this.alCells[index2]).iRung;
                     }
-                    if (cell2.iRung != num)
+                    if (cellDeleted.iRung != iHighestRung)
                     {
                         if (this.myType == ProjectType.LadderLogic)
                         {
-                            cell2.CellType = cell.types.noop;
-                            cell2.bOneShot = false;
-                            cell2.specific = null;
+                            cellDeleted.CellType = cell.types.noop;
+                            cellDeleted.bOneShot = false;
+                            cellDeleted.specific = null;
                             bCleared = true;
-                            cell2.iCellHeightOverride = -1;
-                            cell2.iCellsWideOverride = -1;
+                            cellDeleted.iCellHeightOverride = -1;
+                            cellDeleted.iCellsWideOverride = -1;
                         }
                         else if (this.myType != ProjectType.FlowChart)
                             this.alCells.RemoveAt(iCell);
@@ -241,7 +240,7 @@ namespace Renrorio
                     if (this.myType == ProjectType.FlowChart)
                         this.alCells.RemoveAt(iCell);
                 }
-                if ((cell2.CellType != cell.types.noop || bCleared) && !bFromDeleteColumn)
+                if ((cellDeleted.CellType != cell.types.noop || bCleared) && !bFromDeleteColumn)
                 {
                     this.cellSelected = new cell();
                     this.deselectWire();
@@ -260,12 +259,12 @@ namespace Renrorio
         {
             if (this.iWireSelected > -1)
             {
-                for (int iWireRowTop = this.iWireRowTop; iWireRowTop <= this.iWireRowBottom; ++iWireRowTop)
+                for (int iRow = this.iWireRowTop; iRow <= this.iWireRowBottom; ++iRow)
                 {
                     for (int index = 0; index < this.alWires.Count; ++index)
                     {
                         Wire wire = (Wire)this.alWires[index];
-                        if (wire.iRung == this.wireSelected.iRung && wire.iColumn == this.wireSelected.iColumn && wire.iRow == iWireRowTop)
+                        if (wire.iRung == this.wireSelected.iRung && wire.iColumn == this.wireSelected.iColumn && wire.iRow == iRow)
                         {
                             this.alWires.RemoveAt(index);
                             break;
@@ -370,50 +369,50 @@ namespace Renrorio
         {
             Stopwatch stopwatch = new Stopwatch();
             stopwatch.Start();
-            int num1 = (int)((float)this.iXDown / this.myParentForm.fScale);
-            int num2 = (int)((float)this.iYDown / this.myParentForm.fScale);
-            double x1 = Math.Pow((double)(num1 - this.iX), 2.0);
-            if (this.iX > num2)
-                x1 = Math.Pow((double)(this.iX - num1), 2.0);
-            double x2 = Math.Pow((double)(num2 - this.iY), 2.0);
-            if (this.iY > num2)
-                x2 = Math.Pow((double)(this.iY - num2), 2.0);
-            if (this.hoverValues.bMouseDown && x1 + x2 <= Math.Pow(15.0, 2.0))
+            int iXAtDown = (int)(this.iXDown / this.myParentForm.fScale);
+            int iYAtDown = (int)(this.iYDown / this.myParentForm.fScale);
+            double dDistanceXSquared = Math.Pow(iXAtDown - this.iX, 2.0);
+            if (this.iX > iYAtDown)
+                dDistanceXSquared = Math.Pow(this.iX - iXAtDown, 2.0);
+            double dDistanceYSquared = Math.Pow(iYAtDown - this.iY, 2.0);
+            if (this.iY > iYAtDown)
+                dDistanceYSquared = Math.Pow(this.iY - iYAtDown, 2.0);
+            if (this.hoverValues.bMouseDown && dDistanceXSquared + dDistanceYSquared <= Math.Pow(15.0, 2.0))
                 return;
-            int num3 = 0;
+            int iDebugOffset = 0;
             if (this.myParentForm.bnRuntimeStop.Enabled)
             {
                 if (this.myParentForm.bDebugMode)
-                    num3 = 30;
+                    iDebugOffset = 30;
                 this.myRuntimeInfo.iLeafHover = -1;
                 if (this.myRuntimeInfo.iLeafSelected > -1)
                 {
                     SubWithTagKeys swtk = this.myRuntimeInfo.getSelectedSWTK(this);
                     this.myRuntimeInfo.iDebugRunningObjectHover = -1;
-                    float num4 = swtk.fDebugRunningXShift / this.myParentForm.fScale;
+                    float fLeafX = swtk.fDebugRunningXShift / this.myParentForm.fScale;
                     if (this.iY < 30)
                     {
-                        if (this.iX > num4)
+                        if (this.iX > fLeafX)
                         {
                             for (int index = 0; index < this.myRuntimeInfo.alAttachedLeafs.Count; ++index)
                             {
-                                int num5 = (int)this.myRuntimeInfo.alAttachedLeafs[index];
-                                num4 += this.myRuntimeInfo.iLeafSelected != (int)this.myRuntimeInfo.alAttachedLeafs[index] ? this.iUnitWidthSmall : this.iUnitWidthLarge;
-                                if (this.iX < num4)
+                                int iLeaf = (int)this.myRuntimeInfo.alAttachedLeafs[index];
+                                fLeafX += this.myRuntimeInfo.iLeafSelected != (int)this.myRuntimeInfo.alAttachedLeafs[index] ? this.iUnitWidthSmall : this.iUnitWidthLarge;
+                                if (this.iX < fLeafX)
                                 {
-                                    this.myRuntimeInfo.iLeafHover = num5;
+                                    this.myRuntimeInfo.iLeafHover = iLeaf;
                                     break;
                                 }
                             }
                         }
                         if (this.myRuntimeInfo.iLeafHover == -1)
                         {
-                            float num5 = (swtk.fDebugRunningXShift + swtk.fDebugRunningXShiftNumberStart) / this.myParentForm.fScale;
-                            if (this.iX > num5)
+                            float fObjectNumbersX = (swtk.fDebugRunningXShift + swtk.fDebugRunningXShiftNumberStart) / this.myParentForm.fScale;
+                            if (this.iX > fObjectNumbersX)
                             {
                                 for (int index = 0; index < swtk.alDebugRunningObjectNumberXOffsets.Count; ++index)
                                 {
-                                    if (this.iX < (float)swtk.alDebugRunningObjectNumberXOffsets[index] + num5)
+                                    if (this.iX < (float)swtk.alDebugRunningObjectNumberXOffsets[index] + fObjectNumbersX)
                                     {
                                         this.myRuntimeInfo.iDebugRunningObjectHover = index + 1;
                                         break;
@@ -431,20 +430,20 @@ namespace Renrorio
                 this.updateWireExtensionPosition(this.iX, this.iY);
             else if (this.unplacedCell.CellType == cell.types.none)
                 this.updateCellPosition(this.iX, this.iY, true);
-            ArrayList arrayList1 = new ArrayList();
-            ArrayList arrayList2 = new ArrayList();
-            bool flag1 = false;
-            bool flag2 = false;
+            ArrayList alYes = new ArrayList();
+            ArrayList alNo = new ArrayList();
+            bool bYesToSelf = false;
+            bool bNoToSelf = false;
             if (this.myType == ProjectType.FlowChart)
             {
                 if (this.cellConnecting != null)
-                    this.iCellHoveringOver = this.getCellIndexFlowHover(this.unplacedCell, this.iX, this.iY, true, num3);
+                    this.iCellHoveringOver = this.getCellIndexFlowHover(this.unplacedCell, this.iX, this.iY, true, iDebugOffset);
                 else
-                    this.iCellHoveringOver = this.getCellIndexFlowHover(this.unplacedCell, this.iX, this.iY, false, num3);
+                    this.iCellHoveringOver = this.getCellIndexFlowHover(this.unplacedCell, this.iX, this.iY, false, iDebugOffset);
             }
-            bool flag3 = false;
+            bool bRedrawDone = false;
             if (this.unplacedCell.CellType == cell.types.none)
-                flag3 = this.getHoverValues();
+                bRedrawDone = this.getHoverValues();
             if (this.bMouseDown)
             {
                 if (this.myType == ProjectType.FlowChart)
@@ -455,16 +454,16 @@ namespace Renrorio
                         if (cell.cellYes != null && cell.cellYes.iRow == this.cellSelected.iRow && cell.cellYes.iColumn == this.cellSelected.iColumn)
                         {
                             if (cell.iRow == this.cellSelected.iRow && cell.iColumn == this.cellSelected.iColumn)
-                                flag1 = true;
+                                bYesToSelf = true;
                             else
-                                arrayList1.Add(cell);
+                                alYes.Add(cell);
                         }
                         if (cell.cellNo != null && cell.cellNo.iRow == this.cellSelected.iRow && cell.cellNo.iColumn == this.cellSelected.iColumn)
                         {
                             if (cell.iRow == this.cellSelected.iRow && cell.iColumn == this.cellSelected.iColumn)
-                                flag2 = true;
+                                bNoToSelf = true;
                             else
-                                arrayList2.Add(cell);
+                                alNo.Add(cell);
                         }
                     }
                 }
@@ -476,7 +475,7 @@ namespace Renrorio
                         this.editCut();
                         this.updateCellPosition(this.iX, this.iY, true);
                         this.Refresh();
-                        flag3 = true;
+                        bRedrawDone = true;
                     }
                 }
                 else if (cell.typeCheck(this.cellSelected.CellType, cell.typesDrawing.coil) || cell.typeCheck(this.cellSelected.CellType, cell.typesDrawing.function) || cell.typeCheck(this.cellSelected.CellType, cell.typesDrawing.comment))
@@ -486,25 +485,25 @@ namespace Renrorio
                         this.bCellMoving = true;
                         this.editCut();
                         this.updateCellPosition(this.iX, this.iY, true);
-                        flag3 = true;
+                        bRedrawDone = true;
                     }
                 }
-                for (int index = 0; index < arrayList1.Count; ++index)
+                for (int index = 0; index < alYes.Count; ++index)
                 {
-                    cell cell = (cell)arrayList1[index];
+                    cell cell = (cell)alYes[index];
                     cell.cellYes = this.unplacedCell;
                 }
-                for (int index = 0; index < arrayList2.Count; ++index)
+                for (int index = 0; index < alNo.Count; ++index)
                 {
-                    cell cell = (cell)arrayList2[index];
+                    cell cell = (cell)alNo[index];
                     cell.cellNo = this.unplacedCell;
                 }
-                if (flag1)
+                if (bYesToSelf)
                     this.unplacedCell.cellYes = this.unplacedCell;
-                if (flag2)
+                if (bNoToSelf)
                     this.unplacedCell.cellNo = this.unplacedCell;
             }
-            if (!flag3)
+            if (!bRedrawDone)
             {
                 this.updateCellPosition(this.iX, this.iY, false);
                 if (this.cellDrawnLastPass.iRung != this.unplacedCell.iRung || this.cellDrawnLastPass.iColumn != this.unplacedCell.iColumn || (this.cellDrawnLastPass.iRow != this.unplacedCell.iRow || this.cellDrawnLastPass.CellType != this.unplacedCell.CellType))
@@ -521,40 +520,40 @@ namespace Renrorio
         {
             if (this.bMouseDown && e.X == this.iXDown && e.Y == this.iYDown)
                 return;
-            this.iX = (int)((float)e.X / this.myParentForm.fScale);
-            this.iY = (int)((float)e.Y / this.myParentForm.fScale);
+            this.iX = (int)(e.X / this.myParentForm.fScale);
+            this.iY = (int)(e.Y / this.myParentForm.fScale);
             this.bForceCoordUpdate = true;
             this.mouseMove();
         }
 
         public bool getHoverValues()
         {
-            bool result = false;
-            bool flag = false;
+            bool bRefreshed = false;
+            bool bHoverFound = false;
             if (this.mouseOverInputParameters())
             {
-                flag = true;
+                bHoverFound = true;
                 this.hoverValues.hoverType = hoverOver.hoverTypes.subInputParameters;
             }
             else if (this.mouseOverComment())
             {
-                flag = true;
+                bHoverFound = true;
                 this.hoverValues.hoverType = hoverOver.hoverTypes.comment;
                 if (!this.bMouseOverCommentLastScan)
                 {
                     this.Refresh();
-                    result = true;
+                    bRefreshed = true;
                 }
                 this.bMouseOverCommentLastScan = true;
             }
             else if (this.mouseOverBreakPoint())
             {
-                flag = true;
+                bHoverFound = true;
                 this.hoverValues.hoverType = hoverOver.hoverTypes.breakPoint;
                 if (!this.bMouseOverCommentLastScan)
                 {
                     this.Refresh();
-                    result = true;
+                    bRefreshed = true;
                 }
                 this.bMouseOverCommentLastScan = true;
             }
@@ -564,7 +563,7 @@ namespace Renrorio
                 if (!this.bMouseOverCommentLastScan)
                 {
                     this.Refresh();
-                    result = true;
+                    bRefreshed = true;
                 }
                 this.bMouseOverCommentLastScan = true;
             }
@@ -572,32 +571,32 @@ namespace Renrorio
             {
                 this.hoverValues.hoverType = hoverOver.hoverTypes.none;
                 this.Refresh();
-                result = true;
+                bRefreshed = true;
                 this.bMouseOverCommentLastScan = false;
             }
             else if (this.iLastRung != this.unplacedCell.iRung)
             {
                 this.Refresh();
-                result = true;
+                bRefreshed = true;
             }
             this.iLastRung = this.hoverValues.iRung;
-            if (!flag)
+            if (!bHoverFound)
                 this.hoverValues = new hoverOver();
-            return result;
+            return bRefreshed;
         }
 
         public void updateWireExtensionPosition(int iX, int iY)
         {
-            int num1 = iX + drawingMain.getCellWidth(this.myType) / 2 - (iX + drawingMain.getCellWidth(this.myType) / 2 - ProgramSettings.getRungLabelWidth(this.myType) - ProgramSettings.iRowLabelWidth) % drawingMain.getCellWidth(this.myType);
-            int num2 = iY - (iY - ProgramSettings.iColumnLabelHeight) % drawingMain.getCellHeight(this.myType);
-            if (num1 == this.iXWireOld && num2 == this.iYWireOld && !this.bForceCoordUpdate)
+            int iXCoordNew = iX + drawingMain.getCellWidth(this.myType) / 2 - (iX + drawingMain.getCellWidth(this.myType) / 2 - ProgramSettings.getRungLabelWidth(this.myType) - ProgramSettings.iRowLabelWidth) % drawingMain.getCellWidth(this.myType);
+            int iYCoordNew = iY - (iY - ProgramSettings.iColumnLabelHeight) % drawingMain.getCellHeight(this.myType);
+            if (iXCoordNew == this.iXWireOld && iYCoordNew == this.iYWireOld && !this.bForceCoordUpdate)
                 return;
             this.bForceCoordUpdate = false;
-            this.iXWireOld = num1;
-            this.iYWireOld = num2;
-            int num3 = this.iYWireOld / drawingMain.getCellHeight(this.myType) + 1 + this.vScrollBar1.Value;
-            if (num3 <= this.iTotalRowCount)
-                this.setColumnRowRungAndYValues(num3, this.cellWireExtension, this.iXWireOld);
+            this.iXWireOld = iXCoordNew;
+            this.iYWireOld = iYCoordNew;
+            int iGridRow = this.iYWireOld / drawingMain.getCellHeight(this.myType) + 1 + this.vScrollBar1.Value;
+            if (iGridRow <= this.iTotalRowCount)
+                this.setColumnRowRungAndYValues(iGridRow, this.cellWireExtension, this.iXWireOld);
             if (this.cellWireExtension.iRung == this.cellWirePoint.iRung)
             {
                 if (this.cellWireExtension.iColumn == this.cellWirePoint.iColumn)
@@ -636,19 +635,19 @@ namespace Renrorio
 
         public void updateWirePointPosition(int iX, int iY)
         {
-            int num1 = iX + drawingMain.getCellWidth(this.myType) / 2 - (iX + drawingMain.getCellWidth(this.myType) / 2 - ProgramSettings.getRungLabelWidth(this.myType) - ProgramSettings.iRowLabelWidth) % drawingMain.getCellWidth(this.myType);
-            int num2 = iY - (iY - ProgramSettings.iColumnLabelHeight) % drawingMain.getCellHeight(this.myType);
-            if (this.iXWireOld == num1 && this.iYWireOld == num2 && !this.bForceCoordUpdate)
+            int iXCoordNew = iX + drawingMain.getCellWidth(this.myType) / 2 - (iX + drawingMain.getCellWidth(this.myType) / 2 - ProgramSettings.getRungLabelWidth(this.myType) - ProgramSettings.iRowLabelWidth) % drawingMain.getCellWidth(this.myType);
+            int iYCoordNew = iY - (iY - ProgramSettings.iColumnLabelHeight) % drawingMain.getCellHeight(this.myType);
+            if (this.iXWireOld == iXCoordNew && this.iYWireOld == iYCoordNew && !this.bForceCoordUpdate)
                 return;
             this.bForceCoordUpdate = false;
-            this.iXWireOld = num1;
-            this.iYWireOld = num2;
-            int num3 = this.iYWireOld / drawingMain.getCellHeight(this.myType) + 1 + this.vScrollBar1.Value;
+            this.iXWireOld = iXCoordNew;
+            this.iYWireOld = iYCoordNew;
+            int iGridRow = this.iYWireOld / drawingMain.getCellHeight(this.myType) + 1 + this.vScrollBar1.Value;
             if (this.myType == ProjectType.LadderLogic)
             {
-                if (num3 <= this.iTotalRowCount)
+                if (iGridRow <= this.iTotalRowCount)
                 {
-                    this.setColumnRowRungAndYValues(num3, this.cellWirePoint, this.iXWireOld);
+                    this.setColumnRowRungAndYValues(iGridRow, this.cellWirePoint, this.iXWireOld);
                     this.bWirePointValid = this.getWirePointValid();
                 }
                 else
@@ -659,16 +658,16 @@ namespace Renrorio
 
         public void updateWirePointPositionFlow(int iX, int iY)
         {
-            int num1 = iX + drawingMain.getCellWidth(this.myType) / 2 - (iX + drawingMain.getCellWidth(this.myType) / 2 - ProgramSettings.getRungLabelWidth(this.myType) - ProgramSettings.iRowLabelWidth) % drawingMain.getCellWidth(this.myType);
-            int num2 = iY - (iY - ProgramSettings.iColumnLabelHeight) % drawingMain.getCellHeight(this.myType);
-            if (this.iXWireOld == num1 && this.iYWireOld == num2 && !this.bForceCoordUpdate)
+            int iXCoordNew = iX + drawingMain.getCellWidth(this.myType) / 2 - (iX + drawingMain.getCellWidth(this.myType) / 2 - ProgramSettings.getRungLabelWidth(this.myType) - ProgramSettings.iRowLabelWidth) % drawingMain.getCellWidth(this.myType);
+            int iYCoordNew = iY - (iY - ProgramSettings.iColumnLabelHeight) % drawingMain.getCellHeight(this.myType);
+            if (this.iXWireOld == iXCoordNew && this.iYWireOld == iYCoordNew && !this.bForceCoordUpdate)
                 return;
             this.bForceCoordUpdate = false;
-            this.iXWireOld = num1;
-            this.iYWireOld = num2;
-            int num3 = this.iYWireOld / drawingMain.getCellHeight(this.myType) + 1 + this.vScrollBar1.Value;
-            if (num3 <= this.iTotalRowCount)
-                this.setColumnRowRungAndYValues(num3, this.cellWirePoint, this.iXWireOld);
+            this.iXWireOld = iXCoordNew;
+            this.iYWireOld = iYCoordNew;
+            int iGridRow = this.iYWireOld / drawingMain.getCellHeight(this.myType) + 1 + this.vScrollBar1.Value;
+            if (iGridRow <= this.iTotalRowCount)
+                this.setColumnRowRungAndYValues(iGridRow, this.cellWirePoint, this.iXWireOld);
             else
                 this.bWirePointValid = false;
             this.Refresh();
