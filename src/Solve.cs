@@ -230,7 +230,7 @@ namespace Renrorio
             bool bInsertConnection = false;
             connection conn = new connection();
 
-            string sRow = drawingMain.colNumberToString(((cell)cellOut).iColumn - 1);
+            string sRow = drawingMain.colNumberToString(cellOut.iColumn - 1);
 
 
            
@@ -1110,40 +1110,40 @@ namespace Renrorio
                                         {
                                             DataLogData myDataLogData2 = (DataLogData)inputForm1.subEntriesWithEmbedded1.dictDataLogData[myDataLogData.sLog];
 
-                                            byte byte1 = 0;
+                                            byte byDateTimeMask = 0;
                                             if (myDataLogData2.bIncludeDataTime)
                                             {
                                                 if(string.Compare(myDataLogData.eSecond.sAddress, "") != 0)
                                                 {
-                                                    byte1++;
+                                                    byDateTimeMask++;
                                                 }
                                                 if (string.Compare(myDataLogData.eMinute.sAddress, "") != 0)
                                                 {
-                                                    byte1 += 2;
+                                                    byDateTimeMask += 2;
                                                 }
                                                 if (string.Compare(myDataLogData.eHour.sAddress, "") != 0)
                                                 {
-                                                    byte1 += 4;
+                                                    byDateTimeMask += 4;
                                                 }
                                                 if (string.Compare(myDataLogData.eDay.sAddress, "") != 0)
                                                 {
-                                                    byte1 += 8;
+                                                    byDateTimeMask += 8;
                                                 }
                                                 if (string.Compare(myDataLogData.eMonth.sAddress, "") != 0)
                                                 {
-                                                    byte1 += 16;
+                                                    byDateTimeMask += 16;
                                                 }
                                                 if (string.Compare(myDataLogData.eYear.sAddress, "") != 0)
                                                 {
-                                                    byte1 += 32;
+                                                    byDateTimeMask += 32;
                                                 }
                                                 if (string.Compare(myDataLogData.eWeekDay.sAddress, "") != 0)
                                                 {
-                                                    byte1 += 64;
+                                                    byDateTimeMask += 64;
                                                 }
                                             }
                                             alMain.Add((byte)0x00);
-                                            alMain.Add(byte1);
+                                            alMain.Add(byDateTimeMask);
 
                                             if (myDataLogData2.bIncludeDataTime)
                                             {
@@ -1266,7 +1266,7 @@ namespace Renrorio
                     for (int i = 0; i < alLoopNextMap.Count; i++)
                     {
                         loopNextMap myLNM = (loopNextMap)alLoopNextMap[i];
-                        if (myLNM.iRungLoop == ((cell)cellOut).iRung - 1)
+                        if (myLNM.iRungLoop == cellOut.iRung - 1)
                         {
                             int iSpaces = myLNM.iRungNext - myLNM.iRungLoop + 1;
 
@@ -1280,12 +1280,12 @@ namespace Renrorio
                         }
                     }
 
-                    Element myElement3 = new Element();
-                    myElement3.sAddress = myLoopData.iLoop.ToString();
-                    myElement3.dtAddress = dataTypes._ui16;
+                    Element eLoopCount = new Element();
+                    eLoopCount.sAddress = myLoopData.iLoop.ToString();
+                    eLoopCount.dtAddress = dataTypes._ui16;
 
                     addTypeIndexMaskSingle(ref alMain, myLoopData.eAutoLoopActiveFlag, inputdictConns, inputSWTK.dict, true, 0, true, false, false, bGlobal);
-                    addTypeIndexMaskDouble(ref alMain, myElement3, myLoopData.eAutoLoopNumber, inputdictConns, inputSWTK.dict, false, bGlobal);
+                    addTypeIndexMaskDouble(ref alMain, eLoopCount, myLoopData.eAutoLoopNumber, inputdictConns, inputSWTK.dict, false, bGlobal);
 
                     break;
 
@@ -1294,13 +1294,13 @@ namespace Renrorio
                     for (int i = 0; i < alLoopNextMap.Count; i++)
                     {
                         loopNextMap myLNMNext = (loopNextMap)alLoopNextMap[i];
-                        if (myLNMNext.iRungNext == ((cell)cellOut).iRung - 1)
+                        if (myLNMNext.iRungNext == cellOut.iRung - 1)
                         {
-                            int iSpaces2 = myLNMNext.iRungNext - myLNMNext.iRungLoop;
+                            int iSpaces = myLNMNext.iRungNext - myLNMNext.iRungLoop;
 
                             byte bySpacesHigh = 0;
                             byte bySpacesLow = 0;
-                            Form1.seperateI16IntoTwoBytes((Int16)iSpaces2, ref bySpacesHigh, ref bySpacesLow);
+                            Form1.seperateI16IntoTwoBytes((Int16)iSpaces, ref bySpacesHigh, ref bySpacesLow);
 
                             alMain.Add(bySpacesHigh);
                             alMain.Add(bySpacesLow);
@@ -1312,16 +1312,16 @@ namespace Renrorio
                     break;
 
                 case cell.types.coilLoopBreak:
-                    int iScheck = 99999999;
+                    int iSpacesToNext = 99999999;
                     Element eScreach_register = new Element();
                     for (int i = 0; i < alLoopNextMap.Count; i++)
                     {
                         loopNextMap myLNMBreak = (loopNextMap)alLoopNextMap[i];
-                        if (myLNMBreak.iRungNext > ((cell)cellOut).iRung - 1)
+                        if (myLNMBreak.iRungNext > cellOut.iRung - 1)
                         {
-                            if (iScheck > (myLNMBreak.iRungNext - (((cell)cellOut).iRung - 2)))
+                            if (iSpacesToNext > (myLNMBreak.iRungNext - (cellOut.iRung - 2)))
                             {
-                                iScheck = myLNMBreak.iRungNext - (((cell)cellOut).iRung - 2);
+                                iSpacesToNext = myLNMBreak.iRungNext - (cellOut.iRung - 2);
                                 eScreach_register = Element.transferDataOnly(myLNMBreak.myElement);
                             }
                         }
@@ -1329,11 +1329,11 @@ namespace Renrorio
 
                     addTypeIndexMaskSingle(ref alMain, eScreach_register, inputdictConns, inputSWTK.dict, true, 0, true, false, false, bGlobal);
 
-                    byte cbyte1 = 0; byte cbyte2 = 0;
-                    Form1.seperateI16IntoTwoBytes((Int16)iScheck, ref cbyte1, ref cbyte2);
+                    byte bySpacesToNextHigh = 0; byte bySpacesToNextLow = 0;
+                    Form1.seperateI16IntoTwoBytes((Int16)iSpacesToNext, ref bySpacesToNextHigh, ref bySpacesToNextLow);
 
-                    alMain.Add(cbyte1);
-                    alMain.Add(cbyte2);
+                    alMain.Add(bySpacesToNextHigh);
+                    alMain.Add(bySpacesToNextLow);
                     break;
 
                 case cell.types.coilScale:
@@ -1349,10 +1349,10 @@ namespace Renrorio
                         iScaleValid = scaleHelper((Element)myScaleData.alElementInputValues[i], (Element)myScaleData.alElementOutputValues[i], iScaleValid, ref alTempInput, ref alTempOutput);
                     }
 
-                    Element myElement2 = new Element();
-                    myElement2.sAddress = ((Int16)iScaleValid).ToString();
-                    myElement2.dtAddress = dataTypes._i16;
-                    addTypeIndexMaskSingle(ref alMain, myElement2, inputdictConns, inputSWTK.dict, true, 0, false, false, false, bGlobal);
+                    Element eScaleValid = new Element();
+                    eScaleValid.sAddress = ((Int16)iScaleValid).ToString();
+                    eScaleValid.dtAddress = dataTypes._i16;
+                    addTypeIndexMaskSingle(ref alMain, eScaleValid, inputdictConns, inputSWTK.dict, true, 0, false, false, false, bGlobal);
 
                     Element.getDataTypeAddress(myScaleData.eInput, inputdictConns);
                     Element.getDataTypeAddress(myScaleData.eOutput, inputdictConns);
@@ -2264,21 +2264,21 @@ namespace Renrorio
                             {
                                 myProgramDetails.index = (ushort)(myProgramDetails.index | (ushort)16384); // bit 16
 
-                                connectionProgramDetails myProgramDetails2 = dictConnProgramDetails[eInput.sIndex];
-                                connection myConnection2 = inputDictConns.GetConn(eInput.sIndex);
+                                connectionProgramDetails myIndexProgramDetails = dictConnProgramDetails[eInput.sIndex];
+                                connection myIndexConnection = inputDictConns.GetConn(eInput.sIndex);
 
-                                myProgramDetails2.index = (ushort)(myProgramDetails2.index | (ushort)32768);  // bit 15
+                                myIndexProgramDetails.index = (ushort)(myIndexProgramDetails.index | (ushort)32768);  // bit 15
 
-                                if (myConnection2.bPassedByRef == true)
+                                if (myIndexConnection.bPassedByRef == true)
                                 {
-                                    myProgramDetails2.index = (ushort)(myProgramDetails2.index | (ushort)16384);  // bit 16
+                                    myIndexProgramDetails.index = (ushort)(myIndexProgramDetails.index | (ushort)16384);  // bit 16
                                 }
                                 else
                                 {
-                                    myProgramDetails2.index = (ushort)(myProgramDetails2.index & (ushort)49151);  // bit 15 and 16
+                                    myIndexProgramDetails.index = (ushort)(myIndexProgramDetails.index & (ushort)49151);  // bit 15 and 16
                                 }
 
-                                Form1.seperateUI16IntoTwoBytes(myProgramDetails2.index, ref byMaskOrImmediateHighUpper, ref byMaskOrImmediateHighLower);
+                                Form1.seperateUI16IntoTwoBytes(myIndexProgramDetails.index, ref byMaskOrImmediateHighUpper, ref byMaskOrImmediateHighLower);
                             }
                             else
                             {
@@ -2318,27 +2318,27 @@ namespace Renrorio
                             if (inputDictConns.dict.ContainsKey(eInput.sIndex))
                             {
                                
-                                connection myConnection2 = inputDictConns.GetConn(eInput.sIndex);
-                                connectionProgramDetails myProgramDetails2 = dictConnProgramDetails[eInput.sIndex];
+                                connection myIndexConnection = inputDictConns.GetConn(eInput.sIndex);
+                                connectionProgramDetails myIndexProgramDetails = dictConnProgramDetails[eInput.sIndex];
                                 if (bGlobal)
                                 {
-                                    myProgramDetails2.index = (ushort)(myProgramDetails2.index & (ushort)32767);  // bit 16
+                                    myIndexProgramDetails.index = (ushort)(myIndexProgramDetails.index & (ushort)32767);  // bit 16
                                 }
                                 else
                                 {
-                                    myProgramDetails2.index = (ushort)(myProgramDetails2.index | (ushort)32768);  // bit 16
+                                    myIndexProgramDetails.index = (ushort)(myIndexProgramDetails.index | (ushort)32768);  // bit 16
                                 }
 
 
-                                if (myConnection2.bPassedByRef == true)
+                                if (myIndexConnection.bPassedByRef == true)
                                 {
-                                    myProgramDetails2.index = (ushort)(myProgramDetails2.index | (ushort)16384);  // bit 16
+                                    myIndexProgramDetails.index = (ushort)(myIndexProgramDetails.index | (ushort)16384);  // bit 16
                                 }
                                 else
                                 {
-                                    myProgramDetails2.index = (ushort)(myProgramDetails2.index & (ushort)49151);  // bit 15 and 16
+                                    myIndexProgramDetails.index = (ushort)(myIndexProgramDetails.index & (ushort)49151);  // bit 15 and 16
                                 }
-                                Form1.seperateUI16IntoTwoBytes(myProgramDetails2.index, ref byMaskOrImmediateHighUpper, ref byMaskOrImmediateHighLower);
+                                Form1.seperateUI16IntoTwoBytes(myIndexProgramDetails.index, ref byMaskOrImmediateHighUpper, ref byMaskOrImmediateHighLower);
                             }
                             else
                             {
@@ -2363,7 +2363,7 @@ namespace Renrorio
             }
             else
             {
-                float floatcalc = 0;
+                float fCalc = 0;
                 Int16 byEm = 0;
                 UInt16 uiCalc = 0;
                 Int32 i32Calc = 0;
@@ -2437,8 +2437,8 @@ namespace Renrorio
                         break;
 
                     case dataTypes._float:
-                        floatcalc = Convert.ToSingle(eInput.sAddress);
-                        Form1.seperateFloatIntoFourBytes(floatcalc, ref byIndexOrImmediateLowUpper, ref byIndexOrImmediateLowLower, ref byMaskOrImmediateHighUpper, ref byMaskOrImmediateHighLower);
+                        fCalc = Convert.ToSingle(eInput.sAddress);
+                        Form1.seperateFloatIntoFourBytes(fCalc, ref byIndexOrImmediateLowUpper, ref byIndexOrImmediateLowLower, ref byMaskOrImmediateHighUpper, ref byMaskOrImmediateHighLower);
                         break;
                 }
             }
@@ -2451,9 +2451,9 @@ namespace Renrorio
         {
             if (sInput.Length > 2)
             {
-                char[] cStart2 = sInput.ToCharArray();
-                string sStart2 = cStart2[0].ToString() + cStart2[1].ToString();
-                if (string.Compare(sStart2, "0x") == 0)
+                char[] cInput = sInput.ToCharArray();
+                string sPrefix = cInput[0].ToString() + cInput[1].ToString();
+                if (string.Compare(sPrefix, "0x") == 0)
                 {
                     sInput = sInput.Remove(0, 2);
                     return true;
@@ -2563,10 +2563,10 @@ namespace Renrorio
                     if (string.Compare(((Element)localCalcData.alElementMath[0]).sAddress, "-") == 0)
                     {
                         //add a zero at the begining
-                        Element zE = new Element();
-                        zE.sAddress = "0";
-                        zE.dtAddress = dataTypes._i32;
-                        localCalcData.alElementMath.Insert(0, zE);
+                        Element zeroElement = new Element();
+                        zeroElement.sAddress = "0";
+                        zeroElement.dtAddress = dataTypes._i32;
+                        localCalcData.alElementMath.Insert(0, zeroElement);
                     }
                     myMathOperation = MathOperation.getNextOperation(localCalcData, inputdictConns, ref bIsWithinTempRegisterLimit);
                     if (bIsWithinTempRegisterLimit == false)
@@ -2686,11 +2686,11 @@ namespace Renrorio
                         for (int k = 0; k < alOne.Count; k++)
                         {
                             bool oneInTwo = false;
-                            cell Kcell = (cell)alOne[k];
+                            cell cellOne = (cell)alOne[k];
                             for (int l = 0; l < alTwo.Count; l++)
                             {
-                                cell Lcell = (cell)alTwo[l];
-                                oneInTwo = cellCompareValue(Kcell, Lcell);
+                                cell cellTwo = (cell)alTwo[l];
+                                oneInTwo = cellCompareValue(cellOne, cellTwo);
                                 if (oneInTwo == true)
                                 {
                                     break;
@@ -3195,15 +3195,15 @@ namespace Renrorio
                 }
 
 
-                byte tb = 0;
-                byte tb2 = 0;
+                byte byUpper = 0;
+                byte byLower = 0;
 
-                Form1.seperateUI16IntoTwoBytes(uiYes, ref tb, ref tb2);
-                alMain.Add(tb);
-                alMain.Add(tb2);
-                Form1.seperateUI16IntoTwoBytes(uiNo, ref tb, ref tb2);
-                alMain.Add(tb);
-                alMain.Add(tb2);
+                Form1.seperateUI16IntoTwoBytes(uiYes, ref byUpper, ref byLower);
+                alMain.Add(byUpper);
+                alMain.Add(byLower);
+                Form1.seperateUI16IntoTwoBytes(uiNo, ref byUpper, ref byLower);
+                alMain.Add(byUpper);
+                alMain.Add(byLower);
             }
         }
         #endregion
@@ -3534,13 +3534,13 @@ namespace Renrorio
                 {
                     Boolean bFound = false;
                     cell cellOut = (cell)alCells[i];
-                    if (((cell)cellOut).iRung == inputContactSolve.myLocation.iRung)
+                    if (cellOut.iRung == inputContactSolve.myLocation.iRung)
                     {
                         if (inputContactSolve.myDirectionFrom != Solve.directionFrom.left)
                         {
-                            if (((cell)cellOut).iRow == inputContactSolve.myLocation.iRow)
+                            if (cellOut.iRow == inputContactSolve.myLocation.iRow)
                             {
-                                if (((cell)cellOut).iColumn == ((inputContactSolve.myLocation.iColumn) - 1))
+                                if (cellOut.iColumn == ((inputContactSolve.myLocation.iColumn) - 1))
                                 {
                                     for (int j = 0; j < alMasterContactSolve.Count; j++)
                                     {
@@ -3566,9 +3566,9 @@ namespace Renrorio
                         }
                         if (inputContactSolve.myDirectionFrom != Solve.directionFrom.right)
                         {
-                            if (((cell)cellOut).iRow == inputContactSolve.myLocation.iRow)
+                            if (cellOut.iRow == inputContactSolve.myLocation.iRow)
                             {
-                                if (((cell)cellOut).iColumn == ((inputContactSolve.myLocation.iColumn)))
+                                if (cellOut.iColumn == ((inputContactSolve.myLocation.iColumn)))
                                 {
                                     for (int j = 0; j < alMasterContactSolve.Count; j++)
                                     {
