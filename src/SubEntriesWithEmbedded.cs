@@ -435,42 +435,42 @@ namespace Renrorio
         {
             if (this.myTabPage == panelBar.tabPage.solution)
             {
-                bool flag = false;
+                bool bRefreshNeeded = false;
                 for (int i = 0; i < this.alSubWithEmbeds.Count; i++)
                 {
                     SubWithEmbed embed = (SubWithEmbed) this.alSubWithEmbeds[i];
                     this.updateIVScrollOffset();
                     if (embed.myButton.mouseMove(e.Location))
                     {
-                        flag = true;
+                        bRefreshNeeded = true;
                     }
                     if (embed.mouseMove(e.Location, base.Width, this.iVScrollOffset))
                     {
-                        flag = true;
+                        bRefreshNeeded = true;
                     }
                 }
-                if (flag)
+                if (bRefreshNeeded)
                 {
                     base.Refresh();
                 }
             }
             else
             {
-                bool flag = false;
+                bool bRefreshNeeded = false;
                 for (int i = 0; i < this.alSubWithEmbeds.Count; i++)
                 {
                     SubWithEmbed embed = (SubWithEmbed) this.alSubWithEmbeds[i];
                     this.updateIVScrollOffset();
                     if (embed.myButtonDataLog.mouseMove(e.Location))
                     {
-                        flag = true;
+                        bRefreshNeeded = true;
                     }
                     if (embed.mouseMove(e.Location, base.Width, this.iVScrollOffset))
                     {
-                        flag = true;
+                        bRefreshNeeded = true;
                     }
                 }
-                if (flag)
+                if (bRefreshNeeded)
                 {
                     base.Refresh();
                 }
@@ -543,32 +543,32 @@ namespace Renrorio
                 {
                     this.alLeafs = new ArrayList();
                 }
-                ArrayList list = new ArrayList();
+                ArrayList alGroupedLeafIndexes = new ArrayList();
                 for (int i = 0; i < this.alLeafs.Count; i++)
                 {
                     Leaf leaf = (Leaf) this.alLeafs[i];
                     if (leaf.embedSub || ((i == 0) && (leaf.ioButton != null)))
                     {
-                        bool flag = false;
-                        for (int j = 0; j < list.Count; j++)
+                        bool bAlreadyListed = false;
+                        for (int j = 0; j < alGroupedLeafIndexes.Count; j++)
                         {
-                            if (((int) list[j]) == leaf.iIndex)
+                            if (((int) alGroupedLeafIndexes[j]) == leaf.iIndex)
                             {
-                                flag = true;
+                                bAlreadyListed = true;
                             }
                         }
-                        if (!flag)
+                        if (!bAlreadyListed)
                         {
                             ArrayList alLeafsWithSameESub = new ArrayList();
                             alLeafsWithSameESub.Add(leaf);
-                            list.Add(leaf.iIndex);
+                            alGroupedLeafIndexes.Add(leaf.iIndex);
                             for (int j = i + 1; j < this.alLeafs.Count; j++)
                             {
-                                Leaf leaf2 = (Leaf) this.alLeafs[j];
-                                if ((leaf2.embedSub && (leaf2.ioButton != null)) && (leaf.Destination == leaf2.Destination))
+                                Leaf leafOther = (Leaf) this.alLeafs[j];
+                                if ((leafOther.embedSub && (leafOther.ioButton != null)) && (leaf.Destination == leafOther.Destination))
                                 {
-                                    alLeafsWithSameESub.Add(leaf2);
-                                    list.Add(leaf2.iIndex);
+                                    alLeafsWithSameESub.Add(leafOther);
+                                    alGroupedLeafIndexes.Add(leafOther.iIndex);
                                 }
                             }
                             this.alSubWithEmbeds.Add(new SubWithEmbed(this));
