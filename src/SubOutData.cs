@@ -110,7 +110,7 @@ namespace Renrorio
 
             if (inputDictConns.dict.ContainsKey(eSub.sAddress))
             {
-                connection myConn  = (connection)inputDictConns.dict[eSub.sAddress];
+                connection myConn  = inputDictConns.dict[eSub.sAddress];
                 if ( myConn.bPassedByRef == true )
                 {
                     // A passed-by-reference argument may not use the immediate category; by-value

@@ -411,9 +411,9 @@ namespace Renrorio
             }
 
             // this only needs to be done once per ladder
-            for (int i2 = alValidF2s.Count - 1; i2 >= 0; i2--)
+            for (int iValidF2 = alValidF2s.Count - 1; iValidF2 >= 0; iValidF2--)
             {
-                Form2 myF2 = (Form2)alValidF2s[i2];
+                Form2 myF2 = (Form2)alValidF2s[iValidF2];
 
                 for (int s = 0; s < alAttachedESubs.Count; s++)
                 {
@@ -440,7 +440,7 @@ namespace Renrorio
 
                     if (!bJustFoundF2)
                     {
-                        alValidF2s.RemoveAt(i2);
+                        alValidF2s.RemoveAt(iValidF2);
                         break;
                     }
                 }
@@ -458,9 +458,9 @@ namespace Renrorio
                 Subroutine.AddESubsToSubList(myLeaf, alValidF2s, true, form2Parent.myParentForm);
             }
 
-            for (int i2 = alValidF2s.Count - 1; i2 >= 0; i2--)
+            for (int iValidF2 = alValidF2s.Count - 1; iValidF2 >= 0; iValidF2--)
             {
-                Form2 myF2 = (Form2)alValidF2s[i2];
+                Form2 myF2 = (Form2)alValidF2s[iValidF2];
                 if (myF2.bIsEmbeddedSub)
                 {
                     FileInfo myF2PathParts = new FileInfo(myF2.Text);
@@ -471,7 +471,7 @@ namespace Renrorio
                     bool bRelativeToThisDevice = subroutinePassGrid1.getRelativeEmbeddedDevices(alDevices, myF2PathParts.Name);
                     if (!bRelativeToThisDevice)
                     {
-                        alValidF2s.RemoveAt(i2);
+                        alValidF2s.RemoveAt(iValidF2);
                     }
                 }
             }
@@ -480,9 +480,9 @@ namespace Renrorio
             ArrayList alValidSubroutines = new ArrayList();
 
             // put all valid F2s in valid subs to ArrayList
-            for (int i2 = 0; i2 < alValidF2s.Count; i2++)
+            for (int iValidF2 = 0; iValidF2 < alValidF2s.Count; iValidF2++)
             {
-                FileInfo myF2PathParts = new FileInfo(((Form2)alValidF2s[i2]).Text);
+                FileInfo myF2PathParts = new FileInfo(((Form2)alValidF2s[iValidF2]).Text);
 
                 // Names are stored without their directory, matching how sFileNameShort and the
                 // list box identify subroutines.
