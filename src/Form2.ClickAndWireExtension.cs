@@ -93,27 +93,27 @@ namespace Renrorio
         {
             int i;
             cell myCell;
-            ArrayList alCellsReferencingCell;
-            ArrayList alCellsReferencedByCell;
+            ArrayList alCellsReferencingYes;
+            ArrayList alCellsReferencingNo;
             int j;
-            cell cellReferencing;
+            cell cellReferencingYes;
             int k;
-            cell cellReferenced;
+            cell cellReferencingNo;
 
             int l;
-            cell cellReferencing2;
+            cell cellReferencingYes2;
             int m;
-            cell cellReferenced2;
-            ArrayList alCellsReferencingCell2;
-            ArrayList alCellsReferencedByCell2;
+            cell cellReferencingNo2;
+            ArrayList alCellsReferencingYes2;
+            ArrayList alCellsReferencingNo2;
             int n;
-            cell cellReferencing3;
+            cell myCell2;
             int i1;
-            cell cellReferenced3;
+            cell cellReferencingYes3;
             int j1;
-            cell cellReferencing4;
+            cell cellReferencingNo3;
             int k1;
-            cell cellReferenced4;
+            cell cellReferencing4;
 
             if (myType == Form2.ProjectType.FlowChart && !myParentForm.bDebugMode && bMouseInsideForm)
             {
@@ -123,37 +123,37 @@ namespace Renrorio
                     for (i = 0; i < alCells.Count; i++)
                     {
                         myCell = (cell)alCells[i];
-                        alCellsReferencingCell = new ArrayList();
-                        alCellsReferencedByCell = new ArrayList();
+                        alCellsReferencingYes = new ArrayList();
+                        alCellsReferencingNo = new ArrayList();
                         for (j = 0; j < alCells.Count; j++)
                         {
-                            cellReferencing = (cell)alCells[j];
-                            if (cellReferencing.cellYes != null && cellReferencing.cellYes.iRow == myCell.iRow && cellReferencing.cellYes.iColumn == myCell.iColumn && !isLinkToProcessedCell(cellReferencing.cellYes, i))
+                            cellReferencingYes = (cell)alCells[j];
+                            if (cellReferencingYes.cellYes != null && cellReferencingYes.cellYes.iRow == myCell.iRow && cellReferencingYes.cellYes.iColumn == myCell.iColumn && !isLinkToProcessedCell(cellReferencingYes.cellYes, i))
                             {
-                                alCellsReferencingCell.Add(cellReferencing);
+                                alCellsReferencingYes.Add(cellReferencingYes);
                             }
                         }
                         for (k = 0; k < alCells.Count; k++)
                         {
-                            cellReferenced = (cell)alCells[k];
-                            if (cellReferenced.cellNo != null && cellReferenced.cellNo.iRow == myCell.iRow && cellReferenced.cellNo.iColumn == myCell.iColumn && !isLinkToProcessedCell(cellReferenced.cellNo, i))
+                            cellReferencingNo = (cell)alCells[k];
+                            if (cellReferencingNo.cellNo != null && cellReferencingNo.cellNo.iRow == myCell.iRow && cellReferencingNo.cellNo.iColumn == myCell.iColumn && !isLinkToProcessedCell(cellReferencingNo.cellNo, i))
                             {
-                                alCellsReferencedByCell.Add(cellReferenced);
+                                alCellsReferencingNo.Add(cellReferencingNo);
                             }
                         }
                         if (myCell.iColumn > cellAddRowColumnLocation.iColumn)
                         {
                             myCell.iColumn++;
                         }
-                        for (l = 0; l < alCellsReferencingCell.Count; l++)
+                        for (l = 0; l < alCellsReferencingYes.Count; l++)
                         {
-                            cellReferencing2 = (cell)alCellsReferencingCell[l];
-                            cellReferencing2.cellYes = myCell;
+                            cellReferencingYes2 = (cell)alCellsReferencingYes[l];
+                            cellReferencingYes2.cellYes = myCell;
                         }
-                        for (m = 0; m < alCellsReferencedByCell.Count; m++)
+                        for (m = 0; m < alCellsReferencingNo.Count; m++)
                         {
-                            cellReferenced2 = (cell)alCellsReferencedByCell[m];
-                            cellReferenced2.cellNo = myCell;
+                            cellReferencingNo2 = (cell)alCellsReferencingNo[m];
+                            cellReferencingNo2.cellNo = myCell;
                         }
                     }
                     this.Invalidate();
@@ -164,38 +164,38 @@ namespace Renrorio
                     cellSelected = new cell();
                     for (n = 0; n < alCells.Count; n++)
                     {
-                        cellReferencing3 = (cell)alCells[n];
-                        alCellsReferencingCell2 = new ArrayList();
-                        alCellsReferencedByCell2 = new ArrayList();
+                        myCell2 = (cell)alCells[n];
+                        alCellsReferencingYes2 = new ArrayList();
+                        alCellsReferencingNo2 = new ArrayList();
                         for (i1 = 0; i1 < alCells.Count; i1++)
                         {
-                            cellReferenced3 = (cell)alCells[i1];
-                            if (cellReferenced3.cellYes != null && cellReferenced3.cellYes.iRow == cellReferencing3.iRow && cellReferenced3.cellYes.iColumn == cellReferencing3.iColumn && !isLinkToProcessedCell(cellReferenced3.cellYes, n))
+                            cellReferencingYes3 = (cell)alCells[i1];
+                            if (cellReferencingYes3.cellYes != null && cellReferencingYes3.cellYes.iRow == myCell2.iRow && cellReferencingYes3.cellYes.iColumn == myCell2.iColumn && !isLinkToProcessedCell(cellReferencingYes3.cellYes, n))
                             {
-                                alCellsReferencingCell2.Add(cellReferenced3);
+                                alCellsReferencingYes2.Add(cellReferencingYes3);
                             }
                         }
                         for (j1 = 0; j1 < alCells.Count; j1++)
                         {
-                            cellReferencing4 = (cell)alCells[j1];
-                            if (cellReferencing4.cellNo != null && cellReferencing4.cellNo.iRow == cellReferencing3.iRow && cellReferencing4.cellNo.iColumn == cellReferencing3.iColumn && !isLinkToProcessedCell(cellReferencing4.cellNo, n))
+                            cellReferencingNo3 = (cell)alCells[j1];
+                            if (cellReferencingNo3.cellNo != null && cellReferencingNo3.cellNo.iRow == myCell2.iRow && cellReferencingNo3.cellNo.iColumn == myCell2.iColumn && !isLinkToProcessedCell(cellReferencingNo3.cellNo, n))
                             {
-                                alCellsReferencedByCell2.Add(cellReferencing4);
+                                alCellsReferencingNo2.Add(cellReferencingNo3);
                             }
                         }
-                        if (cellReferencing3.iRow > cellAddRowColumnLocation.iRow)
+                        if (myCell2.iRow > cellAddRowColumnLocation.iRow)
                         {
-                            cellReferencing3.iRow++;
+                            myCell2.iRow++;
                         }
-                        for (k1 = 0; k1 < alCellsReferencingCell2.Count; k1++)
+                        for (k1 = 0; k1 < alCellsReferencingYes2.Count; k1++)
                         {
-                            cellReferenced4 = (cell)alCellsReferencingCell2[k1];
-                            cellReferenced4.cellYes = cellReferencing3;
+                            cellReferencing4 = (cell)alCellsReferencingYes2[k1];
+                            cellReferencing4.cellYes = myCell2;
                         }
-                        for (int l1 = 0; l1 < alCellsReferencedByCell2.Count; l1++)
+                        for (int l1 = 0; l1 < alCellsReferencingNo2.Count; l1++)
                         {
-                            cellReferenced4 = (cell)alCellsReferencedByCell2[l1];
-                            cellReferenced4.cellNo = cellReferencing3;
+                            cellReferencing4 = (cell)alCellsReferencingNo2[l1];
+                            cellReferencing4.cellNo = myCell2;
                         }
                     }
                     this.Invalidate();
@@ -233,8 +233,8 @@ namespace Renrorio
                         {
                             for (int i3 = 0; i3 < this.alElementsRunning.Count; i3++)
                             {
-                                Element tempElement3 = (Element)this.alElementsRunning[i3];
-                                tempElement3.val = new object();
+                                Element elementRunning = (Element)this.alElementsRunning[i3];
+                                elementRunning.val = new object();
                             }
                             myParentForm.setBreakPointRung(myLeaf, false);
                         }
@@ -307,23 +307,22 @@ namespace Renrorio
                         {
                             this.bMouseDown = false;
                             CommentBox myFormCommentBox = new CommentBox(this);
-                            string str1 = "Rung #" + unplacedCell.iRung.ToString() + " Comment";
-                            myFormCommentBox.Text = str1;
+                            myFormCommentBox.Text = "Rung #" + unplacedCell.iRung.ToString() + " Comment";
                             hoverValues.hoverType = hoverOver.hoverTypes.nothing;
                             myFormCommentBox.ShowDialog();
                             if (myCommentBoxResult == CommentBoxResult.OK)
                             {
-                                Comment comment_1 = new Comment();
-                                comment_1.bComment = true;
-                                comment_1.sComment = this.sCommentBoxResult;
-                                alComments[unplacedCell.iRung - 1] = comment_1;
+                                Comment commentNew = new Comment();
+                                commentNew.bComment = true;
+                                commentNew.sComment = this.sCommentBoxResult;
+                                alComments[unplacedCell.iRung - 1] = commentNew;
                                 adjustRungs(true);
                                 historyAdd();
                             }
                             else if (myCommentBoxResult == CommentBoxResult.Remove)
                             {
-                                Comment comment_2 = new Comment();
-                                alComments[unplacedCell.iRung - 1] = comment_2;
+                                Comment commentCleared = new Comment();
+                                alComments[unplacedCell.iRung - 1] = commentCleared;
                                 adjustRungs(true);
                                 historyAdd();
                             }
@@ -398,24 +397,23 @@ namespace Renrorio
                         {
                             this.bMouseDown = false;
                             CommentBox myFormCommentBox = new CommentBox(this);
-                            string str1 = "Rung #" + this.unplacedCell.iRung.ToString() + " Comment";
-                            myFormCommentBox.Text = str1;
+                            myFormCommentBox.Text = "Rung #" + this.unplacedCell.iRung.ToString() + " Comment";
                             myFormCommentBox.textBox1.Text = ((Comment)this.alComments[this.unplacedCell.iRung - 1]).sComment;
                             this.hoverValues.hoverType = hoverOver.hoverTypes.nothing;
                             myFormCommentBox.ShowDialog();
                             if (this.myCommentBoxResult == CommentBoxResult.OK)
                             {
-                                Comment comment1 = new Comment();
-                                comment1.bComment = true;
-                                comment1.sComment = this.sCommentBoxResult;
-                                this.alComments[this.unplacedCell.iRung - 1] = comment1;
+                                Comment commentNew = new Comment();
+                                commentNew.bComment = true;
+                                commentNew.sComment = this.sCommentBoxResult;
+                                this.alComments[this.unplacedCell.iRung - 1] = commentNew;
                                 adjustRungs(true);
                                 historyAdd();
                             }
                             else if (this.myCommentBoxResult == CommentBoxResult.Remove)
                             {
-                                Comment comment2 = new Comment();
-                                this.alComments[this.unplacedCell.iRung - 1] = comment2;
+                                Comment commentCleared = new Comment();
+                                this.alComments[this.unplacedCell.iRung - 1] = commentCleared;
                                 adjustRungs(true);
                                 historyAdd();
                             }
@@ -488,10 +486,10 @@ namespace Renrorio
                         {
                             this.bRightClickJustDone = true;
                             setupRightClickMenu();
-                            Point point1 = new Point();
-                            point1.X = (int)(this.iX * this.myParentForm.fScale);
-                            point1.Y = (int)(this.iY * this.myParentForm.fScale);
-                            this.rightClickMenu.Show((Control)this, point1);
+                            Point pointMenu = new Point();
+                            pointMenu.X = (int)(this.iX * this.myParentForm.fScale);
+                            pointMenu.Y = (int)(this.iY * this.myParentForm.fScale);
+                            this.rightClickMenu.Show(this, pointMenu);
                             return;
                         }
                     }
@@ -555,7 +553,7 @@ namespace Renrorio
 
         public int getConnectedWireRight()
         {
-            int i3 = this.cellSelected.iColumn;
+            int lastColumn = this.cellSelected.iColumn;
             for (int i4 = this.cellSelected.iColumn; i4 < (int)this.alCoilColumn[this.cellSelected.iRung - 1]; i4++)
             {
                 bool bFoundCell = false;
@@ -564,7 +562,7 @@ namespace Renrorio
                     cell item = (cell)this.alCells[i5];
                     if (this.cellSelected.CellType == item.CellType && item.iRung == this.cellSelected.iRung && item.iRow == this.cellSelected.iRow && item.iColumn == i4)
                     {
-                        i3 = i4;
+                        lastColumn = i4;
                         bFoundCell = true;
                         break;
                     }
@@ -578,16 +576,16 @@ namespace Renrorio
                     Wire item = (Wire)this.alWires[i5];
                     if (item.iRung == this.cellSelected.iRung && (item.iRow == this.cellSelected.iRow || item.iRow == this.cellSelected.iRow - 1) && item.iColumn == i4)
                     {
-                        return i3;
+                        return lastColumn;
                     }
                 }
             }
-            return i3;
+            return lastColumn;
         }
 
         public int getConnectedWireTop()
         {
-            int i3 = this.wireSelected.iRow;
+            int topRow = this.wireSelected.iRow;
             for (int i4 = this.wireSelected.iRow; i4 > 0; i4--)
             {
                 bool bIsWire = false;
@@ -596,7 +594,7 @@ namespace Renrorio
                     Wire item = (Wire)this.alWires[i5];
                     if (item.iRung == this.wireSelected.iRung && item.iColumn == this.wireSelected.iColumn && item.iRow == i4)
                     {
-                        i3 = i4;
+                        topRow = i4;
                         bIsWire = true;
                         break;
                     }
@@ -610,16 +608,16 @@ namespace Renrorio
                     cell cell = (cell)this.alCells[i5];
                     if (cell.iRung == this.wireSelected.iRung && ((cell.iColumn == this.wireSelected.iColumn || cell.iColumn == this.wireSelected.iColumn + 1) && cell.iRow == i4))
                     {
-                        return i3;
+                        return topRow;
                     }
                 }
             }
-            return i3;
+            return topRow;
         }
 
         public int getConnectedWireBottom()
         {
-            int i3 = this.wireSelected.iRow;
+            int bottomRow = this.wireSelected.iRow;
             int rows = (int)this.alRowsInRungs[wireSelected.iRung - 1];
             for (int i = this.wireSelected.iRow; i < rows; i++)
             {
@@ -629,7 +627,7 @@ namespace Renrorio
                     Wire wire = (Wire)this.alWires[j];
                     if (wire.iRung == wireSelected.iRung && wire.iColumn == wireSelected.iColumn && wire.iRow == i)
                     {
-                        i3 = i;
+                        bottomRow = i;
                         bIsWire = true;
                         break;
                     }
@@ -639,7 +637,7 @@ namespace Renrorio
                     cell cell = (cell)this.alCells[j];
                     if (cell.iRung == wireSelected.iRung && ((cell.iColumn == wireSelected.iColumn || cell.iColumn == wireSelected.iColumn + 1) && cell.iRow == i + 1))
                     {
-                        return i3;
+                        return bottomRow;
                     }
                 }
                 if (!bIsWire)
@@ -647,7 +645,7 @@ namespace Renrorio
                     break;
                 }
             }
-            return i3;
+            return bottomRow;
         }
 
         public bool mouseOverInputParameters()
@@ -657,8 +655,8 @@ namespace Renrorio
             {
                 iWrapLimit = 12;
             }
-            int iY2 = ProgramSettings.iColumnLabelHeight + (iSubInputParameterCellsHigh - vScrollBar1.Value) * drawingMain.getCellHeight(myType);
-            if (iY <= iY2 && unplacedCell.iColumn <= iWrapLimit && iX > ProgramSettings.iRowLabelWidth + ProgramSettings.getRungLabelWidth(myType) && iY > ProgramSettings.iColumnLabelHeight)
+            int iInputParametersBottom = ProgramSettings.iColumnLabelHeight + (iSubInputParameterCellsHigh - vScrollBar1.Value) * drawingMain.getCellHeight(myType);
+            if (iY <= iInputParametersBottom && unplacedCell.iColumn <= iWrapLimit && iX > ProgramSettings.iRowLabelWidth + ProgramSettings.getRungLabelWidth(myType) && iY > ProgramSettings.iColumnLabelHeight)
             {
                 if (!bWasInsideProgramSettingsLastTime)
                 {
@@ -721,29 +719,29 @@ namespace Renrorio
         public void placeWireExtention()
         {
             int Rung = this.cellWireExtension.iRung;
-            int tempColumn1;
-            int tempColumn2;
+            int iColumnRight;
+            int iColumnLeft;
             if (this.cellWirePoint.iColumn < this.cellWireExtension.iColumn)
             {
-                tempColumn1 = this.cellWireExtension.iColumn;
-                tempColumn2 = this.cellWirePoint.iColumn;
+                iColumnRight = this.cellWireExtension.iColumn;
+                iColumnLeft = this.cellWirePoint.iColumn;
             }
             else
             {
-                tempColumn1 = this.cellWirePoint.iColumn;
-                tempColumn2 = this.cellWireExtension.iColumn;
+                iColumnRight = this.cellWirePoint.iColumn;
+                iColumnLeft = this.cellWireExtension.iColumn;
             }
-            int num3;
-            int num4;
+            int iRowBottom;
+            int iRowTop;
             if (this.cellWirePoint.iRow < this.cellWireExtension.iRow)
             {
-                num3 = this.cellWireExtension.iRow;
-                num4 = this.cellWirePoint.iRow;
+                iRowBottom = this.cellWireExtension.iRow;
+                iRowTop = this.cellWirePoint.iRow;
             }
             else
             {
-                num3 = this.cellWirePoint.iRow;
-                num4 = this.cellWireExtension.iRow;
+                iRowBottom = this.cellWirePoint.iRow;
+                iRowTop = this.cellWireExtension.iRow;
             }
             int horzontalRow = 0;
             int verticalColumn = 0;
@@ -759,11 +757,11 @@ namespace Renrorio
             }
             if (bWireExtensionValid)
             {
-                for (int column = tempColumn2; column < tempColumn1; column++)
+                for (int column = iColumnLeft; column < iColumnRight; column++)
                 {
                     createBlankHorizontalCell(cell.types.blankHorizontal, cellWirePoint.iRung, horzontalRow, column, -1);
                 }
-                for (int row = num4; row < num3; row++)
+                for (int row = iRowTop; row < iRowBottom; row++)
                 {
                     Wire myWire = new Wire();
                     myWire.iRung = cellWirePoint.iRung;
