@@ -1053,10 +1053,10 @@ namespace Renrorio
                                         connection cn = new connection();
                                         cn.dataType = dataTypes._bit;
                                         cn.dataSource = dataSources.register;
-                                        string str = sContactPerviousValuePrefix + CC_RP.ToString();
-                                        if (!fLf.dictTagsSoftwareLocal.dict.ContainsKey(str))
+                                        string strPreviousValue = sContactPerviousValuePrefix + CC_RP.ToString();
+                                        if (!fLf.dictTagsSoftwareLocal.dict.ContainsKey(strPreviousValue))
                                         {
-                                            fLf.dictTagsSoftwareLocal.dict.Add(str, cn);
+                                            fLf.dictTagsSoftwareLocal.dict.Add(strPreviousValue, cn);
                                         }
 
                                         CC_RP = CC_RP + 1;
@@ -1072,10 +1072,10 @@ namespace Renrorio
                                         connection cn = new connection();
                                         cn.dataType = dataTypes._bit;
                                         cn.dataSource = dataSources.register;
-                                        string str = sStatLastStateBitPrefix + CC_RP.ToString();
-                                        if (!fLf.dictTagsSoftwareLocal.dict.ContainsKey(str))
+                                        string strLastState = sStatLastStateBitPrefix + CC_RP.ToString();
+                                        if (!fLf.dictTagsSoftwareLocal.dict.ContainsKey(strLastState))
                                         {
-                                            fLf.dictTagsSoftwareLocal.dict.Add(str, cn);
+                                            fLf.dictTagsSoftwareLocal.dict.Add(strLastState, cn);
                                         }
                                         CC_RP = CC_RP + 1;
 
@@ -1148,34 +1148,34 @@ namespace Renrorio
                                             dData.eKeyLoopCount.dtAddress = dataTypes._ui16;
                                             if (!fLf.dictTagsSoftwareLocal.dict.ContainsKey(sDrumLoopCountBlank))
                                             {
-                                                connection cnL = new connection();
-                                                cnL.dataType = dataTypes._ui16;
-                                                cnL.dataSource = dataSources.register;
-                                                fLf.dictTagsSoftwareLocal.dict.Add(sDrumLoopCountBlank, cnL);
+                                                connection cnLoopCount = new connection();
+                                                cnLoopCount.dataType = dataTypes._ui16;
+                                                cnLoopCount.dataSource = dataSources.register;
+                                                fLf.dictTagsSoftwareLocal.dict.Add(sDrumLoopCountBlank, cnLoopCount);
                                             }
                                         }
 
                                         // let's create a temp register for it!
-                                        connection cn = new connection(); 
+                                        connection cnLastStep = new connection(); 
 
-                                        cn.dataType = dataTypes._ui16;
-                                        cn.dataSource = dataSources.register;
+                                        cnLastStep.dataType = dataTypes._ui16;
+                                        cnLastStep.dataSource = dataSources.register;
 
-                                        string str = sDrumLastStepPrefix + Drum_Step.ToString();
-                                        if (!fLf.dictTagsSoftwareLocal.dict.ContainsKey(str))
+                                        string strLastStep = sDrumLastStepPrefix + Drum_Step.ToString();
+                                        if (!fLf.dictTagsSoftwareLocal.dict.ContainsKey(strLastStep))
                                         {
-                                            fLf.dictTagsSoftwareLocal.dict.Add(str, cn);
+                                            fLf.dictTagsSoftwareLocal.dict.Add(strLastStep, cnLastStep);
                                         }
 
-                                        connection cn2 = new connection(); 
+                                        connection cnCurrentOutput = new connection(); 
 
-                                        cn2.dataType = dataTypes._ui16;
-                                        cn2.dataSource = dataSources.register;
+                                        cnCurrentOutput.dataType = dataTypes._ui16;
+                                        cnCurrentOutput.dataSource = dataSources.register;
 
-                                        string str2 = sDrumCurrentOutputPrefix + Drum_Step.ToString();
-                                        if (!fLf.dictTagsSoftwareLocal.dict.ContainsKey(str2))
+                                        string strCurrentOutput = sDrumCurrentOutputPrefix + Drum_Step.ToString();
+                                        if (!fLf.dictTagsSoftwareLocal.dict.ContainsKey(strCurrentOutput))
                                         {
-                                            fLf.dictTagsSoftwareLocal.dict.Add(str2, cn2);
+                                            fLf.dictTagsSoftwareLocal.dict.Add(strCurrentOutput, cnCurrentOutput);
                                         }
 
                                         Drum_Step = Drum_Step + 1;
