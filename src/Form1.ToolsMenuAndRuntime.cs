@@ -417,11 +417,11 @@ namespace Renrorio
         {
             if ((e.RowIndex > -1) && (e.ColumnIndex > -1))
             {
-                DataGridViewCell cell1 = gridWatch[e.ColumnIndex, e.RowIndex];
+                DataGridViewCell changedCell = gridWatch[e.ColumnIndex, e.RowIndex];
 
-                if (cell1.Value != null)
+                if (changedCell.Value != null)
                 {
-                    if (string.Compare(cell1.Value.ToString(), "System.Object") == 0)
+                    if (string.Compare(changedCell.Value.ToString(), "System.Object") == 0)
                     {
                         gridWatch[e.ColumnIndex, e.RowIndex].Value = "";
                     }
