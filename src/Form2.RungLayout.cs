@@ -144,8 +144,7 @@ namespace Renrorio
             ArrayList myList = new ArrayList();
             for (int i = 0; i < alInput.Count; i++)
             {
-                int myRow = (int)alInput[i];
-                myList.Add(myRow);
+                myList.Add((int)alInput[i]);
             }
 
             return myList;
@@ -155,8 +154,7 @@ namespace Renrorio
             ArrayList myList = new ArrayList();
             for (int i = 0; i < alInput.Count; i++)
             {
-                int myRow = (int)alInput[i];
-                myList.Add(myRow);
+                myList.Add((int)alInput[i]);
             }
 
             return myList;
@@ -166,10 +164,10 @@ namespace Renrorio
             ArrayList myList = new ArrayList();
             for (int i = 0; i < alInput.Count; i++)
             {
-                Comment myRow = new Comment();
-                myRow.bComment = ((Comment)alInput[i]).bComment;
-                myRow.sComment = ((Comment)alInput[i]).sComment;
-                myList.Add(myRow);
+                Comment myComment = new Comment();
+                myComment.bComment = ((Comment)alInput[i]).bComment;
+                myComment.sComment = ((Comment)alInput[i]).sComment;
+                myList.Add(myComment);
             }
 
             return myList;
@@ -492,8 +490,7 @@ namespace Renrorio
                     unplacedCell.iRow < alCell.iRow + iAlCellHeight))
                 {
                     iCellHoveringOver = getCellIndexFlow(unplacedCell);
-                    bool bDebugging = myParentForm.bDebugMode;
-                    if (!bDebugging)
+                    if (!myParentForm.bDebugMode)
                     {
 
                         #region bLeft, bDown, bUp, BRight
@@ -896,15 +893,14 @@ namespace Renrorio
         public void createBlankHorizontalCell(cell.types CellType, int iRung, int iRow, int iColumn, int iConnectionIndex)
         {
             ProgramSettings mySettings = myParentForm.mySettings;
-            cell unplacedCell = new cell();
+            cell cellBlank = new cell();
 
-            unplacedCell.CellType = CellType;
-            unplacedCell.iRung = iRung;
-            unplacedCell.iRow = iRow;
-            unplacedCell.iColumn = iColumn;
-            ConnectionSingle myConnection = new ConnectionSingle();
-            unplacedCell.specific = myConnection;
-            addCellTo_alCellsWithCheck(unplacedCell);
+            cellBlank.CellType = CellType;
+            cellBlank.iRung = iRung;
+            cellBlank.iRow = iRow;
+            cellBlank.iColumn = iColumn;
+            cellBlank.specific = new ConnectionSingle();
+            addCellTo_alCellsWithCheck(cellBlank);
 
         }
 
