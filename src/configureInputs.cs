@@ -217,10 +217,10 @@ namespace Renrorio
 			// to 2.
 			while (iHighestIndexUsed + 2 < alTools.Count)
 			{
-				int i = this.Controls.IndexOf(((configureInputsTool)alTools[alTools.Count - 1]));
-				if (i > -1)
+				int iControlIndex = this.Controls.IndexOf(((configureInputsTool)alTools[alTools.Count - 1]));
+				if (iControlIndex > -1)
 				{
-					this.Controls.RemoveAt(i);
+					this.Controls.RemoveAt(iControlIndex);
 				}
 				if (iHighestIndexUsed + 2 < alTools.Count)
 				{
