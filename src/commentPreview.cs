@@ -218,27 +218,27 @@ namespace Renrorio
                 if (inputNoteData.bLeftUp)
                     inputGFX.FillPolygon(myTileBrush, arrowLeftUp);
 
-                // x3 and y3 are the right and bottom edges of the panel.
-                int x3 = xOffset + drawingMain.getCellWidth(Form2.ProjectType.FlowChart) * 3;
-                int y3 = yOffset + drawingMain.getCellHeight(Form2.ProjectType.FlowChart) * 3;
+                // xRight and yBottom are the right and bottom edges of the panel.
+                int xRight = xOffset + drawingMain.getCellWidth(Form2.ProjectType.FlowChart) * 3;
+                int yBottom = yOffset + drawingMain.getCellHeight(Form2.ProjectType.FlowChart) * 3;
 
-                Point[] arrowRightUp = {new Point(x3- arrowStartSizeFromEdge,yOffset + arrowStartSizeFromEdge),
-                                              new Point(x3- arrowStartSizeFromEdge - arrowSlope, yOffset + arrowStartSizeFromEdge),
-                                              new Point(x3- arrowStartSizeFromEdge, yOffset + arrowStartSizeFromEdge + arrowSlope)};
+                Point[] arrowRightUp = {new Point(xRight- arrowStartSizeFromEdge,yOffset + arrowStartSizeFromEdge),
+                                              new Point(xRight- arrowStartSizeFromEdge - arrowSlope, yOffset + arrowStartSizeFromEdge),
+                                              new Point(xRight- arrowStartSizeFromEdge, yOffset + arrowStartSizeFromEdge + arrowSlope)};
 
                 if (inputNoteData.bRightUp)
                     inputGFX.FillPolygon(myTileBrush, arrowRightUp);
 
-                Point[] arrowRightDown = {new Point(x3- arrowStartSizeFromEdge,y3- arrowStartSizeFromEdge),
-                                              new Point(x3- arrowStartSizeFromEdge - arrowSlope, y3- arrowStartSizeFromEdge),
-                                              new Point(x3- arrowStartSizeFromEdge, y3- arrowStartSizeFromEdge - arrowSlope)};
+                Point[] arrowRightDown = {new Point(xRight- arrowStartSizeFromEdge,yBottom- arrowStartSizeFromEdge),
+                                              new Point(xRight- arrowStartSizeFromEdge - arrowSlope, yBottom- arrowStartSizeFromEdge),
+                                              new Point(xRight- arrowStartSizeFromEdge, yBottom- arrowStartSizeFromEdge - arrowSlope)};
 
                 if (inputNoteData.bRightDown)
                     inputGFX.FillPolygon(myTileBrush, arrowRightDown);
 
-                Point[] arrowLeftDown = {new Point(xOffset +arrowStartSizeFromEdge, y3- arrowStartSizeFromEdge),
-                                              new Point(xOffset +arrowStartSizeFromEdge + arrowSlope, y3- arrowStartSizeFromEdge),
-                                              new Point(xOffset +arrowStartSizeFromEdge, y3- arrowStartSizeFromEdge - arrowSlope)};
+                Point[] arrowLeftDown = {new Point(xOffset +arrowStartSizeFromEdge, yBottom- arrowStartSizeFromEdge),
+                                              new Point(xOffset +arrowStartSizeFromEdge + arrowSlope, yBottom- arrowStartSizeFromEdge),
+                                              new Point(xOffset +arrowStartSizeFromEdge, yBottom- arrowStartSizeFromEdge - arrowSlope)};
 
                 if (inputNoteData.bLeftDown)
                     inputGFX.FillPolygon(myTileBrush, arrowLeftDown);
@@ -249,41 +249,41 @@ namespace Renrorio
                 // edge, so the base is 14 pixels wide and 7 deep.
                 if (inputNoteData.bUp)
                 {
-                    int x1 = xOffset + (x3 - xOffset) / 2;
-                    int y1 = yOffset + arrowStartSizeFromEdge;
-                    Point[] arrowUp = {new Point(x1,y1),
-                                          new Point( x1 - (int)(.707*arrowSlope), y1 + (int)(.707*arrowSlope)),
-                                          new Point( x1 + (int)(.707*arrowSlope), y1 + (int)(.707*arrowSlope))};
+                    int xTip = xOffset + (xRight - xOffset) / 2;
+                    int yTip = yOffset + arrowStartSizeFromEdge;
+                    Point[] arrowUp = {new Point(xTip,yTip),
+                                          new Point( xTip - (int)(.707*arrowSlope), yTip + (int)(.707*arrowSlope)),
+                                          new Point( xTip + (int)(.707*arrowSlope), yTip + (int)(.707*arrowSlope))};
 
                     inputGFX.FillPolygon(myTileBrush, arrowUp);
                 }
                 if (inputNoteData.bDown)
                 {
-                    int x2 = xOffset + (x3 - xOffset) / 2;
-                    int y2 = y3 - arrowStartSizeFromEdge;
-                    Point[] arrowDown = {new Point(x2,y2),
-                                          new Point( x2 - (int)(.707*arrowSlope), y2 - (int)(.707*arrowSlope)),
-                                          new Point( x2 + (int)(.707*arrowSlope), y2 - (int)(.707*arrowSlope))};
+                    int xTip = xOffset + (xRight - xOffset) / 2;
+                    int yTip = yBottom - arrowStartSizeFromEdge;
+                    Point[] arrowDown = {new Point(xTip,yTip),
+                                          new Point( xTip - (int)(.707*arrowSlope), yTip - (int)(.707*arrowSlope)),
+                                          new Point( xTip + (int)(.707*arrowSlope), yTip - (int)(.707*arrowSlope))};
 
                     inputGFX.FillPolygon(myTileBrush, arrowDown);
                 }
                 if (inputNoteData.bRight)
                 {
-                    int x4 = x3 - arrowStartSizeFromEdge;
-                    int y4 = yOffset + (y3 - yOffset) / 2;
-                    Point[] arrowRight = {new Point(x4,y4),
-                                          new Point( x4- (int)(.707*arrowSlope), y4 + (int)(.707*arrowSlope)),
-                                          new Point( x4- (int)(.707*arrowSlope), y4 - (int)(.707*arrowSlope))};
+                    int xTip = xRight - arrowStartSizeFromEdge;
+                    int yTip = yOffset + (yBottom - yOffset) / 2;
+                    Point[] arrowRight = {new Point(xTip,yTip),
+                                          new Point( xTip- (int)(.707*arrowSlope), yTip + (int)(.707*arrowSlope)),
+                                          new Point( xTip- (int)(.707*arrowSlope), yTip - (int)(.707*arrowSlope))};
 
                     inputGFX.FillPolygon(myTileBrush, arrowRight);
                 }
                 if (inputNoteData.bLeft)
                 {
-                    int x5 = xOffset + arrowStartSizeFromEdge;
-                    int y5 = yOffset + (y3 - yOffset) / 2;
-                    Point[] arrowLeft = {new Point(x5,y5),
-                                          new Point( x5+ (int)(.707*arrowSlope), y5 + (int)(.707*arrowSlope)),
-                                          new Point( x5+ (int)(.707*arrowSlope), y5 - (int)(.707*arrowSlope))};
+                    int xTip = xOffset + arrowStartSizeFromEdge;
+                    int yTip = yOffset + (yBottom - yOffset) / 2;
+                    Point[] arrowLeft = {new Point(xTip,yTip),
+                                          new Point( xTip+ (int)(.707*arrowSlope), yTip + (int)(.707*arrowSlope)),
+                                          new Point( xTip+ (int)(.707*arrowSlope), yTip - (int)(.707*arrowSlope))};
 
                     inputGFX.FillPolygon(myTileBrush, arrowLeft);
                 }
