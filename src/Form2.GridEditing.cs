@@ -177,8 +177,7 @@ namespace Renrorio
         /// <returns></returns>
         public cell.types getCellType(int iCellIndex)
         {
-            cell temp = (cell)alCells[iCellIndex];
-            return (temp.CellType);
+            return ((cell)alCells[iCellIndex]).CellType;
         } // getCellType
 
 
@@ -314,11 +313,11 @@ namespace Renrorio
 
             if (inputCell.iRow > 1) // only for 
             {
-                int iNeighborRow = getNeighborColumnRight(inputCell.iRung, inputCell.iRow, inputCell.iColumn);
+                int iNeighborColumn = getNeighborColumnRight(inputCell.iRung, inputCell.iRow, inputCell.iColumn);
                 int iWireRight = getWireIndex(inputCell.iRung, inputCell.iRow, inputCell.iColumn);
                 int iWireUp = getWireIndex(inputCell.iRung, inputCell.iRow - 1, inputCell.iColumn);
 
-                if (iNeighborRow == inputCell.iColumn + 1 ||
+                if (iNeighborColumn == inputCell.iColumn + 1 ||
                     iWireRight > -1 ||
                     iWireUp > -1)
                 {
@@ -815,18 +814,18 @@ namespace Renrorio
             // now for each wire in the given rung, if it lies in between the start and end value, add a blank wire node in in the upwards and twist
             for (int i = alWires.Count - 1; i >= 0; i--)
             {
-                Wire temp = new Wire();
-                temp.iColumn = ((Wire)alWires[i]).iColumn;
-                temp.iRow = ((Wire)alWires[i]).iRow;
-                temp.iRung = ((Wire)alWires[i]).iRung;
+                Wire wireCopy = new Wire();
+                wireCopy.iColumn = ((Wire)alWires[i]).iColumn;
+                wireCopy.iRow = ((Wire)alWires[i]).iRow;
+                wireCopy.iRung = ((Wire)alWires[i]).iRung;
 
-                if (temp.iRung == cellInput.iRung)
+                if (wireCopy.iRung == cellInput.iRung)
                 {
-                    if (temp.iRow == iRealRowInput - 1)
+                    if (wireCopy.iRow == iRealRowInput - 1)
                     {
-                        alWires.Add(temp);
+                        alWires.Add(wireCopy);
                     }
-                    if (temp.iRow >= iRealRowInput - 1)
+                    if (wireCopy.iRow >= iRealRowInput - 1)
                         ((Wire)alWires[i]).iRow = ((Wire)alWires[i]).iRow + 1;
                 }
 
@@ -1024,14 +1023,14 @@ namespace Renrorio
                 Wire wire = (Wire)alWires[w];
                 if (wire.iRung == cellSelected.iRung)
                 {
-                    int iPrevInt = -1;
+                    int iPrecedingWire = -1;
                     // make sure the wire preceding it doesn't delete it
                     if (wire.iColumn == cellSelected.iColumn - 1)
                     {
-                        iPrevInt = w;
+                        iPrecedingWire = w;
                     }
                     // get rid of the wire preceding -- sloppy but effective, basically for every wire that was preceding a cell that was now deleted, get rid of the one on the other side as well
-                    if (iPrevInt > -1)
+                    if (iPrecedingWire > -1)
                     {
                         for (int iSecondWire = alWires.Count - 1; iSecondWire >= 0; iSecondWire--)
                         {
