@@ -50,13 +50,13 @@ namespace Renrorio
 
         public int CompareTo(object obj)
         {
-            cell c2 = (cell)obj;
+            cell otherCell = (cell)obj;
 
             //Sort order:  From the bottom. 
-            int iReturn = iRung.CompareTo(c2.iRung);
+            int iReturn = iRung.CompareTo(otherCell.iRung);
             if (iReturn == 0)
             {
-                iReturn = iColumn.CompareTo(c2.iColumn);        //Column
+                iReturn = iColumn.CompareTo(otherCell.iColumn);        //Column
             }
 
             return iReturn;
@@ -584,12 +584,12 @@ namespace Renrorio
                             }
                             for (int i = 0; i < ((DrumData)inputCell.specific).alRows.Count; i++)
                             {
-                                ArrayList tempAL = new ArrayList();
+                                ArrayList alRowCopy = new ArrayList();
                                 for (int j = 0; j < ((ArrayList)((DrumData)inputCell.specific).alRows[i]).Count; j++)
                                 {
-                                    tempAL.Add(((ArrayList)((DrumData)inputCell.specific).alRows[i])[j]);
+                                    alRowCopy.Add(((ArrayList)((DrumData)inputCell.specific).alRows[i])[j]);
                                 }
-                                ((DrumData)tempCell.specific).alRows.Add(tempAL);
+                                ((DrumData)tempCell.specific).alRows.Add(alRowCopy);
                             }
                             for (int i = 0; i < ((DrumData)inputCell.specific).alRowsValid.Count; i++)
                             {
