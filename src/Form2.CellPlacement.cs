@@ -81,13 +81,13 @@ namespace Renrorio
                         {
                             if (myType == ProjectType.LadderLogic)
                             {
-                                Coil cl = new Coil(this, unplacedCell);
-                                cl.ShowDialog();
+                                Coil myCoil = new Coil(this, unplacedCell);
+                                myCoil.ShowDialog();
                             }
                             else
                             {
-                                TurnOnOff cl = new TurnOnOff(this, unplacedCell);
-                                cl.ShowDialog();
+                                TurnOnOff myTurnOnOff = new TurnOnOff(this, unplacedCell);
+                                myTurnOnOff.ShowDialog();
                             }
                             if (bPopupOK)
                             {
@@ -304,23 +304,22 @@ namespace Renrorio
                             ArrayList alLogNames = new ArrayList();
                             for (int k = 0; k < myRuntimeInfo.alAttachedLeafs.Count; k++)
                             {
-                                int iIndex = (int)myRuntimeInfo.alAttachedLeafs[k];
+                                int iLeaf = (int)myRuntimeInfo.alAttachedLeafs[k];
                                 for (int i = 0; i < myParentForm.subEntriesWithEmbedded1.alSubWithEmbeds.Count; i++)
                                 {
-                                    SubWithEmbed z = (SubWithEmbed)myParentForm.subEntriesWithEmbedded1.alSubWithEmbeds[i];
-                                    for (int j = 0; j < z.alLeafsWithSameESub.Count; j++)
+                                    SubWithEmbed subWithEmbed = (SubWithEmbed)myParentForm.subEntriesWithEmbedded1.alSubWithEmbeds[i];
+                                    for (int j = 0; j < subWithEmbed.alLeafsWithSameESub.Count; j++)
                                     {
-                                        Leaf zz = (Leaf)z.alLeafsWithSameESub[j];
-                                        int jj = zz.iIndex;
-                                        if (iIndex == jj)
+                                        Leaf leafWithSameESub = (Leaf)subWithEmbed.alLeafsWithSameESub[j];
+                                        if (iLeaf == leafWithSameESub.iIndex)
                                         {
                                             if (bFound == false) //the first time around populate the list
                                             {
                                                 bFound = true;
-                                                for (int l = 0; l < z.alDataLogNamesAssociated.Count; l++)
+                                                for (int l = 0; l < subWithEmbed.alDataLogNamesAssociated.Count; l++)
                                                 {
-                                                    string sz = (string)z.alDataLogNamesAssociated[l];
-                                                    alLogNames.Add(sz.ToString()); //the original list
+                                                    string sLogName = (string)subWithEmbed.alDataLogNamesAssociated[l];
+                                                    alLogNames.Add(sLogName.ToString()); //the original list
                                                 }
                                                 break;
                                             }
@@ -328,12 +327,12 @@ namespace Renrorio
                                             {
                                                 for (int l = alLogNames.Count - 1; l >= 0; l--) //for each string of the original list
                                                 {
-                                                    string sz = (string)alLogNames[l];
+                                                    string sLogName = (string)alLogNames[l];
                                                     bool bStillThere = false;
-                                                    for (int m = 0; m < z.alDataLogNamesAssociated.Count; m++) //check if it is in the sublist
+                                                    for (int m = 0; m < subWithEmbed.alDataLogNamesAssociated.Count; m++) //check if it is in the sublist
                                                     {
-                                                        string zz2 = (string)z.alDataLogNamesAssociated[m];
-                                                        if (string.Compare(sz, zz2) == 0) //if it is there
+                                                        string sAssociatedName = (string)subWithEmbed.alDataLogNamesAssociated[m];
+                                                        if (string.Compare(sLogName, sAssociatedName) == 0) //if it is there
                                                         {
                                                             bStillThere = true;
                                                             break;
@@ -852,8 +851,7 @@ namespace Renrorio
         public int getWireIndex(int iRung, int iRow, int iColumn, wirePosition inputWirePosition)
         {
             int iReturn = -1;
-            wirePosition enWirePos = inputWirePosition;
-            switch (enWirePos)
+            switch (inputWirePosition)
             {
                 case wirePosition.rightTop:
                     {
