@@ -24,8 +24,8 @@ namespace Renrorio
                         ESub eSubTemp = new ESub();
                         if (String.Compare(textReader.Name, "DataLog") == 0)
                         {
-                            int j = (int)textReader.AttributeCount;
-                            for (int x = 0; x < j; x++)
+                            int atts = textReader.AttributeCount;
+                            for (int x = 0; x < atts; x++)
                             {
                                 textReader.MoveToNextAttribute();
                                 switch (textReader.Name)
@@ -106,8 +106,8 @@ namespace Renrorio
                         // Tree open
                         if (String.Compare(textReader.Name, "Tree") == 0)
                         {
-                            int j = (int)textReader.AttributeCount;
-                            for (int x = 0; x < j; x++)
+                            int atts = textReader.AttributeCount;
+                            for (int x = 0; x < atts; x++)
                             {
                                 textReader.MoveToNextAttribute();
                                 if (textReader.Name == "Default")
@@ -130,8 +130,8 @@ namespace Renrorio
                         else if (String.Compare(textReader.Name, "leaf") == 0)
                         {
                             iSubWithTagKeysCount = 0;
-                            int j = (int)textReader.AttributeCount;
-                            for (int x = 0; x < j; x++)
+                            int atts = textReader.AttributeCount;
+                            for (int x = 0; x < atts; x++)
                             {
                                 textReader.MoveToNextAttribute();
                                 switch (textReader.Name)
@@ -293,7 +293,7 @@ namespace Renrorio
                         }
                         else if (String.Compare(textReader.Name, "SWTK") == 0)
                         {
-                            int j = (int)textReader.AttributeCount;
+                            int atts = textReader.AttributeCount;
                             linkedSubCount = 0;
                             // look for corresponding sub tag keys
                             ArrayList alSWTKsTemp = new ArrayList();
@@ -305,7 +305,7 @@ namespace Renrorio
                             {
                                 SubWithTagKeys mySWTK = (SubWithTagKeys)alSWTKsTemp[iSubWithTagKeysCount];
                                 myMostRecentSub = mySWTK;
-                                for (int i = 0; i < j; i++)
+                                for (int i = 0; i < atts; i++)
                                 {
                                     textReader.MoveToNextAttribute();
                                     switch (textReader.Name)
@@ -368,9 +368,9 @@ namespace Renrorio
                         }
                         else if (String.Compare(textReader.Name, "linkedSub") == 0)
                         {
-                            int j = (int)textReader.AttributeCount;
+                            int atts = textReader.AttributeCount;
                             linkedSub saveLinkedSub = (linkedSub)myMostRecentSub.alLinkedSubs[linkedSubCount];
-                            for (int i = 0; i < j; i++)
+                            for (int i = 0; i < atts; i++)
                             {
                                 textReader.MoveToNextAttribute();
                                 switch (textReader.Name)
@@ -797,8 +797,8 @@ namespace Renrorio
                         // **************
                         //read sub tree for extra ESub data
                         // ---------------
-                        int j = (int)textReader.AttributeCount;
-                        for (int i = 0; i < j; i++)
+                        int atts = textReader.AttributeCount;
+                        for (int i = 0; i < atts; i++)
                         {
                             textReader.MoveToNextAttribute();
                             switch (textReader.Name)
@@ -818,7 +818,7 @@ namespace Renrorio
                     else if (textReader.Name == "LinkChild" && typesLookingFor == subType.LinkedSub)
                     {
                         XmlReader xmlLinkTree = textReader.ReadSubtree();
-                        int atts = (int)textReader.AttributeCount;
+                        int atts = textReader.AttributeCount;
                         for (int i = 0; i < atts; i++)
                         {
                             textReader.MoveToNextAttribute();
@@ -897,15 +897,15 @@ namespace Renrorio
                     {
                         if (textReader.Name == "RenrorioNetworks")
                         {
-                            int j = (int)textReader.AttributeCount;
-                            for (int x = 0; x < j; x++)
+                            int atts = textReader.AttributeCount;
+                            for (int x = 0; x < atts; x++)
                             {
                                 textReader.MoveToNextAttribute();
                             }
                         }
                         else if (textReader.Name == "DataLogFile")
                         {
-                            int atts = (int)textReader.AttributeCount;
+                            int atts = textReader.AttributeCount;
                             for (int x = 0; x < atts; x++)
                             {
                                 textReader.MoveToNextAttribute();
@@ -923,7 +923,7 @@ namespace Renrorio
                             myConfigUnitsPlaced.myStep = ConfigUnitsPlaced.placementStep.placed;
                             myConfigUnitsPlaced.iY = 52;
 
-                            int atts = (int)textReader.AttributeCount;
+                            int atts = textReader.AttributeCount;
                             for (int i = 0; i < atts; i++)
                             {
                                 textReader.MoveToNextAttribute();
@@ -948,7 +948,7 @@ namespace Renrorio
                                 {
                                     if (xmlF2Tree.Name == "Keys")
                                     {
-                                        atts = (int)textReader.AttributeCount;
+                                        atts = textReader.AttributeCount;
                                         for (int i = 0; i < atts; i++)
                                         {
                                             xmlF2Tree.MoveToNextAttribute();
@@ -1151,9 +1151,9 @@ namespace Renrorio
                         else if (textReader.Name == "RemoteConnection")
                         {
                             remoteConnection myRC = new remoteConnection();
-                            int j = (int)textReader.AttributeCount;
+                            int atts = textReader.AttributeCount;
                             textReader.MoveToNextAttribute();
-                            for (int i = 0; i < j; i++)
+                            for (int i = 0; i < atts; i++)
                             {
                                 if (textReader.Name == "ip")
                                 {
@@ -1200,8 +1200,8 @@ namespace Renrorio
                         else if (textReader.Name == "Wire")
                         {
                             Wire tempWire = new Wire();
-                            int j = (int)textReader.AttributeCount;
-                            for (int x = 0; x < j; x++)
+                            int atts = textReader.AttributeCount;
+                            for (int x = 0; x < atts; x++)
                             {
                                 textReader.MoveToNextAttribute();
                                 switch (textReader.Name)
@@ -1222,8 +1222,8 @@ namespace Renrorio
                         else if (textReader.Name == "Comment")
                         {
                             Comment tempComment = new Comment();
-                            int j = (int)textReader.AttributeCount;
-                            for (int x = 0; x < j; x++)
+                            int atts = textReader.AttributeCount;
+                            for (int x = 0; x < atts; x++)
                             {
                                 textReader.MoveToNextAttribute();
                                 switch (textReader.Name)
@@ -1496,8 +1496,8 @@ namespace Renrorio
                 case cell.types.start:
 
                     xmlTree = textReader.ReadSubtree();
-                    int j = (int)textReader.AttributeCount;
-                    for (int i = 0; i < j; i++)
+                    int atts = textReader.AttributeCount;
+                    for (int i = 0; i < atts; i++)
                     {
                         textReader.MoveToNextAttribute();
                         setCellLocationDetails(ref tempCell, textReader);
@@ -1516,8 +1516,8 @@ namespace Renrorio
                     ConnectionDouble myConnectionDoubleTemp = new ConnectionDouble();
                     tempCell.specific = myConnectionDoubleTemp;
                     xmlTree = textReader.ReadSubtree();
-                    int atts = (int)textReader.AttributeCount;
-                    for (int i = 0; i < atts; i++)
+                    int attsCompare = textReader.AttributeCount;
+                    for (int i = 0; i < attsCompare; i++)
                     {
                         textReader.MoveToNextAttribute();
                         setCellLocationDetails(ref tempCell, textReader);
@@ -1548,8 +1548,8 @@ namespace Renrorio
                     tempCell.specific = myConnectionSingleTemp;
 
                     xmlTree = textReader.ReadSubtree();
-                    int num = (int)textReader.AttributeCount;
-                    for (int i = 0; i < num; i++)
+                    int attsContact = textReader.AttributeCount;
+                    for (int i = 0; i < attsContact; i++)
                     {
                         textReader.MoveToNextAttribute();
                         setCellLocationDetails(ref tempCell, textReader);
@@ -1568,8 +1568,8 @@ namespace Renrorio
                 case cell.types.flowComment:
                     NoteData myNoteDataTemp = new NoteData();
                     xmlTree = textReader.ReadSubtree();
-                    int atts2 = (int)textReader.AttributeCount;
-                    for (int i = 0; i < atts2; i++)
+                    int attsNote = textReader.AttributeCount;
+                    for (int i = 0; i < attsNote; i++)
                     {
                         textReader.MoveToNextAttribute();
                         setCellLocationDetails(ref tempCell, textReader);
@@ -1628,8 +1628,8 @@ namespace Renrorio
                     LoopData myLoopDataTemp = new LoopData();
                     xmlTree = textReader.ReadSubtree();
 
-                    int atts3 = (int)textReader.AttributeCount;
-                    for (int i = 0; i < atts3; i++)
+                    int attsLoop = textReader.AttributeCount;
+                    for (int i = 0; i < attsLoop; i++)
                     {
                         textReader.MoveToNextAttribute();
                         setCellLocationDetails(ref tempCell, textReader);
@@ -1648,8 +1648,8 @@ namespace Renrorio
 
                     xmlTree = textReader.ReadSubtree();
 
-                    int atts4 = (int)textReader.AttributeCount;
-                    for (int i = 0; i < atts4; i++)
+                    int attsCalc = textReader.AttributeCount;
+                    for (int i = 0; i < attsCalc; i++)
                     {
                         textReader.MoveToNextAttribute();
                         setCellLocationDetails(ref tempCell, textReader);
@@ -1675,9 +1675,9 @@ namespace Renrorio
                     DataLogToolData newDataLog = new DataLogToolData();
                     tempCell.specific = newDataLog;
                     xmlTree = textReader.ReadSubtree();
-                    int atts5 = textReader.AttributeCount;
+                    int attsDataLog = textReader.AttributeCount;
 
-                    for (int i = 0; i < atts5; i++)
+                    for (int i = 0; i < attsDataLog; i++)
                     {
                         textReader.MoveToNextAttribute();
                         setCellLocationDetails(ref tempCell, textReader);
@@ -1750,8 +1750,8 @@ namespace Renrorio
 
                     xmlTree = textReader.ReadSubtree();
 
-                    int atts6 = (int)textReader.AttributeCount;
-                    for (int i = 0; i < atts6; i++)
+                    int attsCopy = textReader.AttributeCount;
+                    for (int i = 0; i < attsCopy; i++)
                     {
                         textReader.MoveToNextAttribute();
                         setCellLocationDetails(ref tempCell, textReader);
@@ -1791,8 +1791,8 @@ namespace Renrorio
 
                     xmlTree = textReader.ReadSubtree();
 
-                    int atts7 = (int)textReader.AttributeCount;
-                    for (int i = 0; i < atts7; i++)
+                    int attsCounter = textReader.AttributeCount;
+                    for (int i = 0; i < attsCounter; i++)
                     {
                         textReader.MoveToNextAttribute();
                         setCellLocationDetails(ref tempCell, textReader);
@@ -1839,8 +1839,8 @@ namespace Renrorio
 
                     xmlTree = textReader.ReadSubtree();
 
-                    int atts8 = (int)textReader.AttributeCount;
-                    for (int i = 0; i < atts8; i++)
+                    int attsDrum = textReader.AttributeCount;
+                    for (int i = 0; i < attsDrum; i++)
                     {
                         textReader.MoveToNextAttribute();
                         setCellLocationDetails(ref tempCell, textReader);
@@ -1948,8 +1948,8 @@ namespace Renrorio
 
                     xmlTree = textReader.ReadSubtree();
 
-                    int atts9 = (int)textReader.AttributeCount;
-                    for (int i = 0; i < atts9; i++)
+                    int attsFilter = textReader.AttributeCount;
+                    for (int i = 0; i < attsFilter; i++)
                     {
                         textReader.MoveToNextAttribute();
                         setCellLocationDetails(ref tempCell, textReader);
@@ -1997,8 +1997,8 @@ namespace Renrorio
 
                     xmlTree = textReader.ReadSubtree();
 
-                    int atts10 = (int)textReader.AttributeCount;
-                    for (int i = 0; i < atts10; i++)
+                    int attsPWM = textReader.AttributeCount;
+                    for (int i = 0; i < attsPWM; i++)
                     {
                         textReader.MoveToNextAttribute();
                         setCellLocationDetails(ref tempCell, textReader);
@@ -2038,8 +2038,8 @@ namespace Renrorio
 
                     xmlTree = textReader.ReadSubtree();
 
-                    int atts11 = (int)textReader.AttributeCount;
-                    for (int i = 0; i < atts11; i++)
+                    int attsPID = textReader.AttributeCount;
+                    for (int i = 0; i < attsPID; i++)
                     {
                         textReader.MoveToNextAttribute();
                         setCellLocationDetails(ref tempCell, textReader);
@@ -2116,8 +2116,8 @@ namespace Renrorio
 
                     xmlTree = textReader.ReadSubtree();
 
-                    int atts12 = (int)textReader.AttributeCount;
-                    for (int i = 0; i < atts12; i++)
+                    int attsRamp = textReader.AttributeCount;
+                    for (int i = 0; i < attsRamp; i++)
                     {
                         textReader.MoveToNextAttribute();
                         setCellLocationDetails(ref tempCell, textReader);
@@ -2153,8 +2153,8 @@ namespace Renrorio
                     tempCell.specific = myScaleDataTemp;
                     xmlTree = textReader.ReadSubtree();
 
-                    int atts13 = (int)textReader.AttributeCount;
-                    for (int i = 0; i < atts13; i++)
+                    int attsScale = textReader.AttributeCount;
+                    for (int i = 0; i < attsScale; i++)
                     {
                         textReader.MoveToNextAttribute();
                         setCellLocationDetails(ref tempCell, textReader);
@@ -2187,8 +2187,8 @@ namespace Renrorio
 
                     xmlTree = textReader.ReadSubtree();
 
-                    int atts14 = (int)textReader.AttributeCount;
-                    for (int i = 0; i < atts14; i++)
+                    int attsShiftRotate = textReader.AttributeCount;
+                    for (int i = 0; i < attsShiftRotate; i++)
                     {
                         textReader.MoveToNextAttribute();
                         setCellLocationDetails(ref tempCell, textReader);
@@ -2245,8 +2245,8 @@ namespace Renrorio
 
                     xmlTree = textReader.ReadSubtree();
 
-                    int atts15 = (int)textReader.AttributeCount;
-                    for (int i = 0; i < atts15; i++)
+                    int attsStatistics = textReader.AttributeCount;
+                    for (int i = 0; i < attsStatistics; i++)
                     {
                         textReader.MoveToNextAttribute();
                         setCellLocationDetails(ref tempCell, textReader);
@@ -2293,8 +2293,8 @@ namespace Renrorio
 
                     xmlTree = textReader.ReadSubtree();
 
-                    int atts16 = (int)textReader.AttributeCount;
-                    for (int i = 0; i < atts16; i++)
+                    int attsSerialComm = textReader.AttributeCount;
+                    for (int i = 0; i < attsSerialComm; i++)
                     {
                         textReader.MoveToNextAttribute();
                         setCellLocationDetails(ref tempCell, textReader);
@@ -2355,8 +2355,8 @@ namespace Renrorio
 
                     xmlTree = textReader.ReadSubtree();
 
-                    int atts17 = (int)textReader.AttributeCount;
-                    for (int i = 0; i < atts17; i++)
+                    int attsSubroutine = textReader.AttributeCount;
+                    for (int i = 0; i < attsSubroutine; i++)
                     {
                         textReader.MoveToNextAttribute();
                         setCellLocationDetails(ref tempCell, textReader);
@@ -2402,8 +2402,8 @@ namespace Renrorio
                     tempCell.specific = myTimerCompareData;
 
                     xmlTree = textReader.ReadSubtree();
-                    int atts18 = (int)textReader.AttributeCount;
-                    for (int i = 0; i < atts18; i++)
+                    int attsTimerCompare = textReader.AttributeCount;
+                    for (int i = 0; i < attsTimerCompare; i++)
                     {
                         textReader.MoveToNextAttribute();
                         setCellLocationDetails(ref tempCell, textReader);
@@ -2438,8 +2438,8 @@ namespace Renrorio
                     tempCell.specific = myMotionInData;
 
                     xmlTree = textReader.ReadSubtree();
-                    int atts19 = (int)textReader.AttributeCount;
-                    for (int i = 0; i < atts19; i++)
+                    int attsMotionIn = textReader.AttributeCount;
+                    for (int i = 0; i < attsMotionIn; i++)
                     {
                         textReader.MoveToNextAttribute();
                         setCellLocationDetails(ref tempCell, textReader);
@@ -2470,8 +2470,8 @@ namespace Renrorio
                     tempCell.specific = myMotionOutData;
 
                     xmlTree = textReader.ReadSubtree();
-                    int atts20 = (int)textReader.AttributeCount;
-                    for (int i = 0; i < atts20; i++)
+                    int attsMotionOut = textReader.AttributeCount;
+                    for (int i = 0; i < attsMotionOut; i++)
                     {
                         textReader.MoveToNextAttribute();
                         setCellLocationDetails(ref tempCell, textReader);
@@ -2527,9 +2527,9 @@ namespace Renrorio
 
                     xmlTree = textReader.ReadSubtree();
 
-                    int atts21 = (int)textReader.AttributeCount;
+                    int attsTimer = textReader.AttributeCount;
 
-                    for (int i = 0; i < atts21; i++)
+                    for (int i = 0; i < attsTimer; i++)
                     {
                         textReader.MoveToNextAttribute();
                         setCellLocationDetails(ref tempCell, textReader);
@@ -2609,8 +2609,8 @@ namespace Renrorio
                     if (textReader.Name == "Setup")
                     {
                         Wire tempWire = new Wire();
-                        int j = (int)textReader.AttributeCount;
-                        for (int x = 0; x < j; x++)
+                        int atts = textReader.AttributeCount;
+                        for (int x = 0; x < atts; x++)
                         {
                             textReader.MoveToNextAttribute();
                             switch (textReader.Name)
@@ -2699,8 +2699,8 @@ namespace Renrorio
                 {
                     if (textReader.Name == "Subroutine")
                     {
-                        int j = (int)textReader.AttributeCount;
-                        for (int x = 0; x < j; x++)
+                        int atts = textReader.AttributeCount;
+                        for (int x = 0; x < atts; x++)
                         {
                             textReader.MoveToNextAttribute();
                             switch (textReader.Name)
