@@ -473,9 +473,9 @@ namespace Renrorio
 			timerGridMove.Stop();
 
 			if (cellConnecting != null)
-				if (directionConnectingFrom != 0)
+				if (directionConnectingFrom != cell.direction.none)
 				{
-					if ((iCellHoveringOver != -1) && (directionHover != 0))
+					if ((iCellHoveringOver != -1) && (directionHover != cell.direction.none))
 					{
 						if ((cell.typeCheck(cellConnecting.CellType, cell.typesDrawing.contact) == true) ||
 							(cell.typeCheck(cellConnecting.CellType, cell.typesDrawing.compare) == true))
@@ -573,11 +573,11 @@ namespace Renrorio
 		public delegate void delegateDragOver(DragEventArgs e);
 		void dragOver(DragEventArgs e)
 		{
-			Point p = PointToClient(new Point(e.X, e.Y));
+			Point pointClient = PointToClient(new Point(e.X, e.Y));
 
 
-			iX = (int)((float)p.X / myParentForm.fScale);
-			iY = (int)((float)p.Y / myParentForm.fScale);
+			iX = (int)(pointClient.X / myParentForm.fScale);
+			iY = (int)(pointClient.Y / myParentForm.fScale);
 
 			mouseMove();
 		}
