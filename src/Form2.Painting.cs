@@ -50,28 +50,28 @@ namespace Renrorio {
         }
 
         public ArrayList getTotalRightmostCell() {
-            ArrayList alRightmostCoil = new ArrayList();
+            ArrayList alRightmostTotal = new ArrayList();
             int i;
             cell cellThis;
 
             for (i = 0; i < alCells.Count; i++) {
                 cellThis = (cell)alCells[i];
-                while (alRightmostCoil.Count < 1 + cellThis.iRung) {
-                    alRightmostCoil.Add(0);
+                while (alRightmostTotal.Count < 1 + cellThis.iRung) {
+                    alRightmostTotal.Add(0);
                 }
 
                 if (cell.typeCheck(cellThis.CellType, cell.typesDrawing.contact) ||
                     cell.typeCheck(cellThis.CellType, cell.typesDrawing.compare) ||
                     (cellThis.CellType == cell.types.blankHorizontal && cellThis.iRow != 1)) {
 
-                    if ((int)alRightmostCoil[cellThis.iRung] < cellThis.iColumn) {
-                        alRightmostCoil[cellThis.iRung] = cellThis.iColumn;
+                    if ((int)alRightmostTotal[cellThis.iRung] < cellThis.iColumn) {
+                        alRightmostTotal[cellThis.iRung] = cellThis.iColumn;
                     }
                 }
 
             }
 
-            return alRightmostCoil;
+            return alRightmostTotal;
         }
 
         public void adjustCoilPositions(bool bForPrinter) {
@@ -187,21 +187,21 @@ namespace Renrorio {
         }
 
         public ArrayList getRightmostVerticalWires() {
-            ArrayList al = new ArrayList();
+            ArrayList alRightmostVerticalWires = new ArrayList();
 
             for (int i = 0; i < alWires.Count; i++) {
                 Wire wireThis = (Wire)alWires[i];
 
-                while (al.Count < wireThis.iRung + 1) {
-                    al.Add(0);
+                while (alRightmostVerticalWires.Count < wireThis.iRung + 1) {
+                    alRightmostVerticalWires.Add(0);
                 }
 
-                if ((int)al[wireThis.iRung] < wireThis.iColumn) {
-                    al[wireThis.iRung] = wireThis.iColumn;
+                if ((int)alRightmostVerticalWires[wireThis.iRung] < wireThis.iColumn) {
+                    alRightmostVerticalWires[wireThis.iRung] = wireThis.iColumn;
                 }
             }
 
-            return al;        
+            return alRightmostVerticalWires;        
         }
 
         public void extendWire() {
@@ -248,7 +248,7 @@ namespace Renrorio {
                 myDrawingPage.myGraphics.SmoothingMode = SmoothingMode.HighQuality;
                 myDrawingPage.forPrinter = false;
 
-                SolidBrush bluebrush = new SolidBrush(Color.White);
+                SolidBrush whiteBrush = new SolidBrush(Color.White);
 
                 //begin drawing
                 drawingMain.drawGrid(myDrawingPage, myType, iDebugMode);
@@ -263,14 +263,14 @@ namespace Renrorio {
                 if (iRungStoppedAtLocal > -1 && myParentForm.bDebugMode && swtkThisSub != null && leafSelected.iObjectStoppedAt == swtkThisSub.iDebugRunningObject) {
                     if (myType == ProjectType.LadderLogic) {
                         drawingMain.HighliteRungWithHitBreakpoint(iRungStoppedAtLocal, myDrawingPage, alRowsInRungs,
-                                            alComments, bluebrush, iSubInputParameterCellsHigh, myType, iDebugMode);
+                                            alComments, whiteBrush, iSubInputParameterCellsHigh, myType, iDebugMode);
                     }
                     else {
                         for(int i=0;i< alCells.Count;i++) {
                             cell cellThis = ((cell)alCells[i]);
 
                             if (cellThis.iSortedIndex != -1 && cellThis.iSortedIndex == iRungStoppedAtLocal) {
-                                drawingMain.HighliteFlowBlockWithHitBreakpoint(cellThis, myDrawingPage, bluebrush, iSubInputParameterCellsHigh, myType, iDebugMode);
+                                drawingMain.HighliteFlowBlockWithHitBreakpoint(cellThis, myDrawingPage, whiteBrush, iSubInputParameterCellsHigh, myType, iDebugMode);
                             }
                         }
                     }
@@ -329,11 +329,9 @@ namespace Renrorio {
                 //debug highlight of the rung where the break point is hit.
                 if (myParentForm.bDebugMode && iRungStoppedAtLocal>-1) {
 
-                    int iRow = iRungStoppedAtLocal;
-
-                    drawingMain.drawBreakPointCurrentRowMarkerOrCallStackArrow(iRow,
+                    drawingMain.drawBreakPointCurrentRowMarkerOrCallStackArrow(iRungStoppedAtLocal,
                                                                                myDrawingPage, alRowsInRungs,
-                    alComments, bluebrush, iSubInputParameterCellsHigh, this, Form2.Arrows.currentRung);
+                    alComments, whiteBrush, iSubInputParameterCellsHigh, this, Form2.Arrows.currentRung);
                 }
 
 
@@ -401,16 +399,16 @@ namespace Renrorio {
             if(myRuntimeInfo.alAttachedLeafs.Count > 0 && swtkThisSub != null && leafSelected.iRungStoppedAt > -1) {
                 bLeafRunning = false;
             }
-                drawingMain.drawGridHeaders(myDrawingPage, alRowsInRungs, alComments, bluebrush,
+                drawingMain.drawGridHeaders(myDrawingPage, alRowsInRungs, alComments, whiteBrush,
                     iSubInputParameterCellsHigh, myType, iDebugMode, bLeafRunning, cellAddRowColumnLocation, bMouseInsideForm);
-                bluebrush.Dispose();
+                whiteBrush.Dispose();
 
 
 
                 //draw object instance index
                 if (myParentForm.bDebugMode ){
 
-                    float fLocal;
+                    float fDrawX;
 
 
                     float fWidth = drawingMain.getStringWidth("Object#", myPenSmall, e.Graphics) * myParentForm.fScale;
@@ -446,21 +444,21 @@ namespace Renrorio {
                         fDecimalX += fRun;
                     }
 
-                    fLocal = (ClientSize.Width - fDecimalX) / (2 * myParentForm.fScale);
+                    fDrawX = (ClientSize.Width - fDecimalX) / (2 * myParentForm.fScale);
 
                     if (swtkThisSub != null) {
-                        swtkThisSub.fDebugRunningXShift = fLocal * myParentForm.fScale;
+                        swtkThisSub.fDebugRunningXShift = fDrawX * myParentForm.fScale;
                     }
 
                     //this is the background
-                    SolidBrush myBrush2 = new SolidBrush(Color.FromArgb(255, 255, 255));
+                    SolidBrush myBrushHover = new SolidBrush(Color.FromArgb(255, 255, 255));
 
 
                 if (bIsProject) {
 
-                    fLocal = (ClientSize.Width + iUnitWidthLarge) / (2 * myParentForm.fScale);
-                    fLocal -= (iUnitWidthLarge + (myRuntimeInfo.alAttachedLeafs.Count - 1) * iUnitWidthSmall)/2;
-                    fLocal -= (myRuntimeInfo.alAttachedLeafs.Count - 1) * 4;
+                    fDrawX = (ClientSize.Width + iUnitWidthLarge) / (2 * myParentForm.fScale);
+                    fDrawX -= (iUnitWidthLarge + (myRuntimeInfo.alAttachedLeafs.Count - 1) * iUnitWidthSmall)/2;
+                    fDrawX -= (myRuntimeInfo.alAttachedLeafs.Count - 1) * 4;
 
                     for (int i=0;i< myRuntimeInfo.alAttachedLeafs.Count;i++) {
                         int iLeaf = (int)myRuntimeInfo.alAttachedLeafs[i];
@@ -468,20 +466,20 @@ namespace Renrorio {
 
                         if (iLeaf == myRuntimeInfo.iLeafSelected) {
                             leafThis.draw(e.Graphics, false, false, false, false, false, false, 1,
-                                21, (float).96, (int)(fLocal), 3, true, -2, false, -1);
+                                21, (float).96, (int)(fDrawX), 3, true, -2, false, -1);
 
-                            fLocal += iUnitWidthLarge;
+                            fDrawX += iUnitWidthLarge;
 
                         }
                         else {
                             leafThis.draw(e.Graphics, false, false, false, false, false, false, 1,
-                                15, (float).72, (int)(fLocal), 6, true, -2, false, -1);
+                                15, (float).72, (int)(fDrawX), 6, true, -2, false, -1);
 
-                            fLocal += iUnitWidthSmall;
+                            fDrawX += iUnitWidthSmall;
                         }
 
 
-                        fLocal += 4;
+                        fDrawX += 4;
                     }
 
 
@@ -496,70 +494,70 @@ namespace Renrorio {
                         
                             //hover background
                             if (iLeaf == myRuntimeInfo.iLeafHover) {
-                                e.Graphics.FillRectangle(myBrush2, fLocal - 2, 0, 17, 30);
+                                e.Graphics.FillRectangle(myBrushHover, fDrawX - 2, 0, 17, 30);
                             }
 
                             leafThis.draw(e.Graphics, false, false, false, false, false, false, 1,
-                                15, (float).72, (int)(fLocal), 6, true, -2, false, -1);
+                                15, (float).72, (int)(fDrawX), 6, true, -2, false, -1);
 
-                            fLocal += iUnitWidthSmall;
+                            fDrawX += iUnitWidthSmall;
 
                         } else {
-                            fLocal ++;
+                            fDrawX ++;
 
                             //hover background
                             if (iLeaf == myRuntimeInfo.iLeafHover) {
-                                e.Graphics.FillRectangle(myBrush2, fLocal - 2, 0, 23, 30);
+                                e.Graphics.FillRectangle(myBrushHover, fDrawX - 2, 0, 23, 30);
                             }
 
                             leafThis.draw(e.Graphics, false, false, false, false, false, false, 1,
-                                21, (float).96, (int)(fLocal), 3, true, -2, false, -1);
+                                21, (float).96, (int)(fDrawX), 3, true, -2, false, -1);
 
-                            fLocal += iUnitWidthLarge;
+                            fDrawX += iUnitWidthLarge;
 
                         }
                     }
 
                     if (!bIsEmbeddedSub && swtkThisSub != null) {
-                        fLocal += 4;
-                        e.Graphics.DrawString("Object#", myPenSmall, Brushes.Black, (int)fLocal, 5);
-                        fLocal += fWidth / myParentForm.fScale;
+                        fDrawX += 4;
+                        e.Graphics.DrawString("Object#", myPenSmall, Brushes.Black, (int)fDrawX, 5);
+                        fDrawX += fWidth / myParentForm.fScale;
 
                         for (int i = 1; i <= swtkThisSub.iObjectInstances; i++) {
                             if (i == swtkThisSub.iDebugRunningObject) {
                                 if (i != 1) {
-                                    fLocal -= 3;
+                                    fDrawX -= 3;
                                 }
 
-                                float fbi = drawingMain.getStringWidth(i.ToString(), myPenBig, e.Graphics);
+                                float fNumberWidth = drawingMain.getStringWidth(i.ToString(), myPenBig, e.Graphics);
 
                                 if (myRuntimeInfo.iDebugRunningObjectHover == i) {
-                                    e.Graphics.FillRectangle(myBrush2, fLocal, 0, fbi, 30);
+                                    e.Graphics.FillRectangle(myBrushHover, fDrawX, 0, fNumberWidth, 30);
                                 }
 
                                 e.Graphics.DrawString(i.ToString(), myPenBig, Brushes.Black,
-                                    (int)(fLocal), -2);
+                                    (int)(fDrawX), -2);
 
-                                fLocal += fbi - 1;
+                                fDrawX += fNumberWidth - 1;
                             } else {
 
-                                float fbi = drawingMain.getStringWidth(i.ToString(), myPenSmall, e.Graphics);
+                                float fNumberWidth = drawingMain.getStringWidth(i.ToString(), myPenSmall, e.Graphics);
 
                                 if (myRuntimeInfo.iDebugRunningObjectHover == i) {
-                                    e.Graphics.FillRectangle(myBrush2, fLocal, 0, fbi, 30);
+                                    e.Graphics.FillRectangle(myBrushHover, fDrawX, 0, fNumberWidth, 30);
                                 }
 
                                 e.Graphics.DrawString(i.ToString(), myPenSmall, Brushes.Black,
-                                    (int)(fLocal), 5);
+                                    (int)(fDrawX), 5);
 
 
-                                fLocal += fbi+ 1;
+                                fDrawX += fNumberWidth+ 1;
                             }
                         }
                     }
                 }
                     
-                    myBrush2.Dispose();
+                    myBrushHover.Dispose();
 
 
 
