@@ -153,12 +153,12 @@ namespace Renrorio {
 
         }
         private void BreakPoints_MouseMove(object sender, MouseEventArgs e) {
-            int foo = iHighlitedIndex;
+            int iPreviousIndex = iHighlitedIndex;
 
             iHighlitedIndex = updateIndex(e.X, e.Y);
             // Repainting only when the highlighted icon changes avoids a full redraw on every
             // mouse move.
-            if (iHighlitedIndex != foo) {
+            if (iHighlitedIndex != iPreviousIndex) {
                 Refresh();
             }
 
