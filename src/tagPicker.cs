@@ -190,10 +190,10 @@ namespace Renrorio
             
             this.Height = 30;
 
-            Size haha = bn.Size;
-            haha.Height = 30;
-            haha.Width = haha.Width + 2;
-            bn.Size = haha;
+            Size sizeButton = bn.Size;
+            sizeButton.Height = 30;
+            sizeButton.Width = sizeButton.Width + 2;
+            bn.Size = sizeButton;
 
 
             Point p = cb.Location;
