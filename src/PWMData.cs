@@ -51,11 +51,11 @@ namespace Renrorio
         }
         public static void addElements(cell inputCell, ref System.Collections.ArrayList alInput, dictionaryConnections inputDictConns)
         {
-            PWMData foo = (PWMData)inputCell.specific;
+            PWMData inputData = (PWMData)inputCell.specific;
 
-            Element.addElementToListIfNotADuplicate(ref alInput, foo.ePeriod, inputDictConns);
-            Element.addElementToListIfNotADuplicate(ref alInput, foo.eOnTime, inputDictConns);
-            Element.addElementToListIfNotADuplicate(ref alInput, foo.eNumOfPulses, inputDictConns);
+            Element.addElementToListIfNotADuplicate(ref alInput, inputData.ePeriod, inputDictConns);
+            Element.addElementToListIfNotADuplicate(ref alInput, inputData.eOnTime, inputDictConns);
+            Element.addElementToListIfNotADuplicate(ref alInput, inputData.eNumOfPulses, inputDictConns);
         }
         public static PWMData transferPWMDataOnly(PWMData input)
         {
