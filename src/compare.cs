@@ -34,11 +34,6 @@ namespace Renrorio
 
             this.InitializeComponent();
 
-            // Compute scale ratios
-            SizeF baseSize = this.AutoScaleDimensions;
-            float wr = (((float)baseSize.Width) / 8);
-            float hr = (((float)baseSize.Height) / 18);
-
             this.personalInitializeRoutine();
 
             this.Height = this.Height - this.ClientRectangle.Height + this.flowLayoutPanel3.Height + flowLayoutPanel3.Location.Y + this.okCancelHelp1.Height;
