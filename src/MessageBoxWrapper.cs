@@ -3,7 +3,6 @@
  */
 using System.Windows;
 using System.Windows.Interop;
-using iRectangle = System.Windows.Rect;
 using System.Windows.Controls;
 using Renrorio;
 using System.Resources;
