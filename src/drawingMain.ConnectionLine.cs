@@ -37,13 +37,13 @@ namespace Renrorio
 			//
 			if (cellTo != null)
 			{
-				int x1 = getConnectionY( myDrawingPage, myType, iSubInputParameterCellsHigh, cellFrom, directionFrom, iVOffset, false, false, iDebugOffset );
-				int y1 = getConnectionX( myDrawingPage, myType, iSubInputParameterCellsHigh, cellFrom, directionFrom, iHOffset, false, false );
-				int x2 = getConnectionY( myDrawingPage, myType, iSubInputParameterCellsHigh, cellTo, directionTo, iVOffset, false, false, iDebugOffset );
-				int y2 = getConnectionX( myDrawingPage, myType, iSubInputParameterCellsHigh, cellTo, directionTo, iHOffset, false, false );
+				int y1 = getConnectionY( myDrawingPage, myType, iSubInputParameterCellsHigh, cellFrom, directionFrom, iVOffset, false, false, iDebugOffset );
+				int x1 = getConnectionX( myDrawingPage, myType, iSubInputParameterCellsHigh, cellFrom, directionFrom, iHOffset, false, false );
+				int y2 = getConnectionY( myDrawingPage, myType, iSubInputParameterCellsHigh, cellTo, directionTo, iVOffset, false, false, iDebugOffset );
+				int x2 = getConnectionX( myDrawingPage, myType, iSubInputParameterCellsHigh, cellTo, directionTo, iHOffset, false, false );
 
-				int x5 = x1;
 				int y5 = y1;
+				int x5 = x1;
 				int toTop = getConnectionY( myDrawingPage, myType, iSubInputParameterCellsHigh, cellTo, cell.direction.up, iVOffset, false, false, iDebugOffset );
 				int toBottom = getConnectionY( myDrawingPage, myType, iSubInputParameterCellsHigh, cellTo, cell.direction.down, iVOffset, false, false, iDebugOffset );
 				int toLeft = getConnectionX( myDrawingPage, myType, iSubInputParameterCellsHigh, cellTo, cell.direction.left, iHOffset, false, false );
@@ -111,25 +111,25 @@ namespace Renrorio
 					fromBottomLane = fromBottom + 27;
 				}
 
-				int x6 = x2;
 				int y6 = y2;
-				int y3 = y1;
+				int x6 = x2;
+				int x3 = x1;
 
 				switch (directionFrom)
 				{
 					case cell.direction.up:
-						x5 -= 27;
+						y5 -= 27;
 						break;
 					case cell.direction.right:
-						y5 += 42;
-						y3 += 9;
+						x5 += 42;
+						x3 += 9;
 						break;
 					case cell.direction.down:
-						x5 += 27;
+						y5 += 27;
 						break;
 					case cell.direction.left:
-						y5 -= 42;
-						y3 -= 9;
+						x5 -= 42;
+						x3 -= 9;
 						break;
 					default:
 						break;
@@ -138,16 +138,16 @@ namespace Renrorio
 				switch (directionTo)
 				{
 					case cell.direction.up:
-						x6 -= 27;
+						y6 -= 27;
 						break;
 					case cell.direction.right:
-						y6 += 42;
+						x6 += 42;
 						break;
 					case cell.direction.down:
-						x6 += 27;
+						y6 += 27;
 						break;
 					case cell.direction.left:
-						y6 -= 42;
+						x6 -= 42;
 						break;
 					default:
 						break;
@@ -178,220 +178,220 @@ namespace Renrorio
 						switch (directionTo)
 						{
 							case cell.direction.up:
-								if (fromRight < y6 && x1 <= x2) {
-									connectionLine.AddLine( y1, x1, y5, x1 );
-									connectionLine.AddArc( y5, x5, bendAmount, bendAmount, 180, 90 );
-									connectionLine.AddArc( y6 - bendAmount, x5, bendAmount, bendAmount, 270, 90 );
-									connectionLine.AddLine( y6, x5 + bendAmount, y6, x2 );
+								if (fromRight < x6 && y1 <= y2) {
+									connectionLine.AddLine( x1, y1, x5, y1 );
+									connectionLine.AddArc( x5, y5, bendAmount, bendAmount, 180, 90 );
+									connectionLine.AddArc( x6 - bendAmount, y5, bendAmount, bendAmount, 270, 90 );
+									connectionLine.AddLine( x6, y5 + bendAmount, x6, y2 );
 								}
-								else if (y5 == y6 && x1 <= x2) {
-									connectionLine.AddLine( y1, x1, y5, x1 );
-									connectionLine.AddArc( y5, x5, bendAmount, bendAmount, 180, 90 );
-									connectionLine.AddArc( fromRightLane - bendAmount, x5, bendAmount, bendAmount, 270, 90 );
-									if (x6 < fromBottom)
+								else if (x5 == x6 && y1 <= y2) {
+									connectionLine.AddLine( x1, y1, x5, y1 );
+									connectionLine.AddArc( x5, y5, bendAmount, bendAmount, 180, 90 );
+									connectionLine.AddArc( fromRightLane - bendAmount, y5, bendAmount, bendAmount, 270, 90 );
+									if (y6 < fromBottom)
 									{
-										connectionLine.AddArc( fromRightLane - smallBendAmount, x6, smallBendAmount, smallBendAmount, 0, 90 );
-										connectionLine.AddArc( y6, x6 + smallBendAmount, smallBendAmount, smallBendAmount, 270, -90 );
+										connectionLine.AddArc( fromRightLane - smallBendAmount, y6, smallBendAmount, smallBendAmount, 0, 90 );
+										connectionLine.AddArc( x6, y6 + smallBendAmount, smallBendAmount, smallBendAmount, 270, -90 );
 									}
 									else
 									{
-										connectionLine.AddArc( fromRightLane - bendAmount, x6 - bendAmount, bendAmount, bendAmount, 0, 90 );
-										connectionLine.AddArc( y6, x6, bendAmount, bendAmount, 270, -90 );
-										connectionLine.AddLine( y6, x6 + bendAmount, y6, x2 );
+										connectionLine.AddArc( fromRightLane - bendAmount, y6 - bendAmount, bendAmount, bendAmount, 0, 90 );
+										connectionLine.AddArc( x6, y6, bendAmount, bendAmount, 270, -90 );
+										connectionLine.AddLine( x6, y6 + bendAmount, x6, y2 );
 									}
 								}
-								else if (x1 > x2 && y1 > toLeft && y1 < toRight) {
-									if (x5 < toBottom)
+								else if (y1 > y2 && x1 > toLeft && x1 < toRight) {
+									if (y5 < toBottom)
 									{
-										connectionLine.AddArc( y1 - smallBendAmount, x5 + smallBendAmount, smallBendAmount, smallBendAmount, 0, -90 );
-										connectionLine.AddArc( toLeftLane, x5, smallBendAmount, smallBendAmount, 90, 90 );
+										connectionLine.AddArc( x1 - smallBendAmount, y5 + smallBendAmount, smallBendAmount, smallBendAmount, 0, -90 );
+										connectionLine.AddArc( toLeftLane, y5, smallBendAmount, smallBendAmount, 90, 90 );
 									}
 									else
 									{
-										connectionLine.AddLine( y1, x1, y5, x1 );
-										connectionLine.AddArc( y1 - bendAmount, x5, bendAmount, bendAmount, 0, -90 );
-										connectionLine.AddArc( toLeftLane, x5 - bendAmount, bendAmount, bendAmount, 90, 90 );
+										connectionLine.AddLine( x1, y1, x5, y1 );
+										connectionLine.AddArc( x1 - bendAmount, y5, bendAmount, bendAmount, 0, -90 );
+										connectionLine.AddArc( toLeftLane, y5 - bendAmount, bendAmount, bendAmount, 90, 90 );
 									}
 
-									connectionLine.AddArc( toLeftLane, x6, bendAmount, bendAmount, 180, 90 );
-									connectionLine.AddArc( y6 - bendAmount, x6, bendAmount, bendAmount, 270, 90 );
-									connectionLine.AddLine( y6, x6 + bendAmount, y6, x2 );
+									connectionLine.AddArc( toLeftLane, y6, bendAmount, bendAmount, 180, 90 );
+									connectionLine.AddArc( x6 - bendAmount, y6, bendAmount, bendAmount, 270, 90 );
+									connectionLine.AddLine( x6, y6 + bendAmount, x6, y2 );
 								}
-								else if (y1 < y2) {
-									connectionLine.AddLine( y1, x1, y5, x2 );
-									connectionLine.AddArc( y5, x6, bendAmount, bendAmount, 180, 90 );
-									connectionLine.AddArc( y6 - bendAmount, x6, bendAmount, bendAmount, 270, 90 );
-									connectionLine.AddLine( y6, x6 + bendAmount, y6, x2 );
+								else if (x1 < x2) {
+									connectionLine.AddLine( x1, y1, x5, y2 );
+									connectionLine.AddArc( x5, y6, bendAmount, bendAmount, 180, 90 );
+									connectionLine.AddArc( x6 - bendAmount, y6, bendAmount, bendAmount, 270, 90 );
+									connectionLine.AddLine( x6, y6 + bendAmount, x6, y2 );
 								}
-								else if (y1 > y2) {
-									if (x1 <= x2) {
-										connectionLine.AddLine( y1, x1, y1, x5 + bendAmount );
-										connectionLine.AddArc( y5 - bendAmount, x5, bendAmount, bendAmount, 0, -90 );
-										connectionLine.AddArc( y6, x5, bendAmount, bendAmount, 270, -90 );
-										connectionLine.AddLine( y6, x5 + bendAmount, y6, x2 );
+								else if (x1 > x2) {
+									if (y1 <= y2) {
+										connectionLine.AddLine( x1, y1, x1, y5 + bendAmount );
+										connectionLine.AddArc( x5 - bendAmount, y5, bendAmount, bendAmount, 0, -90 );
+										connectionLine.AddArc( x6, y5, bendAmount, bendAmount, 270, -90 );
+										connectionLine.AddLine( x6, y5 + bendAmount, x6, y2 );
 									}
 									else {
-										connectionLine.AddLine( y1, x2, y1, x5 + bendAmount );
-										connectionLine.AddArc( y5 - bendAmount, x6, bendAmount, bendAmount, 0, -90 );
-										connectionLine.AddArc( y6, x6, bendAmount, bendAmount, 270, -90 );
-										connectionLine.AddLine( y6, x6 + bendAmount, y6, x2 );
+										connectionLine.AddLine( x1, y2, x1, y5 + bendAmount );
+										connectionLine.AddArc( x5 - bendAmount, y6, bendAmount, bendAmount, 0, -90 );
+										connectionLine.AddArc( x6, y6, bendAmount, bendAmount, 270, -90 );
+										connectionLine.AddLine( x6, y6 + bendAmount, x6, y2 );
 									}
 								}
 								break;
 							case cell.direction.left:
-								if (x1 > x6 && y1 < y2) {
-									connectionLine.AddLine( y1, x1, y1, x2 + bendAmount );
-									connectionLine.AddArc( y1, x2, bendAmount, bendAmount, 180, 90 );
-									connectionLine.AddLine( y1 + bendAmount, x2, y2, x2 );
+								if (y1 > y6 && x1 < x2) {
+									connectionLine.AddLine( x1, y1, x1, y2 + bendAmount );
+									connectionLine.AddArc( x1, y2, bendAmount, bendAmount, 180, 90 );
+									connectionLine.AddLine( x1 + bendAmount, y2, x2, y2 );
 								}
-								else if (y1 < y2 && x1 < x2) {
-									connectionLine.AddLine( y1, x1, y1, x5 + bendAmount );
-									connectionLine.AddArc( y1, x5, bendAmount, bendAmount, 180, 90 );
+								else if (x1 < x2 && y1 < y2) {
+									connectionLine.AddLine( x1, y1, x1, y5 + bendAmount );
+									connectionLine.AddArc( x1, y5, bendAmount, bendAmount, 180, 90 );
 
-									if (fromRightLane > y6) {
-										connectionLine.AddArc( y2 - smallBendAmount - 9, x5, smallBendAmount, smallBendAmount, 270, 90 );
-										connectionLine.AddArc( y2 - 9, x2 - smallBendAmount, smallBendAmount, smallBendAmount, 180, -90 );
+									if (fromRightLane > x6) {
+										connectionLine.AddArc( x2 - smallBendAmount - 9, y5, smallBendAmount, smallBendAmount, 270, 90 );
+										connectionLine.AddArc( x2 - 9, y2 - smallBendAmount, smallBendAmount, smallBendAmount, 180, -90 );
 									}
 									else {
-										connectionLine.AddArc( y6 - bendAmount, x5, bendAmount, bendAmount, 270, 90 );
-										connectionLine.AddArc( y6, x2 - bendAmount, bendAmount, bendAmount, 180, -90 );
-										connectionLine.AddLine( y6 + bendAmount, x2, y2, x2 );
+										connectionLine.AddArc( x6 - bendAmount, y5, bendAmount, bendAmount, 270, 90 );
+										connectionLine.AddArc( x6, y2 - bendAmount, bendAmount, bendAmount, 180, -90 );
+										connectionLine.AddLine( x6 + bendAmount, y2, x2, y2 );
 									}
 								}
-								else if (toBottom >= x1) {
-									connectionLine.AddLine( y1, x1, y1, x5 + bendAmount );
-									if (x1 <= toTop)
+								else if (toBottom >= y1) {
+									connectionLine.AddLine( x1, y1, x1, y5 + bendAmount );
+									if (y1 <= toTop)
 									{
-										connectionLine.AddArc( y1 - bendAmount, x5, bendAmount, bendAmount, 0, -90 );
-										connectionLine.AddArc( y6, x5, bendAmount, bendAmount, 270, -90 );
+										connectionLine.AddArc( x1 - bendAmount, y5, bendAmount, bendAmount, 0, -90 );
+										connectionLine.AddArc( x6, y5, bendAmount, bendAmount, 270, -90 );
 									}
 									else
 									{
-										connectionLine.AddArc( y1 - bendAmount, toTopLane, bendAmount, bendAmount, 0, -90 );
-										connectionLine.AddArc( y6, toTopLane, bendAmount, bendAmount, 270, -90 );
+										connectionLine.AddArc( x1 - bendAmount, toTopLane, bendAmount, bendAmount, 0, -90 );
+										connectionLine.AddArc( x6, toTopLane, bendAmount, bendAmount, 270, -90 );
 									}
-									connectionLine.AddArc( y6, x2 - bendAmount, bendAmount, bendAmount, 180, -90 );
-									connectionLine.AddLine( y6 + bendAmount, x2, y2, x2 );
+									connectionLine.AddArc( x6, y2 - bendAmount, bendAmount, bendAmount, 180, -90 );
+									connectionLine.AddLine( x6 + bendAmount, y2, x2, y2 );
 								}
 								else {
-									if (x5 < toBottomLane)
+									if (y5 < toBottomLane)
 									{
-										connectionLine.AddArc( y1 - smallBendAmount, x1 - 8, smallBendAmount, smallBendAmount, 0, -90 );
-										connectionLine.AddArc( y6, x1 - 8 - smallBendAmount, smallBendAmount, smallBendAmount, 90, 90 );
+										connectionLine.AddArc( x1 - smallBendAmount, y1 - 8, smallBendAmount, smallBendAmount, 0, -90 );
+										connectionLine.AddArc( x6, y1 - 8 - smallBendAmount, smallBendAmount, smallBendAmount, 90, 90 );
 									}
 									else
 									{
-										connectionLine.AddLine( y1, x1, y1, x5 + bendAmount );
-										connectionLine.AddArc( y1 - bendAmount, x5, bendAmount, bendAmount, 0, -90 );
-										connectionLine.AddArc( y6, x5 - bendAmount, bendAmount, bendAmount, 90, 90 );
+										connectionLine.AddLine( x1, y1, x1, y5 + bendAmount );
+										connectionLine.AddArc( x1 - bendAmount, y5, bendAmount, bendAmount, 0, -90 );
+										connectionLine.AddArc( x6, y5 - bendAmount, bendAmount, bendAmount, 90, 90 );
 									}
-									connectionLine.AddArc( y6, x6, bendAmount, bendAmount, 180, 90 );
-									connectionLine.AddLine( y6 + bendAmount, x2, y2, x2 );
+									connectionLine.AddArc( x6, y6, bendAmount, bendAmount, 180, 90 );
+									connectionLine.AddLine( x6 + bendAmount, y2, x2, y2 );
 								}
 								break;
 							case cell.direction.down:
-								if (x1 >= x2 && y5 < y6) {
-									if (x5 < x6)
+								if (y1 >= y2 && x5 < x6) {
+									if (y5 < y6)
 									{
-										connectionLine.AddArc( y5, x1 - 7, smallBendAmount, smallBendAmount, 180, 90 );
-										connectionLine.AddArc( y6 - smallBendAmount, x1 - 7 - smallBendAmount, smallBendAmount, smallBendAmount, 90, -90 );
+										connectionLine.AddArc( x5, y1 - 7, smallBendAmount, smallBendAmount, 180, 90 );
+										connectionLine.AddArc( x6 - smallBendAmount, y1 - 7 - smallBendAmount, smallBendAmount, smallBendAmount, 90, -90 );
 									}
 									else {
-										connectionLine.AddLine( y1, x1, y1, x5 + bendAmount );
-										connectionLine.AddArc( y5, x5, bendAmount, bendAmount, 180, 90 );
-										connectionLine.AddArc( y6 - bendAmount, x5 - bendAmount, bendAmount, bendAmount, 90, -90 );
-										connectionLine.AddLine( y6, x2, y2, x2 );
+										connectionLine.AddLine( x1, y1, x1, y5 + bendAmount );
+										connectionLine.AddArc( x5, y5, bendAmount, bendAmount, 180, 90 );
+										connectionLine.AddArc( x6 - bendAmount, y5 - bendAmount, bendAmount, bendAmount, 90, -90 );
+										connectionLine.AddLine( x6, y2, x2, y2 );
 									}
 								}
-								else if (x1 > x2 && y5 == y6) {
-									connectionLine.AddLine( y1, x1, y2, x2 );
+								else if (y1 > y2 && x5 == x6) {
+									connectionLine.AddLine( x1, y1, x2, y2 );
 								}
-								else if (x1 >= x2 && y5 > y6) {
-									if (x5 < x6)
+								else if (y1 >= y2 && x5 > x6) {
+									if (y5 < y6)
 									{
-										connectionLine.AddArc( y1 - smallBendAmount, x1 - 7, smallBendAmount, smallBendAmount, 0, -90 );
-										connectionLine.AddArc( y2, x1 - 7 - smallBendAmount, smallBendAmount, smallBendAmount, 90, 90 );
+										connectionLine.AddArc( x1 - smallBendAmount, y1 - 7, smallBendAmount, smallBendAmount, 0, -90 );
+										connectionLine.AddArc( x2, y1 - 7 - smallBendAmount, smallBendAmount, smallBendAmount, 90, 90 );
 									}
 									else {
-										connectionLine.AddLine( y1, x1, y1, x5 + bendAmount );
-										connectionLine.AddArc( y5 - bendAmount, x5, bendAmount, bendAmount, 0, -90 );
-										connectionLine.AddArc( y6, x5 - bendAmount, bendAmount, bendAmount, 90, 90 );
-										connectionLine.AddLine( y6, x2, y2, x2 );
+										connectionLine.AddLine( x1, y1, x1, y5 + bendAmount );
+										connectionLine.AddArc( x5 - bendAmount, y5, bendAmount, bendAmount, 0, -90 );
+										connectionLine.AddArc( x6, y5 - bendAmount, bendAmount, bendAmount, 90, 90 );
+										connectionLine.AddLine( x6, y2, x2, y2 );
 									}
 								}
-								else if (y1 < y2) {
-									connectionLine.AddLine( y1, x1, y1, x5 + bendAmount );
-									connectionLine.AddArc( y5, x5, bendAmount, bendAmount, 180, 90 );
-									connectionLine.AddArc( fromRightLane - bendAmount, x5, bendAmount, bendAmount, 270, 90 );
-									connectionLine.AddArc( fromRightLane, x6 - bendAmount, bendAmount, bendAmount, 180, -90 );
-									connectionLine.AddArc( y6 - bendAmount, x6 - bendAmount, bendAmount, bendAmount, 90, -90 );
-									connectionLine.AddLine( y6, x6 - bendAmount, y2, x2 );
+								else if (x1 < x2) {
+									connectionLine.AddLine( x1, y1, x1, y5 + bendAmount );
+									connectionLine.AddArc( x5, y5, bendAmount, bendAmount, 180, 90 );
+									connectionLine.AddArc( fromRightLane - bendAmount, y5, bendAmount, bendAmount, 270, 90 );
+									connectionLine.AddArc( fromRightLane, y6 - bendAmount, bendAmount, bendAmount, 180, -90 );
+									connectionLine.AddArc( x6 - bendAmount, y6 - bendAmount, bendAmount, bendAmount, 90, -90 );
+									connectionLine.AddLine( x6, y6 - bendAmount, x2, y2 );
 								}
-								else if (y1 == y2) {
-									connectionLine.AddLine( y1, x1, y1, x5 + bendAmount );
-									connectionLine.AddArc( y5, x5, bendAmount, bendAmount, 180, 90 );
-									connectionLine.AddArc( fromRightLane - bendAmount, x5, bendAmount, bendAmount, 270, 90 );
-									connectionLine.AddArc( fromRightLane - bendAmount, x6 - bendAmount, bendAmount, bendAmount, 0, 90 );
-									connectionLine.AddArc( y6, x6 - bendAmount, bendAmount, bendAmount, 90, 90 );
-									connectionLine.AddLine( y6, x6 - bendAmount, y2, x2 );
+								else if (x1 == x2) {
+									connectionLine.AddLine( x1, y1, x1, y5 + bendAmount );
+									connectionLine.AddArc( x5, y5, bendAmount, bendAmount, 180, 90 );
+									connectionLine.AddArc( fromRightLane - bendAmount, y5, bendAmount, bendAmount, 270, 90 );
+									connectionLine.AddArc( fromRightLane - bendAmount, y6 - bendAmount, bendAmount, bendAmount, 0, 90 );
+									connectionLine.AddArc( x6, y6 - bendAmount, bendAmount, bendAmount, 90, 90 );
+									connectionLine.AddLine( x6, y6 - bendAmount, x2, y2 );
 								}
 								else {
-									connectionLine.AddLine( y1, x1, y1, x5 + bendAmount );
-									connectionLine.AddArc( y5 - bendAmount, x5, bendAmount, bendAmount, 0, -90 );
-									connectionLine.AddArc( fromLeftLane, x5, bendAmount, bendAmount, 270, -90 );
-									connectionLine.AddArc( fromLeftLane - bendAmount, x6 - bendAmount, bendAmount, bendAmount, 0, 90 );
-									connectionLine.AddArc( y6, x6 - bendAmount, bendAmount, bendAmount, 90, 90 );
-									connectionLine.AddLine( y6, x6 - bendAmount, y2, x2 );
+									connectionLine.AddLine( x1, y1, x1, y5 + bendAmount );
+									connectionLine.AddArc( x5 - bendAmount, y5, bendAmount, bendAmount, 0, -90 );
+									connectionLine.AddArc( fromLeftLane, y5, bendAmount, bendAmount, 270, -90 );
+									connectionLine.AddArc( fromLeftLane - bendAmount, y6 - bendAmount, bendAmount, bendAmount, 0, 90 );
+									connectionLine.AddArc( x6, y6 - bendAmount, bendAmount, bendAmount, 90, 90 );
+									connectionLine.AddLine( x6, y6 - bendAmount, x2, y2 );
 								}
 
 								break;
 							case cell.direction.right:
-								if (y1 > y2 && x1 > x2) {
-									connectionLine.AddLine( y1, x1, y1, x2 + bendAmount );
-									connectionLine.AddArc( y5 - bendAmount, x6, bendAmount, bendAmount, 0, -90 );
-									connectionLine.AddLine( y6 - bendAmount, x6, y2, x2 );
+								if (x1 > x2 && y1 > y2) {
+									connectionLine.AddLine( x1, y1, x1, y2 + bendAmount );
+									connectionLine.AddArc( x5 - bendAmount, y6, bendAmount, bendAmount, 0, -90 );
+									connectionLine.AddLine( x6 - bendAmount, y6, x2, y2 );
 								}
-								else if (x1 > x2) {
-									if (x5 == x6)
+								else if (y1 > y2) {
+									if (y5 == y6)
 									{
-										connectionLine.AddArc( y5, x1 - 7, smallBendAmount, smallBendAmount, 180, 90 );
-										connectionLine.AddArc( y6 - smallBendAmount, x1 - 7 - smallBendAmount, smallBendAmount, smallBendAmount, 90, -90 );
-										connectionLine.AddArc( y6 - smallBendAmount, x6, smallBendAmount, smallBendAmount, 0, -90 );
-										connectionLine.AddLine( y6 - bendAmount, x6, y2, x2 );
+										connectionLine.AddArc( x5, y1 - 7, smallBendAmount, smallBendAmount, 180, 90 );
+										connectionLine.AddArc( x6 - smallBendAmount, y1 - 7 - smallBendAmount, smallBendAmount, smallBendAmount, 90, -90 );
+										connectionLine.AddArc( x6 - smallBendAmount, y6, smallBendAmount, smallBendAmount, 0, -90 );
+										connectionLine.AddLine( x6 - bendAmount, y6, x2, y2 );
 									}
 									else {
-										connectionLine.AddLine( y1, x1, y1, x5 + bendAmount );
-										connectionLine.AddArc( y5, x5, bendAmount, bendAmount, 180, 90 );
-										connectionLine.AddArc( y6 - bendAmount, x5 - bendAmount, bendAmount, bendAmount, 90, -90 );
-										connectionLine.AddArc( y6 - bendAmount, x6, bendAmount, bendAmount, 0, -90 );
-										connectionLine.AddLine( y6 - bendAmount, x6, y2, x2 );
+										connectionLine.AddLine( x1, y1, x1, y5 + bendAmount );
+										connectionLine.AddArc( x5, y5, bendAmount, bendAmount, 180, 90 );
+										connectionLine.AddArc( x6 - bendAmount, y5 - bendAmount, bendAmount, bendAmount, 90, -90 );
+										connectionLine.AddArc( x6 - bendAmount, y6, bendAmount, bendAmount, 0, -90 );
+										connectionLine.AddLine( x6 - bendAmount, y6, x2, y2 );
 									}
 								}
-								else if (x1 <= toTop && y1 <= toTopX) {
-									connectionLine.AddLine( y1, x1, y1, x5 + bendAmount );
-									connectionLine.AddArc( y5, x5, bendAmount, bendAmount, 180, 90 );
-									connectionLine.AddArc( y6 - bendAmount, x5, bendAmount, bendAmount, 270, 90 );
-									connectionLine.AddArc( y6 - bendAmount, x6 - bendAmount, bendAmount, bendAmount, 0, 90 );
-									connectionLine.AddLine( y6 - bendAmount, x6, y2, x2 );
+								else if (y1 <= toTop && x1 <= toTopX) {
+									connectionLine.AddLine( x1, y1, x1, y5 + bendAmount );
+									connectionLine.AddArc( x5, y5, bendAmount, bendAmount, 180, 90 );
+									connectionLine.AddArc( x6 - bendAmount, y5, bendAmount, bendAmount, 270, 90 );
+									connectionLine.AddArc( x6 - bendAmount, y6 - bendAmount, bendAmount, bendAmount, 0, 90 );
+									connectionLine.AddLine( x6 - bendAmount, y6, x2, y2 );
 								}
 								else {
-									connectionLine.AddLine( y1, x1, y1, x5 + bendAmount );
-									connectionLine.AddArc( y5 - bendAmount, x5, bendAmount, bendAmount, 0, -90 );
-									connectionLine.AddArc( fromLeftLane, x5, bendAmount, bendAmount, 270, -90 );
+									connectionLine.AddLine( x1, y1, x1, y5 + bendAmount );
+									connectionLine.AddArc( x5 - bendAmount, y5, bendAmount, bendAmount, 0, -90 );
+									connectionLine.AddArc( fromLeftLane, y5, bendAmount, bendAmount, 270, -90 );
 									if (fromLeftLane < toRightLane)
 									{
-										connectionLine.AddArc( fromLeftLane - smallBendAmount, x6 - smallBendAmount, smallBendAmount, smallBendAmount, 0, 90 );
+										connectionLine.AddArc( fromLeftLane - smallBendAmount, y6 - smallBendAmount, smallBendAmount, smallBendAmount, 0, 90 );
 									}
 									else
 									{
-										connectionLine.AddArc( fromLeftLane - bendAmount, x6 - bendAmount, bendAmount, bendAmount, 0, 90 );
-										connectionLine.AddLine( y2, x2, y2, x2 );
+										connectionLine.AddArc( fromLeftLane - bendAmount, y6 - bendAmount, bendAmount, bendAmount, 0, 90 );
+										connectionLine.AddLine( x2, y2, x2, y2 );
 									}
 								}
 
 								break;
 							case cell.direction.none:
-								connectionLine.AddLine( y1, x1, y2, x2 );
+								connectionLine.AddLine( x1, y1, x2, y2 );
 								break;
 							default:
 								break;
@@ -402,309 +402,309 @@ namespace Renrorio
 						switch (directionTo)
 						{
 							case cell.direction.up:
-								if (y1 < y6 && x1 < x2) {
-									if (y5 > y2 - bendAmount)
+								if (x1 < x6 && y1 < y2) {
+									if (x5 > x2 - bendAmount)
 									{
-										connectionLine.AddLine( y1, x1, y2 - bendAmount, x5 );
+										connectionLine.AddLine( x1, y1, x2 - bendAmount, y5 );
 									}
 									else
 									{
-										connectionLine.AddLine( y1, x1, y5, x5 );
-										connectionLine.AddLine( y5, x5, y6 - bendAmount, x5 );
+										connectionLine.AddLine( x1, y1, x5, y5 );
+										connectionLine.AddLine( x5, y5, x6 - bendAmount, y5 );
 									}
 
-									connectionLine.AddArc( y6 - bendAmount, x5, bendAmount, bendAmount, 270, 90 );
+									connectionLine.AddArc( x6 - bendAmount, y5, bendAmount, bendAmount, 270, 90 );
 
-									if (x5 + bendAmount > x6) {
-										connectionLine.AddLine( y6, x5 + bendAmount / 2, y2, x2 );
+									if (y5 + bendAmount > y6) {
+										connectionLine.AddLine( x6, y5 + bendAmount / 2, x2, y2 );
 									}
 									else {
-										connectionLine.AddLine( y6, x5 + bendAmount, y6, x6 );
-										connectionLine.AddLine( y6, x6, y2, x2 );
+										connectionLine.AddLine( x6, y5 + bendAmount, x6, y6 );
+										connectionLine.AddLine( x6, y6, x2, y2 );
 									}
 								}
-								else if (y1 < toLeft && x5 > x6) {
-									if (y5 > toLeft)
+								else if (x1 < toLeft && y5 > y6) {
+									if (x5 > toLeft)
 									{
-										connectionLine.AddArc( y1 - smallBendAmount / 2, x1 - smallBendAmount, smallBendAmount, smallBendAmount, 90, -90 );
-										connectionLine.AddArc( y3, x6, bendAmount, bendAmount, 180, 90 );
+										connectionLine.AddArc( x1 - smallBendAmount / 2, y1 - smallBendAmount, smallBendAmount, smallBendAmount, 90, -90 );
+										connectionLine.AddArc( x3, y6, bendAmount, bendAmount, 180, 90 );
 									}
 									else
 									{
-										connectionLine.AddLine( y1, x1, y5 - bendAmount / 2, x5 );
-										connectionLine.AddArc( y5 - bendAmount, x5 - bendAmount, bendAmount, bendAmount, 90, -90 );
-										connectionLine.AddArc( y5, x6, bendAmount, bendAmount, 180, 90 );
+										connectionLine.AddLine( x1, y1, x5 - bendAmount / 2, y5 );
+										connectionLine.AddArc( x5 - bendAmount, y5 - bendAmount, bendAmount, bendAmount, 90, -90 );
+										connectionLine.AddArc( x5, y6, bendAmount, bendAmount, 180, 90 );
 									}
 
-									connectionLine.AddArc( y6 - bendAmount, x6, bendAmount, bendAmount, 270, 90 );
-									connectionLine.AddLine( y6, x6 + bendAmount / 2, y2, x2 );
+									connectionLine.AddArc( x6 - bendAmount, y6, bendAmount, bendAmount, 270, 90 );
+									connectionLine.AddLine( x6, y6 + bendAmount / 2, x2, y2 );
 								}
-								else if (y1 < y6 && y5 > toLeft && x5 > x6) {
-									connectionLine.AddLine( y1, x1, y5 - bendAmount / 2, x5 );
-									connectionLine.AddArc( toRightLane - bendAmount, x5 - bendAmount, bendAmount, bendAmount, 90, -90 );
-									connectionLine.AddArc( toRightLane - bendAmount, x6, bendAmount, bendAmount, 0, -90 );
-									connectionLine.AddArc( y6, x6, bendAmount, bendAmount, 270, -90 );
-									connectionLine.AddLine( y6, x6 + bendAmount / 2, y2, x2 );
+								else if (x1 < x6 && x5 > toLeft && y5 > y6) {
+									connectionLine.AddLine( x1, y1, x5 - bendAmount / 2, y5 );
+									connectionLine.AddArc( toRightLane - bendAmount, y5 - bendAmount, bendAmount, bendAmount, 90, -90 );
+									connectionLine.AddArc( toRightLane - bendAmount, y6, bendAmount, bendAmount, 0, -90 );
+									connectionLine.AddArc( x6, y6, bendAmount, bendAmount, 270, -90 );
+									connectionLine.AddLine( x6, y6 + bendAmount / 2, x2, y2 );
 								}
-								else if (y5 > y6 && cellFrom.iRow + cell.getCellsHigh( myType, cellFrom ) > cellTo.iRow) {
-									int y30 = toRight + 42;
-									int x30 = x6;
-									if (fromTop - 27 < x30)
+								else if (x5 > x6 && cellFrom.iRow + cell.getCellsHigh( myType, cellFrom ) > cellTo.iRow) {
+									int x30 = toRight + 42;
+									int y30 = y6;
+									if (fromTop - 27 < y30)
 									{
-										x30 = fromTop - 27;
+										y30 = fromTop - 27;
 									}
-									if (y30 > y5)
+									if (x30 > x5)
 									{
-										connectionLine.AddLine( y1, x1, y30 - bendAmount / 2, x5 );
-										connectionLine.AddArc( y30 - bendAmount, x5 - bendAmount, bendAmount, bendAmount, 90, -90 );
-										connectionLine.AddArc( y30 - bendAmount, x30, bendAmount, bendAmount, 0, -90 );
-										connectionLine.AddArc( y6, x30, bendAmount, bendAmount, 270, -90 );
+										connectionLine.AddLine( x1, y1, x30 - bendAmount / 2, y5 );
+										connectionLine.AddArc( x30 - bendAmount, y5 - bendAmount, bendAmount, bendAmount, 90, -90 );
+										connectionLine.AddArc( x30 - bendAmount, y30, bendAmount, bendAmount, 0, -90 );
+										connectionLine.AddArc( x6, y30, bendAmount, bendAmount, 270, -90 );
 									}
 									else
 									{
-										connectionLine.AddLine( y1, x1, y5 - bendAmount / 2, x5 );
-										connectionLine.AddArc( y5 - bendAmount, x5 - bendAmount, bendAmount, bendAmount, 90, -90 );
-										connectionLine.AddArc( y5 - bendAmount, x30, bendAmount, bendAmount, 0, -90 );
-										connectionLine.AddArc( y6, x30, bendAmount, bendAmount, 270, -90 );
+										connectionLine.AddLine( x1, y1, x5 - bendAmount / 2, y5 );
+										connectionLine.AddArc( x5 - bendAmount, y5 - bendAmount, bendAmount, bendAmount, 90, -90 );
+										connectionLine.AddArc( x5 - bendAmount, y30, bendAmount, bendAmount, 0, -90 );
+										connectionLine.AddArc( x6, y30, bendAmount, bendAmount, 270, -90 );
 									}
-									connectionLine.AddLine( y6, x6 + bendAmount / 2, y2, x2 );
+									connectionLine.AddLine( x6, y6 + bendAmount / 2, x2, y2 );
 								}
-								else if (y5 > y6 && x1 < x2 && cellFrom.iRow + cell.getCellsHigh( myType, cellFrom ) == cellTo.iRow) {
-									connectionLine.AddLine( y1, x1, y5 - bendAmount / 2, x5 );
-									if (fromBottomLane > x6 && iSrcCellsHigh == 1) {
-										connectionLine.AddArc( y5 - smallBendAmount, x5, smallBendAmount, smallBendAmount, 270, 90 );
+								else if (x5 > x6 && y1 < y2 && cellFrom.iRow + cell.getCellsHigh( myType, cellFrom ) == cellTo.iRow) {
+									connectionLine.AddLine( x1, y1, x5 - bendAmount / 2, y5 );
+									if (fromBottomLane > y6 && iSrcCellsHigh == 1) {
+										connectionLine.AddArc( x5 - smallBendAmount, y5, smallBendAmount, smallBendAmount, 270, 90 );
 									}
 									else {
-										connectionLine.AddArc( y5 - bendAmount, x5, bendAmount, bendAmount, 270, 90 );
+										connectionLine.AddArc( x5 - bendAmount, y5, bendAmount, bendAmount, 270, 90 );
 									}
-									int x31 = x2 - 7;
-									if (fromBottomLane > x6 && iSrcCellsHigh == 1) {
-										connectionLine.AddArc( y5 - smallBendAmount, x31 - smallBendAmount, smallBendAmount, smallBendAmount, 0, 90 );
+									int y31 = y2 - 7;
+									if (fromBottomLane > y6 && iSrcCellsHigh == 1) {
+										connectionLine.AddArc( x5 - smallBendAmount, y31 - smallBendAmount, smallBendAmount, smallBendAmount, 0, 90 );
 									}
 									else {
-										connectionLine.AddArc( y5 - bendAmount, x31 - bendAmount, bendAmount, bendAmount, 0, 90 );
+										connectionLine.AddArc( x5 - bendAmount, y31 - bendAmount, bendAmount, bendAmount, 0, 90 );
 									}
 
-									connectionLine.AddArc( y2, x31, smallBendAmount, smallBendAmount, 270, -90 );
+									connectionLine.AddArc( x2, y31, smallBendAmount, smallBendAmount, 270, -90 );
 								}
-								else if (y5 > toLeft && fromBottom < x6) {
-									connectionLine.AddLine( y1, x1, y5 - bendAmount / 2, x5 );
-									connectionLine.AddArc( y5 - bendAmount, x5, bendAmount, bendAmount, 270, 90 );
-									connectionLine.AddArc( y5 - bendAmount, fromBottomLane - bendAmount, bendAmount, bendAmount, 0, 90 );
-									connectionLine.AddArc( y6, fromBottomLane, bendAmount, bendAmount, 270, -90 );
-									connectionLine.AddLine( y6, x6 + bendAmount / 2, y2, x2 );
+								else if (x5 > toLeft && fromBottom < y6) {
+									connectionLine.AddLine( x1, y1, x5 - bendAmount / 2, y5 );
+									connectionLine.AddArc( x5 - bendAmount, y5, bendAmount, bendAmount, 270, 90 );
+									connectionLine.AddArc( x5 - bendAmount, fromBottomLane - bendAmount, bendAmount, bendAmount, 0, 90 );
+									connectionLine.AddArc( x6, fromBottomLane, bendAmount, bendAmount, 270, -90 );
+									connectionLine.AddLine( x6, y6 + bendAmount / 2, x2, y2 );
 								}
 								break;
 							case cell.direction.left:
-								if (y1 < y2) {
-									if (x1 == x2)
+								if (x1 < x2) {
+									if (y1 == y2)
 									{
-										connectionLine.AddLine( y1, x1, y2, x2 );
+										connectionLine.AddLine( x1, y1, x2, y2 );
 									}
-									else if (y2 - y1 < getCellWidth( Form2.ProjectType.FlowChart ))
+									else if (x2 - x1 < getCellWidth( Form2.ProjectType.FlowChart ))
 									{
-										if (x1 < x2)
+										if (y1 < y2)
 										{
-											connectionLine.AddArc( y1 - smallBendAmount / 2, x1, smallBendAmount, smallBendAmount, 270, 90 );
-											connectionLine.AddArc( y2 - smallBendAmount / 2, x2 - smallBendAmount, smallBendAmount, smallBendAmount, 180, -90 );
+											connectionLine.AddArc( x1 - smallBendAmount / 2, y1, smallBendAmount, smallBendAmount, 270, 90 );
+											connectionLine.AddArc( x2 - smallBendAmount / 2, y2 - smallBendAmount, smallBendAmount, smallBendAmount, 180, -90 );
 										}
-										else if (x1 > x2)
+										else if (y1 > y2)
 										{
-											connectionLine.AddArc( y1 - smallBendAmount / 2, x1 - smallBendAmount, smallBendAmount, smallBendAmount, 90, -90 );
-											connectionLine.AddArc( y2 - smallBendAmount / 2, x2, smallBendAmount, smallBendAmount, 180, 90 );
+											connectionLine.AddArc( x1 - smallBendAmount / 2, y1 - smallBendAmount, smallBendAmount, smallBendAmount, 90, -90 );
+											connectionLine.AddArc( x2 - smallBendAmount / 2, y2, smallBendAmount, smallBendAmount, 180, 90 );
 										}
 									}
-									else if (x1 < x2)
+									else if (y1 < y2)
 									{
-										connectionLine.AddLine( y1, x1, y5 - bendAmount / 2, x5 );
-										connectionLine.AddArc( y6 - bendAmount, x1, bendAmount, bendAmount, 270, 90 );
-										connectionLine.AddArc( y6, x6 - bendAmount, bendAmount, bendAmount, 180, -90 );
-										connectionLine.AddLine( y6 + bendAmount / 2, x6, y2, x2 );
+										connectionLine.AddLine( x1, y1, x5 - bendAmount / 2, y5 );
+										connectionLine.AddArc( x6 - bendAmount, y1, bendAmount, bendAmount, 270, 90 );
+										connectionLine.AddArc( x6, y6 - bendAmount, bendAmount, bendAmount, 180, -90 );
+										connectionLine.AddLine( x6 + bendAmount / 2, y6, x2, y2 );
 									}
-									else if (x1 > x2)
+									else if (y1 > y2)
 									{
-										connectionLine.AddLine( y1, x1, y5 - bendAmount / 2, x5 );
-										connectionLine.AddArc( y5 - bendAmount, x1 - bendAmount, bendAmount, bendAmount, 90, -90 );
-										connectionLine.AddArc( y5, x6, bendAmount, bendAmount, 180, 90 );
-										connectionLine.AddLine( y6 + bendAmount / 2, x6, y2, x2 );
+										connectionLine.AddLine( x1, y1, x5 - bendAmount / 2, y5 );
+										connectionLine.AddArc( x5 - bendAmount, y1 - bendAmount, bendAmount, bendAmount, 90, -90 );
+										connectionLine.AddArc( x5, y6, bendAmount, bendAmount, 180, 90 );
+										connectionLine.AddLine( x6 + bendAmount / 2, y6, x2, y2 );
 									}
 								}
-								else if (fromTop > toBottom && y1 > y2) {
-									connectionLine.AddLine( y1, x1, y5 - bendAmount / 2, x5 );
+								else if (fromTop > toBottom && x1 > x2) {
+									connectionLine.AddLine( x1, y1, x5 - bendAmount / 2, y5 );
 									if (fromTopLane == toBottomLane && iSrcCellsHigh == 1) {
-										connectionLine.AddArc( y5 - smallBendAmount, x5 - smallBendAmount, smallBendAmount, smallBendAmount, 90, -90 );
-										connectionLine.AddArc( y5 - smallBendAmount, fromTopLane, smallBendAmount, smallBendAmount, 0, -90 );
+										connectionLine.AddArc( x5 - smallBendAmount, y5 - smallBendAmount, smallBendAmount, smallBendAmount, 90, -90 );
+										connectionLine.AddArc( x5 - smallBendAmount, fromTopLane, smallBendAmount, smallBendAmount, 0, -90 );
 									}
 									else {
-										connectionLine.AddArc( y5 - bendAmount, x5 - bendAmount, bendAmount, bendAmount, 90, -90 );
-										connectionLine.AddArc( y5 - bendAmount, fromTopLane, bendAmount, bendAmount, 0, -90 );
+										connectionLine.AddArc( x5 - bendAmount, y5 - bendAmount, bendAmount, bendAmount, 90, -90 );
+										connectionLine.AddArc( x5 - bendAmount, fromTopLane, bendAmount, bendAmount, 0, -90 );
 									}
-									int y32 = toLeft - 42;
+									int x32 = toLeft - 42;
 									if (fromTopLane == toBottomLane && iDestCellsHigh == 1) {
-										connectionLine.AddArc( y32, fromTopLane - smallBendAmount, smallBendAmount, smallBendAmount, 90, 90 );
-										connectionLine.AddArc( y6, x6, smallBendAmount, smallBendAmount, 180, 90 );
+										connectionLine.AddArc( x32, fromTopLane - smallBendAmount, smallBendAmount, smallBendAmount, 90, 90 );
+										connectionLine.AddArc( x6, y6, smallBendAmount, smallBendAmount, 180, 90 );
 									}
 									else {
-										connectionLine.AddArc( y32, fromTopLane - bendAmount, bendAmount, bendAmount, 90, 90 );
-										connectionLine.AddArc( y6, x6, bendAmount, bendAmount, 180, 90 );
+										connectionLine.AddArc( x32, fromTopLane - bendAmount, bendAmount, bendAmount, 90, 90 );
+										connectionLine.AddArc( x6, y6, bendAmount, bendAmount, 180, 90 );
 									}
-									connectionLine.AddLine( y6 + bendAmount / 2, x6, y2, x2 );
+									connectionLine.AddLine( x6 + bendAmount / 2, y6, x2, y2 );
 								}
-								else if (y1 > y2 && fromTop < toBottom && fromBottom > toTop) {
-									int y33 = toRight + 42;
-									int x33 = fromTop - 27;
-									if (toTop - 27 < x33)
+								else if (x1 > x2 && fromTop < toBottom && fromBottom > toTop) {
+									int x33 = toRight + 42;
+									int y33 = fromTop - 27;
+									if (toTop - 27 < y33)
 									{
-										x33 = toTop - 27;
+										y33 = toTop - 27;
 									}
-									if (y33 > y5)
+									if (x33 > x5)
 									{
-										connectionLine.AddLine( y1, x1, y33 - bendAmount / 2, x5 );
-										connectionLine.AddArc( y33 - bendAmount, x5 - bendAmount, bendAmount, bendAmount, 90, -90 );
-										connectionLine.AddArc( y33 - bendAmount, x33, bendAmount, bendAmount, 0, -90 );
-										connectionLine.AddArc( y6, x33, bendAmount, bendAmount, 270, -90 );
+										connectionLine.AddLine( x1, y1, x33 - bendAmount / 2, y5 );
+										connectionLine.AddArc( x33 - bendAmount, y5 - bendAmount, bendAmount, bendAmount, 90, -90 );
+										connectionLine.AddArc( x33 - bendAmount, y33, bendAmount, bendAmount, 0, -90 );
+										connectionLine.AddArc( x6, y33, bendAmount, bendAmount, 270, -90 );
 									}
 									else
 									{
-										connectionLine.AddLine( y1, x1, y5 - bendAmount / 2, x5 );
-										connectionLine.AddArc( y5 - bendAmount, x5 - bendAmount, bendAmount, bendAmount, 90, -90 );
-										connectionLine.AddArc( y5 - bendAmount, x33, bendAmount, bendAmount, 0, -90 );
-										connectionLine.AddArc( y6, x33, bendAmount, bendAmount, 270, -90 );
+										connectionLine.AddLine( x1, y1, x5 - bendAmount / 2, y5 );
+										connectionLine.AddArc( x5 - bendAmount, y5 - bendAmount, bendAmount, bendAmount, 90, -90 );
+										connectionLine.AddArc( x5 - bendAmount, y33, bendAmount, bendAmount, 0, -90 );
+										connectionLine.AddArc( x6, y33, bendAmount, bendAmount, 270, -90 );
 									}
-									connectionLine.AddArc( y6, x6 - bendAmount, bendAmount, bendAmount, 180, -90 );
-									connectionLine.AddLine( y6 + bendAmount / 2, x6, y2, x2 );
+									connectionLine.AddArc( x6, y6 - bendAmount, bendAmount, bendAmount, 180, -90 );
+									connectionLine.AddLine( x6 + bendAmount / 2, y6, x2, y2 );
 								}
 								else {
-									connectionLine.AddLine( y1, x1, y5 - bendAmount / 2, x5 );
+									connectionLine.AddLine( x1, y1, x5 - bendAmount / 2, y5 );
 									if (fromBottom > toTopLane && iSrcCellsHigh == 1) {
-										connectionLine.AddArc( y5 - smallBendAmount, x5, smallBendAmount, smallBendAmount, 270, 90 );
-										connectionLine.AddArc( y5 - smallBendAmount, fromBottomLane - smallBendAmount, smallBendAmount, smallBendAmount, 0, 90 );
+										connectionLine.AddArc( x5 - smallBendAmount, y5, smallBendAmount, smallBendAmount, 270, 90 );
+										connectionLine.AddArc( x5 - smallBendAmount, fromBottomLane - smallBendAmount, smallBendAmount, smallBendAmount, 0, 90 );
 									}
 									else {
-										connectionLine.AddArc( y5 - bendAmount, x5, bendAmount, bendAmount, 270, 90 );
-										connectionLine.AddArc( y5 - bendAmount, fromBottomLane - bendAmount, bendAmount, bendAmount, 0, 90 );
+										connectionLine.AddArc( x5 - bendAmount, y5, bendAmount, bendAmount, 270, 90 );
+										connectionLine.AddArc( x5 - bendAmount, fromBottomLane - bendAmount, bendAmount, bendAmount, 0, 90 );
 									}
 									if (fromBottom > toTopLane && iDestCellsHigh == 1) {
-										connectionLine.AddArc( y6, fromBottomLane, smallBendAmount, smallBendAmount, 270, -90 );
-										connectionLine.AddArc( y6, x6 - smallBendAmount, smallBendAmount, smallBendAmount, 180, -90 );
+										connectionLine.AddArc( x6, fromBottomLane, smallBendAmount, smallBendAmount, 270, -90 );
+										connectionLine.AddArc( x6, y6 - smallBendAmount, smallBendAmount, smallBendAmount, 180, -90 );
 									}
 									else {
-										connectionLine.AddArc( y6, fromBottomLane, bendAmount, bendAmount, 270, -90 );
-										connectionLine.AddArc( y6, x6 - bendAmount, bendAmount, bendAmount, 180, -90 );
+										connectionLine.AddArc( x6, fromBottomLane, bendAmount, bendAmount, 270, -90 );
+										connectionLine.AddArc( x6, y6 - bendAmount, bendAmount, bendAmount, 180, -90 );
 									}
-									connectionLine.AddLine( y6 + bendAmount / 2, x6, y2, x2 );
+									connectionLine.AddLine( x6 + bendAmount / 2, y6, x2, y2 );
 
 								}
 								break;
 							case cell.direction.right:
-								if (x1 < x2 && y1 <= y2) {
-									connectionLine.AddLine( y1, x1, y1, x1 );
-									connectionLine.AddArc( y6 - bendAmount, x5, bendAmount, bendAmount, 270, 90 );
-									connectionLine.AddArc( y6 - bendAmount, x6 - bendAmount, bendAmount, bendAmount, 0, 90 );
-									connectionLine.AddLine( y2, x2, y2, x2 );
+								if (y1 < y2 && x1 <= x2) {
+									connectionLine.AddLine( x1, y1, x1, y1 );
+									connectionLine.AddArc( x6 - bendAmount, y5, bendAmount, bendAmount, 270, 90 );
+									connectionLine.AddArc( x6 - bendAmount, y6 - bendAmount, bendAmount, bendAmount, 0, 90 );
+									connectionLine.AddLine( x2, y2, x2, y2 );
 								}
-								else if (fromBottom < x2 && y1 > y2) {
-									connectionLine.AddLine( y1, x1, y1, x1 );
-									connectionLine.AddArc( y5 - bendAmount, x5, bendAmount, bendAmount, 270, 90 );
-									connectionLine.AddArc( y5 - bendAmount, x6 - bendAmount, bendAmount, bendAmount, 0, 90 );
-									connectionLine.AddLine( y2, x2, y2, x2 );
+								else if (fromBottom < y2 && x1 > x2) {
+									connectionLine.AddLine( x1, y1, x1, y1 );
+									connectionLine.AddArc( x5 - bendAmount, y5, bendAmount, bendAmount, 270, 90 );
+									connectionLine.AddArc( x5 - bendAmount, y6 - bendAmount, bendAmount, bendAmount, 0, 90 );
+									connectionLine.AddLine( x2, y2, x2, y2 );
 								}
-								else if (fromTop < x2 && y1 > y2) {
-									connectionLine.AddLine( y1, x1, y1, x1 );
-									connectionLine.AddArc( y5 - bendAmount, x5 - bendAmount, bendAmount, bendAmount, 90, -90 );
-									connectionLine.AddArc( y5 - bendAmount, fromTopLane, bendAmount, bendAmount, 0, -90 );
-									if (fromLeftLane < y6) {
-										connectionLine.AddArc( y2 + smallBendAmount / 2, fromTopLane, smallBendAmount, smallBendAmount, 270, -90 );
-										connectionLine.AddArc( y2 - smallBendAmount + smallBendAmount / 2, x6 - smallBendAmount, smallBendAmount, smallBendAmount, 0, 90 );
+								else if (fromTop < y2 && x1 > x2) {
+									connectionLine.AddLine( x1, y1, x1, y1 );
+									connectionLine.AddArc( x5 - bendAmount, y5 - bendAmount, bendAmount, bendAmount, 90, -90 );
+									connectionLine.AddArc( x5 - bendAmount, fromTopLane, bendAmount, bendAmount, 0, -90 );
+									if (fromLeftLane < x6) {
+										connectionLine.AddArc( x2 + smallBendAmount / 2, fromTopLane, smallBendAmount, smallBendAmount, 270, -90 );
+										connectionLine.AddArc( x2 - smallBendAmount + smallBendAmount / 2, y6 - smallBendAmount, smallBendAmount, smallBendAmount, 0, 90 );
 									}
 									else {
 										connectionLine.AddArc( fromLeftLane, fromTopLane, bendAmount, bendAmount, 270, -90 );
-										connectionLine.AddArc( fromLeftLane - bendAmount, x6 - bendAmount, bendAmount, bendAmount, 0, 90 );
+										connectionLine.AddArc( fromLeftLane - bendAmount, y6 - bendAmount, bendAmount, bendAmount, 0, 90 );
 									}
-									connectionLine.AddLine( y2, x2, y2, x2 );
+									connectionLine.AddLine( x2, y2, x2, y2 );
 								}
-								else if (x1 == x2 && y1 < y2) {
-									connectionLine.AddLine( y1, x1, y1, x1 );
-									if (y5 > toLeftLane)
+								else if (y1 == y2 && x1 < x2) {
+									connectionLine.AddLine( x1, y1, x1, y1 );
+									if (x5 > toLeftLane)
 									{
-										connectionLine.AddArc( y1 - smallBendAmount + smallBendAmount / 2, x5 - smallBendAmount, smallBendAmount, smallBendAmount, 90, -90 );
-										connectionLine.AddArc( y1 + smallBendAmount / 2, toTopLane, smallBendAmount, smallBendAmount, 180, 90 );
+										connectionLine.AddArc( x1 - smallBendAmount + smallBendAmount / 2, y5 - smallBendAmount, smallBendAmount, smallBendAmount, 90, -90 );
+										connectionLine.AddArc( x1 + smallBendAmount / 2, toTopLane, smallBendAmount, smallBendAmount, 180, 90 );
 									}
 									else {
-										connectionLine.AddArc( y5 - bendAmount, x5 - bendAmount, bendAmount, bendAmount, 90, -90 );
-										connectionLine.AddArc( y5, toTopLane, bendAmount, bendAmount, 180, 90 );
+										connectionLine.AddArc( x5 - bendAmount, y5 - bendAmount, bendAmount, bendAmount, 90, -90 );
+										connectionLine.AddArc( x5, toTopLane, bendAmount, bendAmount, 180, 90 );
 									}
-									connectionLine.AddArc( y6 - bendAmount, toTopLane, bendAmount, bendAmount, 270, 90 );
-									connectionLine.AddArc( y6 - bendAmount, x6 - bendAmount, bendAmount, bendAmount, 0, 90 );
-									connectionLine.AddLine( y2, x2, y2, x2 );
+									connectionLine.AddArc( x6 - bendAmount, toTopLane, bendAmount, bendAmount, 270, 90 );
+									connectionLine.AddArc( x6 - bendAmount, y6 - bendAmount, bendAmount, bendAmount, 0, 90 );
+									connectionLine.AddLine( x2, y2, x2, y2 );
 								}
-								else if (y1 > y2) {
-									connectionLine.AddLine( y1, x1, y1, x1 );
-									connectionLine.AddArc( y5 - bendAmount, x5 - bendAmount, bendAmount, bendAmount, 90, -90 );
-									connectionLine.AddArc( y5 - bendAmount, x2, bendAmount, bendAmount, 0, -90 );
-									connectionLine.AddLine( y2, x2, y2, x2 );
+								else if (x1 > x2) {
+									connectionLine.AddLine( x1, y1, x1, y1 );
+									connectionLine.AddArc( x5 - bendAmount, y5 - bendAmount, bendAmount, bendAmount, 90, -90 );
+									connectionLine.AddArc( x5 - bendAmount, y2, bendAmount, bendAmount, 0, -90 );
+									connectionLine.AddLine( x2, y2, x2, y2 );
 								}
 								else {
-									connectionLine.AddLine( y1, x1, y1, x1 );
-									connectionLine.AddArc( y6 - bendAmount, x5 - bendAmount, bendAmount, bendAmount, 90, -90 );
-									connectionLine.AddArc( y6 - bendAmount, x2, bendAmount, bendAmount, 0, -90 );
-									connectionLine.AddLine( y2, x2, y2, x2 );
+									connectionLine.AddLine( x1, y1, x1, y1 );
+									connectionLine.AddArc( x6 - bendAmount, y5 - bendAmount, bendAmount, bendAmount, 90, -90 );
+									connectionLine.AddArc( x6 - bendAmount, y2, bendAmount, bendAmount, 0, -90 );
+									connectionLine.AddLine( x2, y2, x2, y2 );
 								}
 
 								break;
 							case cell.direction.down:
-								if (y1 >= y2 && fromBottom <= x2) {
-									connectionLine.AddLine( y1, x1, y1, x1 );
-									connectionLine.AddArc( y5 - bendAmount, x1, bendAmount, bendAmount, 270, 90 );
-									connectionLine.AddArc( y5 - bendAmount, x6 - bendAmount, bendAmount, bendAmount, 0, 90 );
-									connectionLine.AddArc( y2, x6 - bendAmount, bendAmount, bendAmount, 90, 90 );
-									connectionLine.AddLine( y2, x2, y2, x2 );
+								if (x1 >= x2 && fromBottom <= y2) {
+									connectionLine.AddLine( x1, y1, x1, y1 );
+									connectionLine.AddArc( x5 - bendAmount, y1, bendAmount, bendAmount, 270, 90 );
+									connectionLine.AddArc( x5 - bendAmount, y6 - bendAmount, bendAmount, bendAmount, 0, 90 );
+									connectionLine.AddArc( x2, y6 - bendAmount, bendAmount, bendAmount, 90, 90 );
+									connectionLine.AddLine( x2, y2, x2, y2 );
 								}
-								else if (y1 >= y2 && fromTopLane < x2) {
-									connectionLine.AddLine( y1, x1, y1, x1 );
-									connectionLine.AddArc( y5 - bendAmount, x1, bendAmount, bendAmount, 270, 90 );
-									connectionLine.AddArc( y5 - bendAmount, fromBottomLane - bendAmount, bendAmount, bendAmount, 0, 90 );
-									connectionLine.AddArc( y2, fromBottomLane - bendAmount, bendAmount, bendAmount, 90, 90 );
-									connectionLine.AddLine( y2, x2, y2, x2 );
+								else if (x1 >= x2 && fromTopLane < y2) {
+									connectionLine.AddLine( x1, y1, x1, y1 );
+									connectionLine.AddArc( x5 - bendAmount, y1, bendAmount, bendAmount, 270, 90 );
+									connectionLine.AddArc( x5 - bendAmount, fromBottomLane - bendAmount, bendAmount, bendAmount, 0, 90 );
+									connectionLine.AddArc( x2, fromBottomLane - bendAmount, bendAmount, bendAmount, 90, 90 );
+									connectionLine.AddLine( x2, y2, x2, y2 );
 								}
-								else if (y1 >= y2) {
-									connectionLine.AddLine( y1, x1, y1, x1 );
-									connectionLine.AddArc( y5 - bendAmount, x5 - bendAmount, bendAmount, bendAmount, 90, -90 );
-									connectionLine.AddArc( y5 - bendAmount, fromTopLane, bendAmount, bendAmount, 0, -90 );
-									if (fromTopLane < x6)
+								else if (x1 >= x2) {
+									connectionLine.AddLine( x1, y1, x1, y1 );
+									connectionLine.AddArc( x5 - bendAmount, y5 - bendAmount, bendAmount, bendAmount, 90, -90 );
+									connectionLine.AddArc( x5 - bendAmount, fromTopLane, bendAmount, bendAmount, 0, -90 );
+									if (fromTopLane < y6)
 									{
-										connectionLine.AddArc( y2, fromTopLane - smallBendAmount, smallBendAmount, smallBendAmount, 90, 90 );
+										connectionLine.AddArc( x2, fromTopLane - smallBendAmount, smallBendAmount, smallBendAmount, 90, 90 );
 									}
 									else
 									{
-										connectionLine.AddArc( y2, fromTopLane - bendAmount, bendAmount, bendAmount, 90, 90 );
-										connectionLine.AddLine( y2, x2, y2, x2 );
+										connectionLine.AddArc( x2, fromTopLane - bendAmount, bendAmount, bendAmount, 90, 90 );
+										connectionLine.AddLine( x2, y2, x2, y2 );
 									}
 								}
-								else if (x1 > x2) {
-									connectionLine.AddLine( y1, x1, y1, x1 );
-									connectionLine.AddArc( y6 - bendAmount, x5 - bendAmount, bendAmount, bendAmount, 90, -90 );
-									connectionLine.AddLine( y2, x2, y2, x2 );
+								else if (y1 > y2) {
+									connectionLine.AddLine( x1, y1, x1, y1 );
+									connectionLine.AddArc( x6 - bendAmount, y5 - bendAmount, bendAmount, bendAmount, 90, -90 );
+									connectionLine.AddLine( x2, y2, x2, y2 );
 								}
 								else {
-									if (y5 > toLeftLane)
+									if (x5 > toLeftLane)
 									{
-										connectionLine.AddArc( y1 - smallBendAmount / 2, x1, smallBendAmount, smallBendAmount, 270, 90 );
-										connectionLine.AddArc( y1 + smallBendAmount / 2, x6 - smallBendAmount, smallBendAmount, smallBendAmount, 180, -90 );
+										connectionLine.AddArc( x1 - smallBendAmount / 2, y1, smallBendAmount, smallBendAmount, 270, 90 );
+										connectionLine.AddArc( x1 + smallBendAmount / 2, y6 - smallBendAmount, smallBendAmount, smallBendAmount, 180, -90 );
 									}
 									else
 									{
-										connectionLine.AddLine( y1, x1, y1, x1 );
-										connectionLine.AddArc( y5 - bendAmount, x1, bendAmount, bendAmount, 270, 90 );
-										connectionLine.AddArc( y5, x6 - bendAmount, bendAmount, bendAmount, 180, -90 );
+										connectionLine.AddLine( x1, y1, x1, y1 );
+										connectionLine.AddArc( x5 - bendAmount, y1, bendAmount, bendAmount, 270, 90 );
+										connectionLine.AddArc( x5, y6 - bendAmount, bendAmount, bendAmount, 180, -90 );
 									}
-									connectionLine.AddArc( y6 - bendAmount, x6 - bendAmount, bendAmount, bendAmount, 90, -90 );
-									connectionLine.AddLine( y2, x2, y2, x2 );
+									connectionLine.AddArc( x6 - bendAmount, y6 - bendAmount, bendAmount, bendAmount, 90, -90 );
+									connectionLine.AddLine( x2, y2, x2, y2 );
 								}
 
 								break;
 							case cell.direction.none:
-								connectionLine.AddLine( y1, x1, y2, x2 );
+								connectionLine.AddLine( x1, y1, x2, y2 );
 								break;
 							default:
 								break;
@@ -717,317 +717,317 @@ namespace Renrorio
 							case cell.direction.up:
 								if (fromBottom < toTop)
 								{
-									if (y1 == y2)
+									if (x1 == x2)
 									{
-										connectionLine.AddLine( y1, x1, y2, x2 );
+										connectionLine.AddLine( x1, y1, x2, y2 );
 									}
-									else if (y1 < y2)
+									else if (x1 < x2)
 									{
-										if (x2 - x1 < getCellHeight( Form2.ProjectType.FlowChart ))
+										if (y2 - y1 < getCellHeight( Form2.ProjectType.FlowChart ))
 										{
-											connectionLine.AddArc( y1, x1 - smallBendAmount / 2 - 2, smallBendAmount, smallBendAmount, 180, -90 );
-											connectionLine.AddArc( y2 - smallBendAmount, x2 - smallBendAmount / 2 + 2, smallBendAmount, smallBendAmount, 270, 90 );
+											connectionLine.AddArc( x1, y1 - smallBendAmount / 2 - 2, smallBendAmount, smallBendAmount, 180, -90 );
+											connectionLine.AddArc( x2 - smallBendAmount, y2 - smallBendAmount / 2 + 2, smallBendAmount, smallBendAmount, 270, 90 );
 										}
 										else {
-											connectionLine.AddLine( y1, x1, y5, x5 - bendAmount / 2 );
-											connectionLine.AddArc( y5, x5 - bendAmount, bendAmount, bendAmount, 180, -90 );
-											connectionLine.AddArc( y2 - bendAmount, x5, bendAmount, bendAmount, 270, 90 );
-											connectionLine.AddLine( y6, x5 + bendAmount / 2, y2, x2 );
+											connectionLine.AddLine( x1, y1, x5, y5 - bendAmount / 2 );
+											connectionLine.AddArc( x5, y5 - bendAmount, bendAmount, bendAmount, 180, -90 );
+											connectionLine.AddArc( x2 - bendAmount, y5, bendAmount, bendAmount, 270, 90 );
+											connectionLine.AddLine( x6, y5 + bendAmount / 2, x2, y2 );
 										}
 									}
-									else if (x2 - x1 < getCellHeight( Form2.ProjectType.FlowChart ))
+									else if (y2 - y1 < getCellHeight( Form2.ProjectType.FlowChart ))
 									{
-										connectionLine.AddArc( y1 - smallBendAmount, x1 - smallBendAmount / 2 - 2, smallBendAmount, smallBendAmount, 0, 90 );
-										connectionLine.AddArc( y2, x2 - smallBendAmount / 2 + 2, smallBendAmount, smallBendAmount, 270, -90 );
+										connectionLine.AddArc( x1 - smallBendAmount, y1 - smallBendAmount / 2 - 2, smallBendAmount, smallBendAmount, 0, 90 );
+										connectionLine.AddArc( x2, y2 - smallBendAmount / 2 + 2, smallBendAmount, smallBendAmount, 270, -90 );
 									}
 									else {
-										connectionLine.AddLine( y1, x1, y5, x5 - bendAmount / 2 );
-										connectionLine.AddArc( y5 - bendAmount, x5 - bendAmount, bendAmount, bendAmount, 0, 90 );
-										connectionLine.AddArc( y2, x5, bendAmount, bendAmount, 270, -90 );
-										connectionLine.AddLine( y6, x5 + bendAmount / 2, y2, x2 );
+										connectionLine.AddLine( x1, y1, x5, y5 - bendAmount / 2 );
+										connectionLine.AddArc( x5 - bendAmount, y5 - bendAmount, bendAmount, bendAmount, 0, 90 );
+										connectionLine.AddArc( x2, y5, bendAmount, bendAmount, 270, -90 );
+										connectionLine.AddLine( x6, y5 + bendAmount / 2, x2, y2 );
 									}
 								}
 								else if (fromRight < toLeft) {
-									connectionLine.AddLine( y1, x1, y5, x5 - bendAmount / 2 );
-									connectionLine.AddArc( y5, x5 - bendAmount, bendAmount, bendAmount, 180, -90 );
-									connectionLine.AddArc( fromRightLane - bendAmount, x5 - bendAmount, bendAmount, bendAmount, 90, -90 );
-									connectionLine.AddArc( fromRightLane, x6, bendAmount, bendAmount, 180, 90 );
-									connectionLine.AddArc( y6 - bendAmount, x6, bendAmount, bendAmount, 270, 90 );
-									connectionLine.AddLine( y6, x6 + bendAmount / 2, y2, x2 );
+									connectionLine.AddLine( x1, y1, x5, y5 - bendAmount / 2 );
+									connectionLine.AddArc( x5, y5 - bendAmount, bendAmount, bendAmount, 180, -90 );
+									connectionLine.AddArc( fromRightLane - bendAmount, y5 - bendAmount, bendAmount, bendAmount, 90, -90 );
+									connectionLine.AddArc( fromRightLane, y6, bendAmount, bendAmount, 180, 90 );
+									connectionLine.AddArc( x6 - bendAmount, y6, bendAmount, bendAmount, 270, 90 );
+									connectionLine.AddLine( x6, y6 + bendAmount / 2, x2, y2 );
 								}
 								else if (cellFrom.iColumn + cell.getCellsWide( myType, cellFrom ) - 1 >= cellTo.iColumn && cellTo.iColumn + cell.getCellsWide( myType, cellTo ) - 1 >= cellFrom.iColumn) {
-									connectionLine.AddLine( y1, x1, y5, x5 - bendAmount / 2 );
+									connectionLine.AddLine( x1, y1, x5, y5 - bendAmount / 2 );
 									if (cell.getCellsWide( myType, cellFrom ) > cell.getCellsWide( myType, cellTo ))
 									{
 										if (toTopX <= fromTopX)
 										{
-											connectionLine.AddArc( y5 - bendAmount, x5 - bendAmount, bendAmount, bendAmount, 0, 90 );
+											connectionLine.AddArc( x5 - bendAmount, y5 - bendAmount, bendAmount, bendAmount, 0, 90 );
 											if (fromLeft < toLeft)
 											{
-												connectionLine.AddArc( fromLeft - 42, x5 - bendAmount, bendAmount, bendAmount, 90, 90 );
-												connectionLine.AddArc( fromLeft - 42, x6, bendAmount, bendAmount, 180, 90 );
+												connectionLine.AddArc( fromLeft - 42, y5 - bendAmount, bendAmount, bendAmount, 90, 90 );
+												connectionLine.AddArc( fromLeft - 42, y6, bendAmount, bendAmount, 180, 90 );
 											}
 											else
 											{
-												connectionLine.AddArc( toLeft - 42, x5 - bendAmount, bendAmount, bendAmount, 90, 90 );
-												connectionLine.AddArc( toLeft - 42, x6, bendAmount, bendAmount, 180, 90 );
+												connectionLine.AddArc( toLeft - 42, y5 - bendAmount, bendAmount, bendAmount, 90, 90 );
+												connectionLine.AddArc( toLeft - 42, y6, bendAmount, bendAmount, 180, 90 );
 											}
-											connectionLine.AddArc( y6 - bendAmount, x6, bendAmount, bendAmount, 270, 90 );
+											connectionLine.AddArc( x6 - bendAmount, y6, bendAmount, bendAmount, 270, 90 );
 										}
 										else
 										{
-											connectionLine.AddArc( y5, x5 - bendAmount, bendAmount, bendAmount, 180, -90 );
+											connectionLine.AddArc( x5, y5 - bendAmount, bendAmount, bendAmount, 180, -90 );
 											if (fromRightLane > toRightLane)
 											{
-												connectionLine.AddArc( fromRightLane - bendAmount, x5 - bendAmount, bendAmount, bendAmount, 90, -90 );
-												connectionLine.AddArc( fromRightLane - bendAmount, x6, bendAmount, bendAmount, 0, -90 );
+												connectionLine.AddArc( fromRightLane - bendAmount, y5 - bendAmount, bendAmount, bendAmount, 90, -90 );
+												connectionLine.AddArc( fromRightLane - bendAmount, y6, bendAmount, bendAmount, 0, -90 );
 											}
 											else
 											{
-												connectionLine.AddArc( toRightLane - bendAmount, x5 - bendAmount, bendAmount, bendAmount, 90, -90 );
-												connectionLine.AddArc( toRightLane - bendAmount, x6, bendAmount, bendAmount, 0, -90 );
+												connectionLine.AddArc( toRightLane - bendAmount, y5 - bendAmount, bendAmount, bendAmount, 90, -90 );
+												connectionLine.AddArc( toRightLane - bendAmount, y6, bendAmount, bendAmount, 0, -90 );
 											}
-											connectionLine.AddArc( y2, x6, smallBendAmount, smallBendAmount, 270, -90 );
+											connectionLine.AddArc( x2, y6, smallBendAmount, smallBendAmount, 270, -90 );
 										}
 									}
 									else if (fromTopX <= toTopX)
 									{
-										connectionLine.AddArc( y5 - bendAmount, x5 - bendAmount, bendAmount, bendAmount, 0, 90 );
+										connectionLine.AddArc( x5 - bendAmount, y5 - bendAmount, bendAmount, bendAmount, 0, 90 );
 										if (fromLeft < toLeft)
 										{
-											connectionLine.AddArc( fromLeft - 42, x5 - bendAmount, bendAmount, bendAmount, 90, 90 );
-											connectionLine.AddArc( fromLeft - 42, x6, bendAmount, bendAmount, 180, 90 );
+											connectionLine.AddArc( fromLeft - 42, y5 - bendAmount, bendAmount, bendAmount, 90, 90 );
+											connectionLine.AddArc( fromLeft - 42, y6, bendAmount, bendAmount, 180, 90 );
 										}
 										else
 										{
-											connectionLine.AddArc( toLeft - 42, x5 - bendAmount, bendAmount, bendAmount, 90, 90 );
-											connectionLine.AddArc( toLeft - 42, x6, bendAmount, bendAmount, 180, 90 );
+											connectionLine.AddArc( toLeft - 42, y5 - bendAmount, bendAmount, bendAmount, 90, 90 );
+											connectionLine.AddArc( toLeft - 42, y6, bendAmount, bendAmount, 180, 90 );
 										}
-										connectionLine.AddArc( y6 - bendAmount, x6, bendAmount, bendAmount, 270, 90 );
+										connectionLine.AddArc( x6 - bendAmount, y6, bendAmount, bendAmount, 270, 90 );
 									}
 									else
 									{
-										connectionLine.AddArc( y5, x5 - bendAmount, bendAmount, bendAmount, 180, -90 );
+										connectionLine.AddArc( x5, y5 - bendAmount, bendAmount, bendAmount, 180, -90 );
 										if (fromRightLane > toRightLane)
 										{
-											connectionLine.AddArc( fromRightLane - bendAmount, x5 - bendAmount, bendAmount, bendAmount, 90, -90 );
-											connectionLine.AddArc( fromRightLane - bendAmount, x6, bendAmount, bendAmount, 0, -90 );
+											connectionLine.AddArc( fromRightLane - bendAmount, y5 - bendAmount, bendAmount, bendAmount, 90, -90 );
+											connectionLine.AddArc( fromRightLane - bendAmount, y6, bendAmount, bendAmount, 0, -90 );
 										}
 										else
 										{
-											connectionLine.AddArc( toRightLane - bendAmount, x5 - bendAmount, bendAmount, bendAmount, 90, -90 );
-											connectionLine.AddArc( toRightLane - bendAmount, x6, bendAmount, bendAmount, 0, -90 );
+											connectionLine.AddArc( toRightLane - bendAmount, y5 - bendAmount, bendAmount, bendAmount, 90, -90 );
+											connectionLine.AddArc( toRightLane - bendAmount, y6, bendAmount, bendAmount, 0, -90 );
 										}
-										connectionLine.AddArc( y2, x6, smallBendAmount, smallBendAmount, 270, -90 );
+										connectionLine.AddArc( x2, y6, smallBendAmount, smallBendAmount, 270, -90 );
 									}
-									connectionLine.AddLine( y6, x6 + bendAmount / 2, y2, x2 );
+									connectionLine.AddLine( x6, y6 + bendAmount / 2, x2, y2 );
 								}
 								else {
-									connectionLine.AddLine( y1, x1, y5, x5 - bendAmount / 2 );
-									connectionLine.AddArc( y5 - bendAmount, x5 - bendAmount, bendAmount, bendAmount, 0, 90 );
-									connectionLine.AddArc( fromLeftLane, x5 - bendAmount, bendAmount, bendAmount, 90, 90 );
-									connectionLine.AddArc( fromLeftLane - bendAmount, x6, bendAmount, bendAmount, 0, -90 );
-									connectionLine.AddArc( y2, x6, smallBendAmount, smallBendAmount, 270, -90 );
-									connectionLine.AddLine( y6, x6 + bendAmount / 2, y2, x2 );
+									connectionLine.AddLine( x1, y1, x5, y5 - bendAmount / 2 );
+									connectionLine.AddArc( x5 - bendAmount, y5 - bendAmount, bendAmount, bendAmount, 0, 90 );
+									connectionLine.AddArc( fromLeftLane, y5 - bendAmount, bendAmount, bendAmount, 90, 90 );
+									connectionLine.AddArc( fromLeftLane - bendAmount, y6, bendAmount, bendAmount, 0, -90 );
+									connectionLine.AddArc( x2, y6, smallBendAmount, smallBendAmount, 270, -90 );
+									connectionLine.AddLine( x6, y6 + bendAmount / 2, x2, y2 );
 								}
 
 								break;
 							case cell.direction.left:
-								if (y1 < y2 && x1 < x2) {
-									connectionLine.AddLine( y1, x1, y1, x2 - bendAmount / 2 );
-									connectionLine.AddArc( y1, x2 - bendAmount, bendAmount, bendAmount, 180, -90 );
-									connectionLine.AddLine( y1 + bendAmount / 2, x2, y2, x2 );
+								if (x1 < x2 && y1 < y2) {
+									connectionLine.AddLine( x1, y1, x1, y2 - bendAmount / 2 );
+									connectionLine.AddArc( x1, y2 - bendAmount, bendAmount, bendAmount, 180, -90 );
+									connectionLine.AddLine( x1 + bendAmount / 2, y2, x2, y2 );
 								}
-								else if (fromRight < toLeft && x1 > x2) {
+								else if (fromRight < toLeft && y1 > y2) {
 									if (toLeft - fromRight < getCellWidth( Form2.ProjectType.FlowChart ))
 									{
-										connectionLine.AddLine( y1, x1, y1, x5 - bendAmount / 2 );
-										connectionLine.AddArc( y1, x5 - bendAmount, bendAmount, bendAmount, 180, -90 );
-										connectionLine.AddArc( fromRightLane - bendAmount, x5 - bendAmount, bendAmount, bendAmount, 90, -90 );
-										connectionLine.AddArc( fromRightLane, x6, smallBendAmount, smallBendAmount, 180, 90 );
+										connectionLine.AddLine( x1, y1, x1, y5 - bendAmount / 2 );
+										connectionLine.AddArc( x1, y5 - bendAmount, bendAmount, bendAmount, 180, -90 );
+										connectionLine.AddArc( fromRightLane - bendAmount, y5 - bendAmount, bendAmount, bendAmount, 90, -90 );
+										connectionLine.AddArc( fromRightLane, y6, smallBendAmount, smallBendAmount, 180, 90 );
 									}
 									else {
-										connectionLine.AddLine( y1, x1, y1, x5 - bendAmount / 2 );
-										connectionLine.AddArc( y1, x5 - bendAmount, bendAmount, bendAmount, 180, -90 );
-										connectionLine.AddArc( fromRightLane - bendAmount, x5 - bendAmount, bendAmount, bendAmount, 90, -90 );
-										connectionLine.AddArc( fromRightLane, x6, bendAmount, bendAmount, 180, 90 );
-										connectionLine.AddLine( fromRightLane + bendAmount / 2, x2, y2, x2 );
+										connectionLine.AddLine( x1, y1, x1, y5 - bendAmount / 2 );
+										connectionLine.AddArc( x1, y5 - bendAmount, bendAmount, bendAmount, 180, -90 );
+										connectionLine.AddArc( fromRightLane - bendAmount, y5 - bendAmount, bendAmount, bendAmount, 90, -90 );
+										connectionLine.AddArc( fromRightLane, y6, bendAmount, bendAmount, 180, 90 );
+										connectionLine.AddLine( fromRightLane + bendAmount / 2, y2, x2, y2 );
 									}
 								}
-								else if (x1 > x2 && fromRight > toLeft && fromRight < toRight) {
-									connectionLine.AddLine( y1, x1, y1, x5 - bendAmount / 2 );
-									connectionLine.AddArc( y5 - bendAmount, x5 - bendAmount, bendAmount, bendAmount, 0, 90 );
+								else if (y1 > y2 && fromRight > toLeft && fromRight < toRight) {
+									connectionLine.AddLine( x1, y1, x1, y5 - bendAmount / 2 );
+									connectionLine.AddArc( x5 - bendAmount, y5 - bendAmount, bendAmount, bendAmount, 0, 90 );
 									if (fromLeftLane < toLeftLane)
 									{
-										connectionLine.AddArc( fromLeftLane, x5 - bendAmount, bendAmount, bendAmount, 90, 90 );
-										connectionLine.AddArc( fromLeftLane, x6, bendAmount, bendAmount, 180, 90 );
+										connectionLine.AddArc( fromLeftLane, y5 - bendAmount, bendAmount, bendAmount, 90, 90 );
+										connectionLine.AddArc( fromLeftLane, y6, bendAmount, bendAmount, 180, 90 );
 									}
 									else
 									{
-										connectionLine.AddArc( toLeftLane, x5 - bendAmount, bendAmount, bendAmount, 90, 90 );
-										connectionLine.AddArc( toLeftLane, x6, bendAmount, bendAmount, 180, 90 );
+										connectionLine.AddArc( toLeftLane, y5 - bendAmount, bendAmount, bendAmount, 90, 90 );
+										connectionLine.AddArc( toLeftLane, y6, bendAmount, bendAmount, 180, 90 );
 									}
-									connectionLine.AddLine( y6 + bendAmount / 2, x2, y2, x2 );
+									connectionLine.AddLine( x6 + bendAmount / 2, y2, x2, y2 );
 								}
 								else if (fromBottom > toTop) {
-									if (x1 > toBottom)
+									if (y1 > toBottom)
 									{
-										connectionLine.AddLine( y1, x1, y1, x5 - bendAmount / 2 );
-										connectionLine.AddArc( y5 - bendAmount, x5 - bendAmount, bendAmount, bendAmount, 0, 90 );
+										connectionLine.AddLine( x1, y1, x1, y5 - bendAmount / 2 );
+										connectionLine.AddArc( x5 - bendAmount, y5 - bendAmount, bendAmount, bendAmount, 0, 90 );
 										if (toLeftLane < fromLeftLane)
 										{
-											connectionLine.AddArc( toLeftLane, x5 - bendAmount, bendAmount, bendAmount, 90, 90 );
-											connectionLine.AddArc( toLeftLane, x6, bendAmount, bendAmount, 180, 90 );
+											connectionLine.AddArc( toLeftLane, y5 - bendAmount, bendAmount, bendAmount, 90, 90 );
+											connectionLine.AddArc( toLeftLane, y6, bendAmount, bendAmount, 180, 90 );
 										}
 										else
 										{
-											connectionLine.AddArc( fromLeftLane, x5 - bendAmount, bendAmount, bendAmount, 90, 90 );
-											connectionLine.AddArc( fromLeftLane, x6, bendAmount, bendAmount, 180, 90 );
+											connectionLine.AddArc( fromLeftLane, y5 - bendAmount, bendAmount, bendAmount, 90, 90 );
+											connectionLine.AddArc( fromLeftLane, y6, bendAmount, bendAmount, 180, 90 );
 										}
-										connectionLine.AddLine( y6 + bendAmount / 2, x2, y2, x2 );
+										connectionLine.AddLine( x6 + bendAmount / 2, y2, x2, y2 );
 									}
 									else
 									{
-										connectionLine.AddLine( y1, x1, y1, x5 - bendAmount / 2 );
-										connectionLine.AddArc( y5 - bendAmount, toBottomLane - bendAmount, bendAmount, bendAmount, 0, 90 );
-										connectionLine.AddArc( y6, toBottomLane - bendAmount, bendAmount, bendAmount, 90, 90 );
-										connectionLine.AddArc( y6, x6, bendAmount, bendAmount, 180, 90 );
-										connectionLine.AddLine( y6 + bendAmount / 2, x2, y2, x2 );
+										connectionLine.AddLine( x1, y1, x1, y5 - bendAmount / 2 );
+										connectionLine.AddArc( x5 - bendAmount, toBottomLane - bendAmount, bendAmount, bendAmount, 0, 90 );
+										connectionLine.AddArc( x6, toBottomLane - bendAmount, bendAmount, bendAmount, 90, 90 );
+										connectionLine.AddArc( x6, y6, bendAmount, bendAmount, 180, 90 );
+										connectionLine.AddLine( x6 + bendAmount / 2, y2, x2, y2 );
 									}
 								}
 								else if (toTop - fromBottom < getCellHeight( Form2.ProjectType.FlowChart )) {
-									connectionLine.AddArc( y1 - smallBendAmount, x1 - smallBendAmount / 2, smallBendAmount, smallBendAmount, 0, 90 );
+									connectionLine.AddArc( x1 - smallBendAmount, y1 - smallBendAmount / 2, smallBendAmount, smallBendAmount, 0, 90 );
 									if (fromBottomLane > toTopLane && iDestCellsHigh == 1)
 									{
-										connectionLine.AddArc( y6, fromBottomLane, smallBendAmount, smallBendAmount, 270, -90 );
-										connectionLine.AddArc( y6, x2 - smallBendAmount, smallBendAmount, smallBendAmount, 180, -90 );
+										connectionLine.AddArc( x6, fromBottomLane, smallBendAmount, smallBendAmount, 270, -90 );
+										connectionLine.AddArc( x6, y2 - smallBendAmount, smallBendAmount, smallBendAmount, 180, -90 );
 									}
 									else
 									{
-										connectionLine.AddArc( y6, fromBottomLane, bendAmount, bendAmount, 270, -90 );
-										connectionLine.AddArc( y6, x2 - bendAmount, bendAmount, bendAmount, 180, -90 );
+										connectionLine.AddArc( x6, fromBottomLane, bendAmount, bendAmount, 270, -90 );
+										connectionLine.AddArc( x6, y2 - bendAmount, bendAmount, bendAmount, 180, -90 );
 									}
-									connectionLine.AddLine( y6 + bendAmount / 2, x2, y2, x2 );
+									connectionLine.AddLine( x6 + bendAmount / 2, y2, x2, y2 );
 								}
 								else {
-									connectionLine.AddLine( y1, x1, y1, x5 - bendAmount / 2 );
-									connectionLine.AddArc( y5 - bendAmount, x5 - bendAmount, bendAmount, bendAmount, 0, 90 );
-									connectionLine.AddArc( y6, x5, bendAmount, bendAmount, 270, -90 );
-									connectionLine.AddArc( y6, x2 - bendAmount, bendAmount, bendAmount, 180, -90 );
-									connectionLine.AddLine( y6 + bendAmount / 2, x2, y2, x2 );
+									connectionLine.AddLine( x1, y1, x1, y5 - bendAmount / 2 );
+									connectionLine.AddArc( x5 - bendAmount, y5 - bendAmount, bendAmount, bendAmount, 0, 90 );
+									connectionLine.AddArc( x6, y5, bendAmount, bendAmount, 270, -90 );
+									connectionLine.AddArc( x6, y2 - bendAmount, bendAmount, bendAmount, 180, -90 );
+									connectionLine.AddLine( x6 + bendAmount / 2, y2, x2, y2 );
 								}
 
 								break;
 							case cell.direction.right:
-								if (y1 > y2 && x1 < x2) {
-									connectionLine.AddLine( y1, x1, y1, x5 - bendAmount / 2 );
-									connectionLine.AddArc( y5 - bendAmount, x2 - bendAmount, bendAmount, bendAmount, 0, 90 );
-									connectionLine.AddLine( y2, x2, y2, x2 );
+								if (x1 > x2 && y1 < y2) {
+									connectionLine.AddLine( x1, y1, x1, y5 - bendAmount / 2 );
+									connectionLine.AddArc( x5 - bendAmount, y2 - bendAmount, bendAmount, bendAmount, 0, 90 );
+									connectionLine.AddLine( x2, y2, x2, y2 );
 								}
-								else if (fromLeft > y2) {
-									connectionLine.AddLine( y1, x1, y1, x5 - bendAmount / 2 );
-									connectionLine.AddArc( y5 - bendAmount, x5 - bendAmount, bendAmount, bendAmount, 0, 90 );
-									connectionLine.AddArc( fromLeftLane, x5 - bendAmount, bendAmount, bendAmount, 90, 90 );
-									if (fromLeftLane < y6)
+								else if (fromLeft > x2) {
+									connectionLine.AddLine( x1, y1, x1, y5 - bendAmount / 2 );
+									connectionLine.AddArc( x5 - bendAmount, y5 - bendAmount, bendAmount, bendAmount, 0, 90 );
+									connectionLine.AddArc( fromLeftLane, y5 - bendAmount, bendAmount, bendAmount, 90, 90 );
+									if (fromLeftLane < x6)
 									{
-										connectionLine.AddArc( y2 - smallBendAmount / 2, x6, smallBendAmount, smallBendAmount, 0, -90 );
+										connectionLine.AddArc( x2 - smallBendAmount / 2, y6, smallBendAmount, smallBendAmount, 0, -90 );
 									}
 									else
 									{
-										connectionLine.AddArc( fromLeftLane - bendAmount, x6, bendAmount, bendAmount, 0, -90 );
-										connectionLine.AddLine( y2, x2, y2, x2 );
+										connectionLine.AddArc( fromLeftLane - bendAmount, y6, bendAmount, bendAmount, 0, -90 );
+										connectionLine.AddLine( x2, y2, x2, y2 );
 									}
 								}
-								else if (x5 >= toBottomLane) {
-									connectionLine.AddLine( y1, x1, y1, x5 - bendAmount / 2 );
-									connectionLine.AddArc( y5, x5 - bendAmount, bendAmount, bendAmount, 180, -90 );
-									if (fromRightLane <= y6)
+								else if (y5 >= toBottomLane) {
+									connectionLine.AddLine( x1, y1, x1, y5 - bendAmount / 2 );
+									connectionLine.AddArc( x5, y5 - bendAmount, bendAmount, bendAmount, 180, -90 );
+									if (fromRightLane <= x6)
 									{
-										connectionLine.AddArc( y6 - bendAmount, x5 - bendAmount, bendAmount, bendAmount, 90, -90 );
-										connectionLine.AddArc( y6 - bendAmount, x6, bendAmount, bendAmount, 0, -90 );
+										connectionLine.AddArc( x6 - bendAmount, y5 - bendAmount, bendAmount, bendAmount, 90, -90 );
+										connectionLine.AddArc( x6 - bendAmount, y6, bendAmount, bendAmount, 0, -90 );
 									}
 									else
 									{
-										connectionLine.AddArc( fromRightLane - bendAmount, x5 - bendAmount, bendAmount, bendAmount, 90, -90 );
-										connectionLine.AddArc( fromRightLane - bendAmount, x6, bendAmount, bendAmount, 0, -90 );
+										connectionLine.AddArc( fromRightLane - bendAmount, y5 - bendAmount, bendAmount, bendAmount, 90, -90 );
+										connectionLine.AddArc( fromRightLane - bendAmount, y6, bendAmount, bendAmount, 0, -90 );
 									}
-									connectionLine.AddLine( y2, x2, y2, x2 );
+									connectionLine.AddLine( x2, y2, x2, y2 );
 								}
 								else if (fromBottomLane >= toTopLane) {
-									connectionLine.AddArc( y1, x1 - smallBendAmount / 2 - 2, smallBendAmount, smallBendAmount, 180, -90 );
-									connectionLine.AddArc( y6 - smallBendAmount, x1 + smallBendAmount / 2 - 2, smallBendAmount, smallBendAmount, 270, 90 );
-									connectionLine.AddArc( y6 - smallBendAmount, x2 - smallBendAmount, smallBendAmount, smallBendAmount, 0, 90 );
-									connectionLine.AddLine( y2, x2, y2, x2 );
+									connectionLine.AddArc( x1, y1 - smallBendAmount / 2 - 2, smallBendAmount, smallBendAmount, 180, -90 );
+									connectionLine.AddArc( x6 - smallBendAmount, y1 + smallBendAmount / 2 - 2, smallBendAmount, smallBendAmount, 270, 90 );
+									connectionLine.AddArc( x6 - smallBendAmount, y2 - smallBendAmount, smallBendAmount, smallBendAmount, 0, 90 );
+									connectionLine.AddLine( x2, y2, x2, y2 );
 								}
 								else {
-									connectionLine.AddLine( y1, x1, y1, x1 );
-									connectionLine.AddArc( y5, x5 - bendAmount, bendAmount, bendAmount, 180, -90 );
-									connectionLine.AddArc( y6 - bendAmount, x5, bendAmount, bendAmount, 270, 90 );
-									connectionLine.AddArc( y6 - bendAmount, x6 - bendAmount, bendAmount, bendAmount, 0, 90 );
-									connectionLine.AddLine( y2, x2, y2, x2 );
+									connectionLine.AddLine( x1, y1, x1, y1 );
+									connectionLine.AddArc( x5, y5 - bendAmount, bendAmount, bendAmount, 180, -90 );
+									connectionLine.AddArc( x6 - bendAmount, y5, bendAmount, bendAmount, 270, 90 );
+									connectionLine.AddArc( x6 - bendAmount, y6 - bendAmount, bendAmount, bendAmount, 0, 90 );
+									connectionLine.AddLine( x2, y2, x2, y2 );
 								}
 
 								break;
 							case cell.direction.down:
-								if (y1 > toRight && x1 <= x2) {
-									connectionLine.AddLine( y1, x1, y1, x1 );
-									connectionLine.AddArc( y1 - bendAmount, x6 - bendAmount, bendAmount, bendAmount, 0, 90 );
-									connectionLine.AddArc( y2, x6 - bendAmount, bendAmount, bendAmount, 90, 90 );
-									connectionLine.AddLine( y2, x2, y2, x2 );
+								if (x1 > toRight && y1 <= y2) {
+									connectionLine.AddLine( x1, y1, x1, y1 );
+									connectionLine.AddArc( x1 - bendAmount, y6 - bendAmount, bendAmount, bendAmount, 0, 90 );
+									connectionLine.AddArc( x2, y6 - bendAmount, bendAmount, bendAmount, 90, 90 );
+									connectionLine.AddLine( x2, y2, x2, y2 );
 								}
 								else if (fromLeft > toRight) {
-									connectionLine.AddLine( y1, x1, y1, x1 );
-									connectionLine.AddArc( y1 - bendAmount, x5 - bendAmount, bendAmount, bendAmount, 0, 90 );
-									connectionLine.AddArc( y2, x5 - bendAmount, bendAmount, bendAmount, 90, 90 );
-									connectionLine.AddLine( y2, x2, y2, x2 );
+									connectionLine.AddLine( x1, y1, x1, y1 );
+									connectionLine.AddArc( x1 - bendAmount, y5 - bendAmount, bendAmount, bendAmount, 0, 90 );
+									connectionLine.AddArc( x2, y5 - bendAmount, bendAmount, bendAmount, 90, 90 );
+									connectionLine.AddLine( x2, y2, x2, y2 );
 								}
-								else if (x1 > x2 && fromRight > y2) {
-									connectionLine.AddLine( y1, x1, y1, x1 );
-									connectionLine.AddArc( y1, x5 - bendAmount, bendAmount, bendAmount, 180, -90 );
-									connectionLine.AddArc( fromRightLane - bendAmount, x5 - bendAmount, bendAmount, bendAmount, 90, -90 );
+								else if (y1 > y2 && fromRight > x2) {
+									connectionLine.AddLine( x1, y1, x1, y1 );
+									connectionLine.AddArc( x1, y5 - bendAmount, bendAmount, bendAmount, 180, -90 );
+									connectionLine.AddArc( fromRightLane - bendAmount, y5 - bendAmount, bendAmount, bendAmount, 90, -90 );
 									connectionLine.AddArc( fromRightLane - bendAmount, fromTopLane, bendAmount, bendAmount, 0, -90 );
-									if (fromTopLane < x6)
+									if (fromTopLane < y6)
 									{
-										connectionLine.AddArc( y2, fromTopLane - smallBendAmount, smallBendAmount, smallBendAmount, 90, 90 );
+										connectionLine.AddArc( x2, fromTopLane - smallBendAmount, smallBendAmount, smallBendAmount, 90, 90 );
 									}
 									else
 									{
-										connectionLine.AddArc( y2, fromTopLane - bendAmount, bendAmount, bendAmount, 90, 90 );
-										connectionLine.AddLine( y2, x2, y2, x2 );
+										connectionLine.AddArc( x2, fromTopLane - bendAmount, bendAmount, bendAmount, 90, 90 );
+										connectionLine.AddLine( x2, y2, x2, y2 );
 									}
 								}
-								else if (x1 >= x2) {
-									connectionLine.AddLine( y1, x1, y1, x1 );
-									connectionLine.AddArc( y1, x5 - bendAmount, bendAmount, bendAmount, 180, -90 );
-									connectionLine.AddArc( y2 - bendAmount, x5 - bendAmount, bendAmount, bendAmount, 90, -90 );
-									connectionLine.AddLine( y2, x2, y2, x2 );
+								else if (y1 >= y2) {
+									connectionLine.AddLine( x1, y1, x1, y1 );
+									connectionLine.AddArc( x1, y5 - bendAmount, bendAmount, bendAmount, 180, -90 );
+									connectionLine.AddArc( x2 - bendAmount, y5 - bendAmount, bendAmount, bendAmount, 90, -90 );
+									connectionLine.AddLine( x2, y2, x2, y2 );
 								}
-								else if (y1 < y2) {
-									connectionLine.AddLine( y1, x1, y1, x1 );
-									connectionLine.AddArc( y1, x6 - bendAmount, bendAmount, bendAmount, 180, -90 );
-									connectionLine.AddArc( y2 - bendAmount, x6 - bendAmount, bendAmount, bendAmount, 90, -90 );
-									connectionLine.AddLine( y2, x2, y2, x2 );
+								else if (x1 < x2) {
+									connectionLine.AddLine( x1, y1, x1, y1 );
+									connectionLine.AddArc( x1, y6 - bendAmount, bendAmount, bendAmount, 180, -90 );
+									connectionLine.AddArc( x2 - bendAmount, y6 - bendAmount, bendAmount, bendAmount, 90, -90 );
+									connectionLine.AddLine( x2, y2, x2, y2 );
 								}
 								else {
-									if (y5 == toTopX)
+									if (x5 == toTopX)
 									{
-										connectionLine.AddArc( y1, x1 - 11, smallBendAmount, smallBendAmount, 180, -90 );
-										connectionLine.AddArc( toRightLane - bendAmount, x1 + 6, bendAmount, bendAmount, 270, 90 );
+										connectionLine.AddArc( x1, y1 - 11, smallBendAmount, smallBendAmount, 180, -90 );
+										connectionLine.AddArc( toRightLane - bendAmount, y1 + 6, bendAmount, bendAmount, 270, 90 );
 									}
 									else
 									{
-										connectionLine.AddLine( y1, x1, y1, x1 );
-										connectionLine.AddArc( y1, x5 - bendAmount, bendAmount, bendAmount, 180, -90 );
-										connectionLine.AddArc( toRightLane - bendAmount, x5, bendAmount, bendAmount, 270, 90 );
+										connectionLine.AddLine( x1, y1, x1, y1 );
+										connectionLine.AddArc( x1, y5 - bendAmount, bendAmount, bendAmount, 180, -90 );
+										connectionLine.AddArc( toRightLane - bendAmount, y5, bendAmount, bendAmount, 270, 90 );
 									}
-									connectionLine.AddArc( toRightLane - bendAmount, x6 - bendAmount, bendAmount, bendAmount, 0, 90 );
-									connectionLine.AddArc( y2, x6 - bendAmount, bendAmount, bendAmount, 90, 90 );
-									connectionLine.AddLine( y2, x2, y2, x2 );
+									connectionLine.AddArc( toRightLane - bendAmount, y6 - bendAmount, bendAmount, bendAmount, 0, 90 );
+									connectionLine.AddArc( x2, y6 - bendAmount, bendAmount, bendAmount, 90, 90 );
+									connectionLine.AddLine( x2, y2, x2, y2 );
 								}
 
 								break;
 							case cell.direction.none:
-								connectionLine.AddLine( y1, x1, y2, x2 );
+								connectionLine.AddLine( x1, y1, x2, y2 );
 								break;
 							default:
 								break;
@@ -1038,35 +1038,35 @@ namespace Renrorio
 						switch (directionTo)
 						{
 							case cell.direction.up:
-								if (fromBottom < toTop && y1 < y2) {
-									connectionLine.AddLine( y1, x1, y5 + bendAmount / 2, x1 );
+								if (fromBottom < toTop && x1 < x2) {
+									connectionLine.AddLine( x1, y1, x5 + bendAmount / 2, y1 );
 									if (fromBottomLane > toTopLane && iSrcCellsHigh == 1) {
-										connectionLine.AddArc( y5, x1, smallBendAmount, smallBendAmount, 270, -90 );
-										connectionLine.AddArc( y5, fromBottomLane - smallBendAmount, smallBendAmount, smallBendAmount, 180, -90 );
+										connectionLine.AddArc( x5, y1, smallBendAmount, smallBendAmount, 270, -90 );
+										connectionLine.AddArc( x5, fromBottomLane - smallBendAmount, smallBendAmount, smallBendAmount, 180, -90 );
 									}
 									else {
-										connectionLine.AddArc( y5, x1, bendAmount, bendAmount, 270, -90 );
-										connectionLine.AddArc( y5, fromBottomLane - bendAmount, bendAmount, bendAmount, 180, -90 );
+										connectionLine.AddArc( x5, y1, bendAmount, bendAmount, 270, -90 );
+										connectionLine.AddArc( x5, fromBottomLane - bendAmount, bendAmount, bendAmount, 180, -90 );
 									}
 									if (toTop - fromBottom < getCellHeight( Form2.ProjectType.FlowChart ))
 									{
-										connectionLine.AddArc( y2 - smallBendAmount, fromBottomLane, smallBendAmount, smallBendAmount, 270, 90 );
+										connectionLine.AddArc( x2 - smallBendAmount, fromBottomLane, smallBendAmount, smallBendAmount, 270, 90 );
 									}
 									else
 									{
-										connectionLine.AddArc( y2 - bendAmount, fromBottomLane, bendAmount, bendAmount, 270, 90 );
-										connectionLine.AddLine( y2, x6 + bendAmount / 2, y2, x2 );
+										connectionLine.AddArc( x2 - bendAmount, fromBottomLane, bendAmount, bendAmount, 270, 90 );
+										connectionLine.AddLine( x2, y6 + bendAmount / 2, x2, y2 );
 									}
 								}
 								else if (fromTopX <= toTopX) {
-									connectionLine.AddLine( y1, x1, y5 + bendAmount / 2, x1 );
+									connectionLine.AddLine( x1, y1, x5 + bendAmount / 2, y1 );
 									if (fromLeftLane < toLeftLane)
 									{
-										connectionLine.AddArc( fromLeftLane, x5 - bendAmount, bendAmount, bendAmount, 90, 90 );
+										connectionLine.AddArc( fromLeftLane, y5 - bendAmount, bendAmount, bendAmount, 90, 90 );
 									}
 									else
 									{
-										connectionLine.AddArc( toLeftLane, x5 - bendAmount, bendAmount, bendAmount, 90, 90 );
+										connectionLine.AddArc( toLeftLane, y5 - bendAmount, bendAmount, bendAmount, 90, 90 );
 									}
 									if (fromTop < toTop)
 									{
@@ -1078,289 +1078,289 @@ namespace Renrorio
 										{
 											connectionLine.AddArc( toLeftLane, fromTopLane, bendAmount, bendAmount, 180, 90 );
 										}
-										connectionLine.AddArc( y2 - bendAmount, fromTopLane, bendAmount, bendAmount, 270, 90 );
+										connectionLine.AddArc( x2 - bendAmount, fromTopLane, bendAmount, bendAmount, 270, 90 );
 									}
 									else
 									{
 										if (fromLeftLane < toLeftLane)
 										{
-											connectionLine.AddArc( fromLeftLane, x6, bendAmount, bendAmount, 180, 90 );
+											connectionLine.AddArc( fromLeftLane, y6, bendAmount, bendAmount, 180, 90 );
 										}
 										else
 										{
-											connectionLine.AddArc( toLeftLane, x6, bendAmount, bendAmount, 180, 90 );
+											connectionLine.AddArc( toLeftLane, y6, bendAmount, bendAmount, 180, 90 );
 										}
-										connectionLine.AddArc( y2 - bendAmount, x6, bendAmount, bendAmount, 270, 90 );
+										connectionLine.AddArc( x2 - bendAmount, y6, bendAmount, bendAmount, 270, 90 );
 									}
-									connectionLine.AddLine( y2, x6 + bendAmount / 2, y2, x2 );
+									connectionLine.AddLine( x2, y6 + bendAmount / 2, x2, y2 );
 								}
-								else if (fromTop > toBottom && y1 < toRight) {
-									connectionLine.AddLine( y1, x1, y5 + bendAmount / 2, x1 );
+								else if (fromTop > toBottom && x1 < toRight) {
+									connectionLine.AddLine( x1, y1, x5 + bendAmount / 2, y1 );
 									if (toLeftLane < fromLeftLane)
 									{
-										connectionLine.AddArc( toLeftLane, x5 - bendAmount, bendAmount, bendAmount, 90, 90 );
-										connectionLine.AddArc( toLeftLane, x6, bendAmount, bendAmount, 180, 90 );
+										connectionLine.AddArc( toLeftLane, y5 - bendAmount, bendAmount, bendAmount, 90, 90 );
+										connectionLine.AddArc( toLeftLane, y6, bendAmount, bendAmount, 180, 90 );
 									}
 									else
 									{
-										connectionLine.AddArc( fromLeftLane, x5 - bendAmount, bendAmount, bendAmount, 90, 90 );
-										connectionLine.AddArc( fromLeftLane, x6, bendAmount, bendAmount, 180, 90 );
+										connectionLine.AddArc( fromLeftLane, y5 - bendAmount, bendAmount, bendAmount, 90, 90 );
+										connectionLine.AddArc( fromLeftLane, y6, bendAmount, bendAmount, 180, 90 );
 									}
-									connectionLine.AddArc( y2 - bendAmount, x6, bendAmount, bendAmount, 270, 90 );
-									connectionLine.AddLine( y2, x6 + bendAmount / 2, y2, x2 );
+									connectionLine.AddArc( x2 - bendAmount, y6, bendAmount, bendAmount, 270, 90 );
+									connectionLine.AddLine( x2, y6 + bendAmount / 2, x2, y2 );
 								}
-								else if (x1 > x2) {
+								else if (y1 > y2) {
 									if (fromLeft - toRight < getCellWidth( Form2.ProjectType.FlowChart ))
 									{
-										connectionLine.AddArc( fromLeftLane, x5 - smallBendAmount, smallBendAmount, smallBendAmount, 90, 90 );
+										connectionLine.AddArc( fromLeftLane, y5 - smallBendAmount, smallBendAmount, smallBendAmount, 90, 90 );
 									}
 									else
 									{
-										connectionLine.AddLine( y1, x1, y5 + bendAmount / 2, x1 );
-										connectionLine.AddArc( fromLeftLane, x5 - bendAmount, bendAmount, bendAmount, 90, 90 );
+										connectionLine.AddLine( x1, y1, x5 + bendAmount / 2, y1 );
+										connectionLine.AddArc( fromLeftLane, y5 - bendAmount, bendAmount, bendAmount, 90, 90 );
 									}
-									connectionLine.AddArc( fromLeftLane - bendAmount, x6, bendAmount, bendAmount, 0, -90 );
-									connectionLine.AddArc( y6, x6, bendAmount, bendAmount, 270, -90 );
-									connectionLine.AddLine( y2, x6 + bendAmount / 2, y2, x2 );
+									connectionLine.AddArc( fromLeftLane - bendAmount, y6, bendAmount, bendAmount, 0, -90 );
+									connectionLine.AddArc( x6, y6, bendAmount, bendAmount, 270, -90 );
+									connectionLine.AddLine( x2, y6 + bendAmount / 2, x2, y2 );
 								}
 								else {
-									connectionLine.AddLine( y1, x1, y5 + bendAmount / 2, x1 );
-									connectionLine.AddArc( y2, x1, bendAmount, bendAmount, 270, -90 );
-									connectionLine.AddLine( y2, x6 + bendAmount / 2, y2, x2 );
+									connectionLine.AddLine( x1, y1, x5 + bendAmount / 2, y1 );
+									connectionLine.AddArc( x2, y1, bendAmount, bendAmount, 270, -90 );
+									connectionLine.AddLine( x2, y6 + bendAmount / 2, x2, y2 );
 								}
 
 								break;
 							case cell.direction.left:
-								if (fromBottom < x2 && x5 < toTop) {
-									connectionLine.AddLine( y1, x1, y5 + bendAmount / 2, x1 );
+								if (fromBottom < y2 && y5 < toTop) {
+									connectionLine.AddLine( x1, y1, x5 + bendAmount / 2, y1 );
 									if (fromLeft < toLeft)
 									{
-										connectionLine.AddArc( y5, x1, bendAmount, bendAmount, 270, -90 );
-										connectionLine.AddArc( y5, x6 - bendAmount, bendAmount, bendAmount, 180, -90 );
+										connectionLine.AddArc( x5, y1, bendAmount, bendAmount, 270, -90 );
+										connectionLine.AddArc( x5, y6 - bendAmount, bendAmount, bendAmount, 180, -90 );
 									}
 									else
 									{
-										connectionLine.AddArc( y6, x1, bendAmount, bendAmount, 270, -90 );
-										connectionLine.AddArc( y6, x6 - bendAmount, bendAmount, bendAmount, 180, -90 );
+										connectionLine.AddArc( x6, y1, bendAmount, bendAmount, 270, -90 );
+										connectionLine.AddArc( x6, y6 - bendAmount, bendAmount, bendAmount, 180, -90 );
 									}
-									connectionLine.AddLine( y6 + bendAmount / 2, x2, y2, x2 );
+									connectionLine.AddLine( x6 + bendAmount / 2, y2, x2, y2 );
 								}
-								else if (y1 < y2 && x1 <= x2) {
-									connectionLine.AddLine( y1, x1, y5 + bendAmount / 2, x1 );
-									connectionLine.AddArc( y5, x1, bendAmount, bendAmount, 270, -90 );
-									connectionLine.AddArc( y5, fromBottomLane - bendAmount, bendAmount, bendAmount, 180, -90 );
-									if (fromBottomLane == x6)
+								else if (x1 < x2 && y1 <= y2) {
+									connectionLine.AddLine( x1, y1, x5 + bendAmount / 2, y1 );
+									connectionLine.AddArc( x5, y1, bendAmount, bendAmount, 270, -90 );
+									connectionLine.AddArc( x5, fromBottomLane - bendAmount, bendAmount, bendAmount, 180, -90 );
+									if (fromBottomLane == y6)
 									{
-										connectionLine.AddLine( y6 + bendAmount / 2, x2, y2, x2 );
+										connectionLine.AddLine( x6 + bendAmount / 2, y2, x2, y2 );
 									}
 									else
 									{
 										connectionLine.AddArc( fromRightLane - bendAmount, fromBottomLane - bendAmount, bendAmount, bendAmount, 90, -90 );
 										if (toLeft - fromRight < getCellWidth( Form2.ProjectType.FlowChart ))
 										{
-											connectionLine.AddArc( fromRightLane, x6, smallBendAmount, smallBendAmount, 180, 90 );
+											connectionLine.AddArc( fromRightLane, y6, smallBendAmount, smallBendAmount, 180, 90 );
 										}
 										else
 										{
-											connectionLine.AddArc( fromRightLane, x6, bendAmount, bendAmount, 180, 90 );
-											connectionLine.AddLine( y6 + bendAmount / 2, x2, y2, x2 );
+											connectionLine.AddArc( fromRightLane, y6, bendAmount, bendAmount, 180, 90 );
+											connectionLine.AddLine( x6 + bendAmount / 2, y2, x2, y2 );
 										}
 									}
 								}
-								else if (y1 < y2 && fromTop < x2) {
-									connectionLine.AddLine( y1, x1, y5 + bendAmount / 2, x1 );
-									connectionLine.AddArc( y5, x5 - bendAmount, bendAmount, bendAmount, 90, 90 );
-									connectionLine.AddArc( y5, fromTopLane, bendAmount, bendAmount, 180, 90 );
+								else if (x1 < x2 && fromTop < y2) {
+									connectionLine.AddLine( x1, y1, x5 + bendAmount / 2, y1 );
+									connectionLine.AddArc( x5, y5 - bendAmount, bendAmount, bendAmount, 90, 90 );
+									connectionLine.AddArc( x5, fromTopLane, bendAmount, bendAmount, 180, 90 );
 									connectionLine.AddArc( fromRightLane - bendAmount, fromTopLane, bendAmount, bendAmount, 270, 90 );
 									if (toLeft - fromRight < getCellWidth( Form2.ProjectType.FlowChart ))
 									{
-										connectionLine.AddArc( y2 - smallBendAmount / 2, x2 - smallBendAmount, smallBendAmount, smallBendAmount, 180, -90 );
+										connectionLine.AddArc( x2 - smallBendAmount / 2, y2 - smallBendAmount, smallBendAmount, smallBendAmount, 180, -90 );
 									}
 									else
 									{
-										connectionLine.AddArc( fromRightLane, x2 - bendAmount, bendAmount, bendAmount, 180, -90 );
-										connectionLine.AddLine( y6 + bendAmount / 2, x2, y2, x2 );
+										connectionLine.AddArc( fromRightLane, y2 - bendAmount, bendAmount, bendAmount, 180, -90 );
+										connectionLine.AddLine( x6 + bendAmount / 2, y2, x2, y2 );
 									}
 								}
-								else if (x1 > x2 && (y1 < y2 || toBottom < x5)) {
-									connectionLine.AddLine( y1, x1, y5 + bendAmount / 2, x1 );
-									if (y1 < y2)
+								else if (y1 > y2 && (x1 < x2 || toBottom < y5)) {
+									connectionLine.AddLine( x1, y1, x5 + bendAmount / 2, y1 );
+									if (x1 < x2)
 									{
-										connectionLine.AddArc( y5, x5 - bendAmount, bendAmount, bendAmount, 90, 90 );
-										connectionLine.AddArc( y5, x6, bendAmount, bendAmount, 180, 90 );
+										connectionLine.AddArc( x5, y5 - bendAmount, bendAmount, bendAmount, 90, 90 );
+										connectionLine.AddArc( x5, y6, bendAmount, bendAmount, 180, 90 );
 									}
 									else
 									{
-										connectionLine.AddArc( y6, x5 - bendAmount, bendAmount, bendAmount, 90, 90 );
-										connectionLine.AddArc( y6, x6, bendAmount, bendAmount, 180, 90 );
+										connectionLine.AddArc( x6, y5 - bendAmount, bendAmount, bendAmount, 90, 90 );
+										connectionLine.AddArc( x6, y6, bendAmount, bendAmount, 180, 90 );
 									}
-									connectionLine.AddLine( y6 + bendAmount / 2, x2, y2, x2 );
+									connectionLine.AddLine( x6 + bendAmount / 2, y2, x2, y2 );
 								}
-								else if (x1 >= x2) {
+								else if (y1 >= y2) {
 									if (fromLeft - toRight < getCellWidth( Form2.ProjectType.FlowChart ))
 									{
-										connectionLine.AddArc( fromLeft - smallBendAmount / 2, x1, smallBendAmount, smallBendAmount, 270, -90 );
-										connectionLine.AddArc( y5 + 2, toBottom - 3, bendAmount, bendAmount, 0, 90 );
+										connectionLine.AddArc( fromLeft - smallBendAmount / 2, y1, smallBendAmount, smallBendAmount, 270, -90 );
+										connectionLine.AddArc( x5 + 2, toBottom - 3, bendAmount, bendAmount, 0, 90 );
 									}
 									else
 									{
-										connectionLine.AddLine( y1, x1, y5 + bendAmount / 2, x1 );
-										connectionLine.AddArc( fromLeftLane, x1, bendAmount, bendAmount, 270, -90 );
+										connectionLine.AddLine( x1, y1, x5 + bendAmount / 2, y1 );
+										connectionLine.AddArc( fromLeftLane, y1, bendAmount, bendAmount, 270, -90 );
 										connectionLine.AddArc( fromLeftLane - bendAmount, toBottom - 3, bendAmount, bendAmount, 0, 90 );
 									}
-									connectionLine.AddArc( y6, toBottom - 3, bendAmount, bendAmount, 90, 90 );
-									connectionLine.AddArc( y6, x6, bendAmount, bendAmount, 180, 90 );
-									connectionLine.AddLine( y6 + bendAmount / 2, x2, y2, x2 );
+									connectionLine.AddArc( x6, toBottom - 3, bendAmount, bendAmount, 90, 90 );
+									connectionLine.AddArc( x6, y6, bendAmount, bendAmount, 180, 90 );
+									connectionLine.AddLine( x6 + bendAmount / 2, y2, x2, y2 );
 								}
 								else {
-									if (fromLeft - toRight < getCellWidth( Form2.ProjectType.FlowChart ) && x5 != toTopLane)
+									if (fromLeft - toRight < getCellWidth( Form2.ProjectType.FlowChart ) && y5 != toTopLane)
 									{
-										connectionLine.AddArc( fromLeftLane, x5 - smallBendAmount, smallBendAmount, smallBendAmount, 90, 90 );
+										connectionLine.AddArc( fromLeftLane, y5 - smallBendAmount, smallBendAmount, smallBendAmount, 90, 90 );
 										connectionLine.AddArc( fromLeftLane - bendAmount, toTopLane, bendAmount, bendAmount, 0, -90 );
 									}
 									else
 									{
-										connectionLine.AddLine( y1, x1, y5 + bendAmount / 2, x1 );
-										if (x5 != toTopLane)
+										connectionLine.AddLine( x1, y1, x5 + bendAmount / 2, y1 );
+										if (y5 != toTopLane)
 										{
-											connectionLine.AddArc( y5, x5 - bendAmount, bendAmount, bendAmount, 90, 90 );
-											connectionLine.AddArc( y5 - bendAmount, toTopLane, bendAmount, bendAmount, 0, -90 );
+											connectionLine.AddArc( x5, y5 - bendAmount, bendAmount, bendAmount, 90, 90 );
+											connectionLine.AddArc( x5 - bendAmount, toTopLane, bendAmount, bendAmount, 0, -90 );
 										}
 									}
-									connectionLine.AddArc( y6, toTopLane, bendAmount, bendAmount, 270, -90 );
-									connectionLine.AddArc( y6, x2 - bendAmount, bendAmount, bendAmount, 180, -90 );
-									connectionLine.AddLine( y6 + bendAmount / 2, x2, y2, x2 );
+									connectionLine.AddArc( x6, toTopLane, bendAmount, bendAmount, 270, -90 );
+									connectionLine.AddArc( x6, y2 - bendAmount, bendAmount, bendAmount, 180, -90 );
+									connectionLine.AddLine( x6 + bendAmount / 2, y2, x2, y2 );
 								}
 
 								break;
 							case cell.direction.right:
-								if (y1 > y2 && x1 == x2) {
-									connectionLine.AddLine( y1, x1, y2, x2 );
+								if (x1 > x2 && y1 == y2) {
+									connectionLine.AddLine( x1, y1, x2, y2 );
 								}
-								else if (y1 > y2 && x1 > x2) {
-									if (y5 < y6)
+								else if (x1 > x2 && y1 > y2) {
+									if (x5 < x6)
 									{
-										connectionLine.AddArc( y1 - 7, x1 - smallBendAmount, smallBendAmount, smallBendAmount, 90, 90 );
-										connectionLine.AddArc( y1 - smallBendAmount - 7, x2, smallBendAmount, smallBendAmount, 0, -90 );
+										connectionLine.AddArc( x1 - 7, y1 - smallBendAmount, smallBendAmount, smallBendAmount, 90, 90 );
+										connectionLine.AddArc( x1 - smallBendAmount - 7, y2, smallBendAmount, smallBendAmount, 0, -90 );
 									}
 									else
 									{
-										connectionLine.AddLine( y1, x1, y1, x1 );
-										connectionLine.AddArc( y5, x5 - bendAmount, bendAmount, bendAmount, 90, 90 );
-										connectionLine.AddArc( y5 - bendAmount, x2, bendAmount, bendAmount, 0, -90 );
-										connectionLine.AddLine( y2, x2, y2, x2 );
+										connectionLine.AddLine( x1, y1, x1, y1 );
+										connectionLine.AddArc( x5, y5 - bendAmount, bendAmount, bendAmount, 90, 90 );
+										connectionLine.AddArc( x5 - bendAmount, y2, bendAmount, bendAmount, 0, -90 );
+										connectionLine.AddLine( x2, y2, x2, y2 );
 									}
 								}
-								else if (fromTopLane > x2) {
+								else if (fromTopLane > y2) {
 									if (fromTopLane == toBottomLane)
 									{
-										connectionLine.AddLine( y1, x1, y1, x1 );
-										connectionLine.AddArc( y5, x5 - bendAmount, bendAmount, bendAmount, 90, 90 );
-										connectionLine.AddArc( y5, fromTopLane, bendAmount, bendAmount, 180, 90 );
-										connectionLine.AddArc( y6 - smallBendAmount, fromTopLane - smallBendAmount, smallBendAmount, smallBendAmount, 90, -90 );
-										connectionLine.AddArc( y6 - smallBendAmount, x2, smallBendAmount, smallBendAmount, 0, -90 );
-										connectionLine.AddLine( y2, x2, y2, x2 );
+										connectionLine.AddLine( x1, y1, x1, y1 );
+										connectionLine.AddArc( x5, y5 - bendAmount, bendAmount, bendAmount, 90, 90 );
+										connectionLine.AddArc( x5, fromTopLane, bendAmount, bendAmount, 180, 90 );
+										connectionLine.AddArc( x6 - smallBendAmount, fromTopLane - smallBendAmount, smallBendAmount, smallBendAmount, 90, -90 );
+										connectionLine.AddArc( x6 - smallBendAmount, y2, smallBendAmount, smallBendAmount, 0, -90 );
+										connectionLine.AddLine( x2, y2, x2, y2 );
 									}
 									else
 									{
-										connectionLine.AddLine( y1, x1, y1, x1 );
-										connectionLine.AddArc( y5, x5 - bendAmount, bendAmount, bendAmount, 90, 90 );
-										connectionLine.AddArc( y5, fromTopLane, bendAmount, bendAmount, 180, 90 );
-										connectionLine.AddArc( y6 - bendAmount, fromTopLane - bendAmount, bendAmount, bendAmount, 90, -90 );
-										connectionLine.AddArc( y6 - bendAmount, x2, bendAmount, bendAmount, 0, -90 );
-										connectionLine.AddLine( y2, x2, y2, x2 );
+										connectionLine.AddLine( x1, y1, x1, y1 );
+										connectionLine.AddArc( x5, y5 - bendAmount, bendAmount, bendAmount, 90, 90 );
+										connectionLine.AddArc( x5, fromTopLane, bendAmount, bendAmount, 180, 90 );
+										connectionLine.AddArc( x6 - bendAmount, fromTopLane - bendAmount, bendAmount, bendAmount, 90, -90 );
+										connectionLine.AddArc( x6 - bendAmount, y2, bendAmount, bendAmount, 0, -90 );
+										connectionLine.AddLine( x2, y2, x2, y2 );
 									}
 								}
-								else if (fromBottom >= x2 && y1 < y2) {
-									connectionLine.AddLine( y1, x1, y1, x1 );
-									connectionLine.AddArc( y5, x5 - bendAmount, bendAmount, bendAmount, 90, 90 );
-									connectionLine.AddArc( y5, fromTopLane, bendAmount, bendAmount, 180, 90 );
-									connectionLine.AddArc( y6 - bendAmount, fromTopLane, bendAmount, bendAmount, 270, 90 );
-									connectionLine.AddArc( y6 - bendAmount, x2 - bendAmount, bendAmount, bendAmount, 0, 90 );
-									connectionLine.AddLine( y2, x2, y2, x2 );
+								else if (fromBottom >= y2 && x1 < x2) {
+									connectionLine.AddLine( x1, y1, x1, y1 );
+									connectionLine.AddArc( x5, y5 - bendAmount, bendAmount, bendAmount, 90, 90 );
+									connectionLine.AddArc( x5, fromTopLane, bendAmount, bendAmount, 180, 90 );
+									connectionLine.AddArc( x6 - bendAmount, fromTopLane, bendAmount, bendAmount, 270, 90 );
+									connectionLine.AddArc( x6 - bendAmount, y2 - bendAmount, bendAmount, bendAmount, 0, 90 );
+									connectionLine.AddLine( x2, y2, x2, y2 );
 								}
-								else if (y1 < y2) {
-									connectionLine.AddLine( y1, x1, y1, x1 );
-									connectionLine.AddArc( y5, x1, bendAmount, bendAmount, 270, -90 );
-									connectionLine.AddArc( y5, fromBottomLane - bendAmount, bendAmount, bendAmount, 180, -90 );
+								else if (x1 < x2) {
+									connectionLine.AddLine( x1, y1, x1, y1 );
+									connectionLine.AddArc( x5, y1, bendAmount, bendAmount, 270, -90 );
+									connectionLine.AddArc( x5, fromBottomLane - bendAmount, bendAmount, bendAmount, 180, -90 );
 									if (fromBottomLane > toTopLane)
 									{
-										connectionLine.AddArc( y6 - smallBendAmount, fromBottomLane, smallBendAmount, smallBendAmount, 270, 90 );
-										connectionLine.AddArc( y6 - smallBendAmount, x2 - smallBendAmount, smallBendAmount, smallBendAmount, 0, 90 );
+										connectionLine.AddArc( x6 - smallBendAmount, fromBottomLane, smallBendAmount, smallBendAmount, 270, 90 );
+										connectionLine.AddArc( x6 - smallBendAmount, y2 - smallBendAmount, smallBendAmount, smallBendAmount, 0, 90 );
 									}
 									else
 									{
-										connectionLine.AddArc( y6 - bendAmount, fromBottomLane, bendAmount, bendAmount, 270, 90 );
-										connectionLine.AddArc( y6 - bendAmount, x2 - bendAmount, bendAmount, bendAmount, 0, 90 );
+										connectionLine.AddArc( x6 - bendAmount, fromBottomLane, bendAmount, bendAmount, 270, 90 );
+										connectionLine.AddArc( x6 - bendAmount, y2 - bendAmount, bendAmount, bendAmount, 0, 90 );
 									}
-									connectionLine.AddLine( y2, x2, y2, x2 );
+									connectionLine.AddLine( x2, y2, x2, y2 );
 								}
-								else if (y5 < y6) {
-									connectionLine.AddArc( y1 - 9, x1, smallBendAmount, smallBendAmount, 270, -90 );
-									connectionLine.AddArc( y1 - smallBendAmount - 9, x2 - smallBendAmount, smallBendAmount, smallBendAmount, 0, 90 );
+								else if (x5 < x6) {
+									connectionLine.AddArc( x1 - 9, y1, smallBendAmount, smallBendAmount, 270, -90 );
+									connectionLine.AddArc( x1 - smallBendAmount - 9, y2 - smallBendAmount, smallBendAmount, smallBendAmount, 0, 90 );
 								}
 								else {
-									connectionLine.AddLine( y1, x1, y1, x1 );
-									connectionLine.AddArc( y5, x1, bendAmount, bendAmount, 270, -90 );
-									connectionLine.AddArc( y5 - bendAmount, x2 - bendAmount, bendAmount, bendAmount, 0, 90 );
-									connectionLine.AddLine( y2, x2, y2, x2 );
+									connectionLine.AddLine( x1, y1, x1, y1 );
+									connectionLine.AddArc( x5, y1, bendAmount, bendAmount, 270, -90 );
+									connectionLine.AddArc( x5 - bendAmount, y2 - bendAmount, bendAmount, bendAmount, 0, 90 );
+									connectionLine.AddLine( x2, y2, x2, y2 );
 								}
 
 								break;
 							case cell.direction.down:
-								if (x1 > x2 && y1 > y2) {
-									connectionLine.AddLine( y1, x1, y1, x1 );
-									connectionLine.AddArc( y2, x5 - bendAmount, bendAmount, bendAmount, 90, 90 );
-									connectionLine.AddLine( y2, x2, y2, x2 );
+								if (y1 > y2 && x1 > x2) {
+									connectionLine.AddLine( x1, y1, x1, y1 );
+									connectionLine.AddArc( x2, y5 - bendAmount, bendAmount, bendAmount, 90, 90 );
+									connectionLine.AddLine( x2, y2, x2, y2 );
 								}
-								else if (fromTop > x2 && y1 < y2) {
-									connectionLine.AddLine( y1, x1, y1, x1 );
-									connectionLine.AddArc( y5, x5 - bendAmount, bendAmount, bendAmount, 90, 90 );
-									connectionLine.AddArc( y5, fromTopLane, bendAmount, bendAmount, 180, 90 );
-									if (fromTop < x6)
+								else if (fromTop > y2 && x1 < x2) {
+									connectionLine.AddLine( x1, y1, x1, y1 );
+									connectionLine.AddArc( x5, y5 - bendAmount, bendAmount, bendAmount, 90, 90 );
+									connectionLine.AddArc( x5, fromTopLane, bendAmount, bendAmount, 180, 90 );
+									if (fromTop < y6)
 									{
-										connectionLine.AddArc( y6 - smallBendAmount, fromTopLane - smallBendAmount, smallBendAmount, smallBendAmount, 90, -90 );
+										connectionLine.AddArc( x6 - smallBendAmount, fromTopLane - smallBendAmount, smallBendAmount, smallBendAmount, 90, -90 );
 									}
 									else
 									{
-										connectionLine.AddArc( y6 - bendAmount, fromTopLane - bendAmount, bendAmount, bendAmount, 90, -90 );
-										connectionLine.AddLine( y2, x2, y2, x2 );
+										connectionLine.AddArc( x6 - bendAmount, fromTopLane - bendAmount, bendAmount, bendAmount, 90, -90 );
+										connectionLine.AddLine( x2, y2, x2, y2 );
 									}
 								}
-								else if (y1 < y2) {
-									connectionLine.AddLine( y1, x1, y1, x1 );
-									connectionLine.AddArc( y5, x1, bendAmount, bendAmount, 270, -90 );
-									if (x2 > fromBottomLane)
+								else if (x1 < x2) {
+									connectionLine.AddLine( x1, y1, x1, y1 );
+									connectionLine.AddArc( x5, y1, bendAmount, bendAmount, 270, -90 );
+									if (y2 > fromBottomLane)
 									{
-										connectionLine.AddArc( y5, x6 - bendAmount, bendAmount, bendAmount, 180, -90 );
-										connectionLine.AddArc( y6 - smallBendAmount, x6 - smallBendAmount, smallBendAmount, smallBendAmount, 90, -90 );
+										connectionLine.AddArc( x5, y6 - bendAmount, bendAmount, bendAmount, 180, -90 );
+										connectionLine.AddArc( x6 - smallBendAmount, y6 - smallBendAmount, smallBendAmount, smallBendAmount, 90, -90 );
 									}
 									else
 									{
-										connectionLine.AddArc( y5, fromBottomLane - bendAmount, bendAmount, bendAmount, 180, -90 );
-										connectionLine.AddArc( y6 - smallBendAmount, fromBottomLane - smallBendAmount, smallBendAmount, smallBendAmount, 90, -90 );
+										connectionLine.AddArc( x5, fromBottomLane - bendAmount, bendAmount, bendAmount, 180, -90 );
+										connectionLine.AddArc( x6 - smallBendAmount, fromBottomLane - smallBendAmount, smallBendAmount, smallBendAmount, 90, -90 );
 									}
-									connectionLine.AddLine( y2, x2, y2, x2 );
+									connectionLine.AddLine( x2, y2, x2, y2 );
 								}
 								else {
 									if (fromLeftLane < toRightLane)
 									{
-										connectionLine.AddArc( y1 - 9, x1, smallBendAmount, smallBendAmount, 270, -90 );
-										connectionLine.AddArc( y1 - smallBendAmount - 9, x6 - smallBendAmount, smallBendAmount, smallBendAmount, 0, 90 );
+										connectionLine.AddArc( x1 - 9, y1, smallBendAmount, smallBendAmount, 270, -90 );
+										connectionLine.AddArc( x1 - smallBendAmount - 9, y6 - smallBendAmount, smallBendAmount, smallBendAmount, 0, 90 );
 									}
 									else
 									{
-										connectionLine.AddLine( y1, x1, y1, x1 );
-										connectionLine.AddArc( y5, x1, bendAmount, bendAmount, 270, -90 );
-										connectionLine.AddArc( y5 - bendAmount, x6 - bendAmount, bendAmount, bendAmount, 0, 90 );
+										connectionLine.AddLine( x1, y1, x1, y1 );
+										connectionLine.AddArc( x5, y1, bendAmount, bendAmount, 270, -90 );
+										connectionLine.AddArc( x5 - bendAmount, y6 - bendAmount, bendAmount, bendAmount, 0, 90 );
 									}
-									connectionLine.AddArc( y2, x6 - bendAmount, bendAmount, bendAmount, 90, 90 );
-									connectionLine.AddLine( y2, x2, y2, x2 );
+									connectionLine.AddArc( x2, y6 - bendAmount, bendAmount, bendAmount, 90, 90 );
+									connectionLine.AddLine( x2, y2, x2, y2 );
 								}
 
 								break;
 							case cell.direction.none:
-								connectionLine.AddLine( y1, x1, y2, x2 );
+								connectionLine.AddLine( x1, y1, x2, y2 );
 								break;
 							default:
 								break;
@@ -1559,13 +1559,13 @@ namespace Renrorio
 						switch (directionFrom)
 						{
 							case cell.direction.right:
-								myDrawingPage.myGraphics.DrawString( sConnText, myPenFont, Brushes.Black, y1 - 4, x1 - 22 );
+								myDrawingPage.myGraphics.DrawString( sConnText, myPenFont, Brushes.Black, x1 - 4, y1 - 22 );
 								break;
 							case cell.direction.down:
-								myDrawingPage.myGraphics.DrawString( sConnText, myPenFont, Brushes.Black, y1 + 22, x1 - 4 );
+								myDrawingPage.myGraphics.DrawString( sConnText, myPenFont, Brushes.Black, x1 + 22, y1 - 4 );
 								break;
 							case cell.direction.left:
-								myDrawingPage.myGraphics.DrawString( sConnText, myPenFont, Brushes.Black, y1 - 5, x1 - 22 );
+								myDrawingPage.myGraphics.DrawString( sConnText, myPenFont, Brushes.Black, x1 - 5, y1 - 22 );
 								break;
 							default:
 								break;
