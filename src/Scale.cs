@@ -106,22 +106,22 @@ namespace Renrorio
 
                 bool bOptional = false;
                 if (i >= 2) bOptional = true;
-                string sVel1Orig = "";
-                string sVel2Orig = "";
+                string sInputValueOrig = "";
+                string sOutputValueOrig = "";
                 if (i < scaleDataParent.alElementInputValues.Count)
                 {
-                    sVel1Orig = Element.getText((Element)scaleDataParent.alElementInputValues[i], true, dictTagsLocal);
-                    sVel2Orig = Element.getText((Element)scaleDataParent.alElementOutputValues[i], true, dictTagsLocal);
+                    sInputValueOrig = Element.getText((Element)scaleDataParent.alElementInputValues[i], true, dictTagsLocal);
+                    sOutputValueOrig = Element.getText((Element)scaleDataParent.alElementOutputValues[i], true, dictTagsLocal);
                 }
 
                 ((tagPicker)alInputs[i]).initialData(dictTagsLocal,
                     new ValidTypes(), form2Parent.bIsProject || form2Parent.bIsEmbeddedSub,
-                    false, form2Parent.myParentForm.ipModule, sVel1Orig,
+                    false, form2Parent.myParentForm.ipModule, sInputValueOrig,
 					bOptional, form2Parent.myParentForm);
 
                 ((tagPicker)alOutputs[i]).initialData(dictTagsLocal,
                     new ValidTypes(), form2Parent.bIsProject || form2Parent.bIsEmbeddedSub,
-                    false, form2Parent.myParentForm.ipModule, sVel2Orig,
+                    false, form2Parent.myParentForm.ipModule, sOutputValueOrig,
 					bOptional, form2Parent.myParentForm);
             }
 
@@ -279,7 +279,7 @@ namespace Renrorio
 						float fOutputLocal = 0;
 						if (float.TryParse(((tagPicker)alOutputs[i]).cb.Text, out fOutputLocal))
 						{
-							alFloatOutput.Add((float)(Convert.ToSingle(((tagPicker)alOutputs[i]).cb.Text)));
+							alFloatOutput.Add(Convert.ToSingle(((tagPicker)alOutputs[i]).cb.Text));
 						}
 						rampGrid2.bOutputFloat = true;
 					}
@@ -300,12 +300,12 @@ namespace Renrorio
                             float fB = (float)alFloatInput[j];
                             if (fA > fB)
                             {
-                                float fInput = (float)alFloatOutput[i];
-                                float fInputB = (float)alFloatOutput[j];
+                                float fOutputA = (float)alFloatOutput[i];
+                                float fOutputB = (float)alFloatOutput[j];
                                 alFloatInput[i] = fB;
                                 alFloatInput[j] = fA;
-                                alFloatOutput[i] = fInputB;
-                                alFloatOutput[j] = fInput;
+                                alFloatOutput[i] = fOutputB;
+                                alFloatOutput[j] = fOutputA;
                                 fA = fB;
                             }
                         }
@@ -314,11 +314,11 @@ namespace Renrorio
                 catch { }
 
 				//show only 2 points on x, making graphpanel graph directly
-				double fIncX = ((double)fLargest - (double)fSmallest) / rampGrid2.panelGraph1.Width;
+				double dIncX = ((double)fLargest - (double)fSmallest) / rampGrid2.panelGraph1.Width;
                 if (connection.getDataTypeInt(tpInput.myTPData.dtAddress)
-                    && fIncX < 1.0F)
+                    && dIncX < 1.0F)
                 {
-                    fIncX = 1;
+                    dIncX = 1;
                 }
 				for (int i = 1; i < alFloatInput.Count; ++i)
 				{
@@ -330,7 +330,7 @@ namespace Renrorio
 						float fYNew = (float)alFloatOutput[i];
 
 						//slope between the two points
-						double dLine = (fYNew - fYOld) / (fXNew - fXOld);
+						double dSlope = (fYNew - fYOld) / (fXNew - fXOld);
 
 						//move from one point to next, creating points graph could be done on.
 						if(fXNew > fXOld)
@@ -341,7 +341,7 @@ namespace Renrorio
 								float fXGraph = (float)j;
 
 								//calculate what y point will be
-								float fYGraph = (float)(dLine * (j - fXOld) + fYOld);
+								float fYGraph = (float)(dSlope * (j - fXOld) + fYOld);
 
                                 if (connection.getDataTypeInt(tpOutput.myTPData.dtAddress))
                                 {
@@ -362,8 +362,8 @@ namespace Renrorio
 
                                 rampGrid2.panelGraph1.handleNewArrayPoint(1, 1, fXGraph, fYGraph);
 
-								if (fXNew != j && (j + fIncX) > fXNew) { j = fXNew; }
-								else j += fIncX;
+								if (fXNew != j && (j + dIncX) > fXNew) { j = fXNew; }
+								else j += dIncX;
 							}
 						}
 					}
