@@ -513,8 +513,8 @@ namespace Renrorio
                             }
                             if (bDrawGrayedOut == true || bForPath == false)
                             {
-                                System.Drawing.Point[] ptArrayEdgeLeft = (System.Drawing.Point[])alPtArrayForExitPaths[i];
-                                gfx.DrawCurve(pnForPath, ptArrayEdgeLeft, .8F);
+                                System.Drawing.Point[] ptArrayExitPath = (System.Drawing.Point[])alPtArrayForExitPaths[i];
+                                gfx.DrawCurve(pnForPath, ptArrayExitPath, .8F);
                             }
 
                         }
