@@ -618,14 +618,14 @@ namespace Renrorio
                 int iFirstErrorLocation = -1;
 
                 int cumulativeLength = 0;
-                int iTemp2;
-                for (iTemp2 = 0; iTemp2 < (sArray.Count() - 1); iTemp2++)
+                int iDelimiter;
+                for (iDelimiter = 0; iDelimiter < (sArray.Count() - 1); iDelimiter++)
                 {
                     // Each token plus its one-character delimiter advances the offset, so the
                     // delimiter after token n sits at cumulativeLength - 1. For "a + 3" the
                     // offsets 2, 3 and 4 give ' ', '+' and ' '.
-                    cumulativeLength += sArray[iTemp2].Length + 1;
-                    sArrayDelimiters[iTemp2] = cInput[cumulativeLength - 1].ToString();
+                    cumulativeLength += sArray[iDelimiter].Length + 1;
+                    sArrayDelimiters[iDelimiter] = cInput[cumulativeLength - 1].ToString();
                 }
 
                 bool bFoundBracket = false;
@@ -866,14 +866,14 @@ namespace Renrorio
                 // elements and token n sits at element 2n.
                 for (int i = 0; i < sArray.Count(); i++)
                 {
-                    Element eTemp = new Element();
-                    eTemp.sAddress = sArray[i];
+                    Element eToken = new Element();
+                    eToken.sAddress = sArray[i];
 
                     // Empty tokens from adjacent delimiters are kept as blank elements so the
                     // interleaving stays intact.
                     if ((String.Compare(sArray[i].ToString(), "")) == 0)
                     {
-                        eTemp.dtAddress = dataTypes._blank;
+                        eToken.dtAddress = dataTypes._blank;
                     }
                     else
                     {
@@ -881,21 +881,21 @@ namespace Renrorio
                         tpData.vtElement = vtAllEquations;
                         // The return value is ignored; only the data type it fills in is used.
                         ValidTypes.getAddressChangeValid(ref tpData, sArray[i], this.dictTagsLocal, false, false);
-                        eTemp.dtAddress = tpData.dtAddress;
+                        eToken.dtAddress = tpData.dtAddress;
 
                         if (tpData.errorAddress == ValidTypes.myErrors.newTag)  // user clicked "cancel" on add new tag popup, but it still gets added to externally available connections, so need to set as None.
                         {
-                            eTemp.dtAddress = dataTypes._none;
+                            eToken.dtAddress = dataTypes._none;
                         }
                     }
-                    calcDataLocal.alElementMath.Add(eTemp);
+                    calcDataLocal.alElementMath.Add(eToken);
 
                     if (i < sArrayDelimiters.Count())
                     {
-                        Element eTemp2 = new Element();
-                        eTemp2.sAddress = sArrayDelimiters[i];
-                        eTemp2.dtAddress = dataTypes._symbol;
-                        calcDataLocal.alElementMath.Add(eTemp2);
+                        Element eDelimiter = new Element();
+                        eDelimiter.sAddress = sArrayDelimiters[i];
+                        eDelimiter.dtAddress = dataTypes._symbol;
+                        calcDataLocal.alElementMath.Add(eDelimiter);
                     }
                 }
 
@@ -1296,21 +1296,21 @@ namespace Renrorio
                         tpData.vtElement = vtAllEquations;
                         if (ValidTypes.getAddressChangeValid(ref tpData, element.sAddress.ToString(), this.dictTagsLocal, false, false))
                         {
-                            string temp = "";
-                            // shortOrLong is where the '#' would be; a negative value means the
+                            string sDigits = "";
+                            // iMarkerPos is where the '#' would be; a negative value means the
                             // caret is too close to the start for the marker to fit.
-                            int shortOrLong = richTextBoxEx1.SelectionStart + richTextBoxEx1.SelectionLength - i.ToString().Length - 1;
-                            if (shortOrLong > -1)
+                            int iMarkerPos = richTextBoxEx1.SelectionStart + richTextBoxEx1.SelectionLength - i.ToString().Length - 1;
+                            if (iMarkerPos > -1)
                             {
-                                char temp2 = cInput[shortOrLong];
+                                char cMarker = cInput[iMarkerPos];
 
                                 for (int ii = i.ToString().Length; ii > 0; ii--)
                                 {
-                                    temp = temp + cInput[richTextBoxEx1.SelectionStart + richTextBoxEx1.SelectionLength - ii];
+                                    sDigits = sDigits + cInput[richTextBoxEx1.SelectionStart + richTextBoxEx1.SelectionLength - ii];
                                 }
-                                if (connection.isNumeric(temp, NumberStyles.Integer))
+                                if (connection.isNumeric(sDigits, NumberStyles.Integer))
                                 {
-                                    if (Convert.ToInt32(temp) == i && temp2 == '#')
+                                    if (Convert.ToInt32(sDigits) == i && cMarker == '#')
                                     {
                                         bBackspacingFromSymbol = true;
                                         iKeyPosition = richTextBoxEx1.SelectionStart + richTextBoxEx1.SelectionLength - i.ToString().Length - 2;
@@ -1318,18 +1318,18 @@ namespace Renrorio
                                     }
                                 }
                             }
-                            string temp3 = "";
-                            shortOrLong = richTextBoxEx1.SelectionStart + richTextBoxEx1.SelectionLength - i.ToString().Length - 2;
-                            if (shortOrLong > -1)
+                            string sDigitsOneBack = "";
+                            iMarkerPos = richTextBoxEx1.SelectionStart + richTextBoxEx1.SelectionLength - i.ToString().Length - 2;
+                            if (iMarkerPos > -1)
                             {
-                                char temp4 = cInput[shortOrLong];
+                                char cMarkerOneBack = cInput[iMarkerPos];
                                 for (int ii = i.ToString().Length; ii > 0; ii--)
                                 {
-                                    temp3 = temp3 + cInput[richTextBoxEx1.SelectionStart + richTextBoxEx1.SelectionLength - ii - 1];
+                                    sDigitsOneBack = sDigitsOneBack + cInput[richTextBoxEx1.SelectionStart + richTextBoxEx1.SelectionLength - ii - 1];
                                 }
-                                if (connection.isNumeric(temp3, NumberStyles.Integer))
+                                if (connection.isNumeric(sDigitsOneBack, NumberStyles.Integer))
                                 {
-                                    if (Convert.ToInt32(temp3) == i && temp4 == '#')
+                                    if (Convert.ToInt32(sDigitsOneBack) == i && cMarkerOneBack == '#')
                                     {
                                         bBackspacingFromSymbol = true;
                                         iKeyPosition = richTextBoxEx1.SelectionStart + richTextBoxEx1.SelectionLength - i.ToString().Length - 2;
@@ -1394,9 +1394,9 @@ namespace Renrorio
                             tpData.sAddress = sTemp;
                             // The dialog gets dictTagsLocal and tpData, with vtAllEquations as the
                             // allowed types; ShowDialog blocks until it closes.
-                            Addresses frmAddresses2 = new Addresses(this.dictTagsLocal, ref tpData, true, true, this.form2Parent.bIsProject, true, false, this.form2Parent.myParentForm.ipModule, this.form2Parent.myParentForm);
-                            frmAddresses2.ShowDialog();
-                            frmAddresses2.Dispose();
+                            Addresses frmAddresses = new Addresses(this.dictTagsLocal, ref tpData, true, true, this.form2Parent.bIsProject, true, false, this.form2Parent.myParentForm.ipModule, this.form2Parent.myParentForm);
+                            frmAddresses.ShowDialog();
+                            frmAddresses.Dispose();
                             sTemp = tpData.sAddress;
 
                             int iSecondLength = (sTemp).Length;
@@ -1405,14 +1405,14 @@ namespace Renrorio
                             ((Element)(calcDataLocal.alElementMath[((int)alIndexToMathTextArray[iPositionTemp])])).sAddress = sTemp;
 
                             alRecorded.Clear();
-                            Element temp;
+                            Element eCopy;
                             for (int i = 0; i < calcDataLocal.alElementMath.Count; i++)     //iterate through all Strings in the equation array (could be tags or numbers or operators).
                             {
-                                temp = new Element();
+                                eCopy = new Element();
                                 // Redraws from copies made by Element.transferDataOnly rather than
                                 // from calcDataLocal's list itself.
-                                temp = Element.transferDataOnly((Element)calcDataLocal.alElementMath[i]);
-                                alRecorded.Add(temp);
+                                eCopy = Element.transferDataOnly((Element)calcDataLocal.alElementMath[i]);
+                                alRecorded.Add(eCopy);
                             }
 
                             writeToTB(alRecorded);
@@ -1474,14 +1474,14 @@ namespace Renrorio
                 }
                 if (noneExistsInEquation)
                 {
-                    string temp = Element.getText((Element)this.calcDataLocal.alElementMath[iErrorLocUndef], true, this.dictTagsLocal);
+                    string sErrorText = Element.getText((Element)this.calcDataLocal.alElementMath[iErrorLocUndef], true, this.dictTagsLocal);
                     // A _none element that still reads as an integer is reported as larger than 32
                     // bits; any other gets the generic message.
-                    if (connection.isNumeric(temp, NumberStyles.Integer))
+                    if (connection.isNumeric(sErrorText, NumberStyles.Integer))
                     {
-                        lbErrors.Items.Add("Number " + temp + " is larger than 32 bits");
+                        lbErrors.Items.Add("Number " + sErrorText + " is larger than 32 bits");
                     }else{
-                        lbErrors.Items.Add("Error at: " + temp);
+                        lbErrors.Items.Add("Error at: " + sErrorText);
                     }
                 }
                 // The final depth gives the count: a depth of -2 lists "Missing 2 '('", and a
@@ -1615,7 +1615,7 @@ namespace Renrorio
                 // the text; the height test below rejects points under the last line.
                 iPosition = richTextBoxEx1.GetCharIndexFromPosition(pLocation);
 
-                bool b = false;
+                bool bOverAddress = false;
                 // The index must also fall within the reverse map, which has no entries for blank
                 // elements.
                 if (((e.Y) < Convert.ToInt32(this.richTextBoxEx1.Lines.Count() * eachlineHeight) + 1) &&
@@ -1627,11 +1627,11 @@ namespace Renrorio
 
                     if (ValidTypes.getAddressChangeValid(ref tpData, element.sAddress.ToString(), dictTagsLocal, false, false))
                     {
-                        b = true;
+                        bOverAddress = true;
                     }
                 }
 
-                if (b)
+                if (bOverAddress)
                 {
                     this.richTextBoxEx1.Cursor = Cursors.Arrow;
                 }
