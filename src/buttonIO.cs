@@ -58,14 +58,14 @@ namespace Renrorio
 		private void buttonIO_Paint(object sender, PaintEventArgs e)
 		{
 			e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
-			float width = this.Width / 25;
-			int borderDiameter = (int)(width / 2);
+			float borderWidth = this.Width / 25;
+			int borderDiameter = (int)(borderWidth / 2);
 
 			GraphicsPath Rectangle1Path = drawingMain.getRoundedRectangle(borderDiameter, borderDiameter,
-				 this.Width / 8, this.Width - (int)width, this.Height - (int)width);
+				 this.Width / 8, this.Width - (int)borderWidth, this.Height - (int)borderWidth);
 
 			int textHeight = 1;		//Default the size to one and loop to find the biggest font that will fit.
-			while (tahomaHeight(textHeight + 1) < (int)(this.Height - width) / 6)
+			while (tahomaHeight(textHeight + 1) < (int)(this.Height - borderWidth) / 6)
 			{
 				textHeight++;
 			}
@@ -84,7 +84,7 @@ namespace Renrorio
 				textBrush = new SolidBrush(Color.FromArgb(255, 255, 255));
 
 			}
-			Pen OutlinePen = new Pen(Brushes.Black, width);
+			Pen OutlinePen = new Pen(Brushes.Black, borderWidth);
 
 			e.Graphics.FillPath(fillBrush, Rectangle1Path);
 			e.Graphics.DrawPath(OutlinePen, Rectangle1Path);
@@ -96,27 +96,27 @@ namespace Renrorio
 			}
 			if (iDigitalIn > -1)
 			{
-				string tmp = iDigitalIn.ToString() + " digital in";
-				int upperStringWidth = drawingMain.getStringWidth(tmp, textFont, e.Graphics);
-				e.Graphics.DrawString(tmp, textFont, textBrush, this.Width / 2 - upperStringWidth / 2, textFont.GetHeight() + startY);
+				string lineText = iDigitalIn.ToString() + " digital in";
+				int lineTextWidth = drawingMain.getStringWidth(lineText, textFont, e.Graphics);
+				e.Graphics.DrawString(lineText, textFont, textBrush, this.Width / 2 - lineTextWidth / 2, textFont.GetHeight() + startY);
 			}
 			if (iDigitalOut > -1)
 			{
-				string tmp = iDigitalOut.ToString() + " digital Out";
-				int upperStringWidth = drawingMain.getStringWidth(tmp, textFont, e.Graphics);
-				e.Graphics.DrawString(tmp, textFont, textBrush, this.Width / 2 - upperStringWidth / 2, textFont.GetHeight() * 2 + startY);
+				string lineText = iDigitalOut.ToString() + " digital Out";
+				int lineTextWidth = drawingMain.getStringWidth(lineText, textFont, e.Graphics);
+				e.Graphics.DrawString(lineText, textFont, textBrush, this.Width / 2 - lineTextWidth / 2, textFont.GetHeight() * 2 + startY);
 			}
 			if (iAnalogInU16 > -1)
 			{
-				string tmp = iAnalogInU16.ToString() + " analog in";
-				int upperStringWidth = drawingMain.getStringWidth(tmp, textFont, e.Graphics);
-				e.Graphics.DrawString(tmp, textFont, textBrush, this.Width / 2 - upperStringWidth / 2, textFont.GetHeight() * 3 + startY);
+				string lineText = iAnalogInU16.ToString() + " analog in";
+				int lineTextWidth = drawingMain.getStringWidth(lineText, textFont, e.Graphics);
+				e.Graphics.DrawString(lineText, textFont, textBrush, this.Width / 2 - lineTextWidth / 2, textFont.GetHeight() * 3 + startY);
 			}
 			if (iExpansions > -1)
 			{
-				string tmp = iExpansions.ToString() + " expansions";
-				int upperStringWidth = drawingMain.getStringWidth(tmp, textFont, e.Graphics);
-				e.Graphics.DrawString(tmp, textFont, textBrush, this.Width / 2 - upperStringWidth / 2, textFont.GetHeight() * 4 + startY);
+				string lineText = iExpansions.ToString() + " expansions";
+				int lineTextWidth = drawingMain.getStringWidth(lineText, textFont, e.Graphics);
+				e.Graphics.DrawString(lineText, textFont, textBrush, this.Width / 2 - lineTextWidth / 2, textFont.GetHeight() * 4 + startY);
 			}
 			textFont.Dispose();
 			fillBrush.Dispose();
