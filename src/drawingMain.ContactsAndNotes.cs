@@ -71,10 +71,10 @@ namespace Renrorio
 							}
 							float fTimerValue = 0;
 							bool bTimerValue = Element.getElementValAsFloat(TCD.eKeyTimerValue.sAddress, TCD.eKeyTimerValue.sIndex, ref fTimerValue, alElements, inputDictConns);
-							float f2 = 0;
-							bool b2 = Element.getElementValAsFloat(TCD.eKeyDuration.sAddress, TCD.eKeyDuration.sIndex, ref f2, alElements, inputDictConns);
-							float fDuration = (float)((float)f2 * Units.getUnitToMs(TCD.timeUnit));
-							if ((bTimerValue == true) && (b2 == true))
+							float fKeyDuration = 0;
+							bool bKeyDuration = Element.getElementValAsFloat(TCD.eKeyDuration.sAddress, TCD.eKeyDuration.sIndex, ref fKeyDuration, alElements, inputDictConns);
+							float fDuration = (float)(fKeyDuration * Units.getUnitToMs(TCD.timeUnit));
+							if ((bTimerValue == true) && (bKeyDuration == true))
 							{
 								switch (TCD.timerCompareType)
 								{
@@ -208,7 +208,7 @@ namespace Renrorio
 
 			int iYOffsetCells = myDrawingCell.y + getCellHeight(myType) / 2;
 			int iCellWidth = getCellWidth(myType);
-			int fSplit = iCellWidth / 32;
+			int iSplit = iCellWidth / 32;
 			int iOpenIndex = 12;
 			int iCloseIndex = 21;
 			if (myType == Form2.ProjectType.LadderLogic)
@@ -217,27 +217,27 @@ namespace Renrorio
 				{
 					case cell.types.NC:
 						{
-							myDrawingCell.myGraphics.DrawLine(penHigh, myDrawingCell.x + fSplit * iOpenIndex - 10, iYOffsetCells + 15, myDrawingCell.x + fSplit * iCloseIndex + 10, iYOffsetCells - 15);
-							myDrawingCell.myGraphics.DrawLine(penLow, myDrawingCell.x + fSplit * iOpenIndex - 10, iYOffsetCells + 15, myDrawingCell.x + fSplit * iCloseIndex + 10, iYOffsetCells - 15);
+							myDrawingCell.myGraphics.DrawLine(penHigh, myDrawingCell.x + iSplit * iOpenIndex - 10, iYOffsetCells + 15, myDrawingCell.x + iSplit * iCloseIndex + 10, iYOffsetCells - 15);
+							myDrawingCell.myGraphics.DrawLine(penLow, myDrawingCell.x + iSplit * iOpenIndex - 10, iYOffsetCells + 15, myDrawingCell.x + iSplit * iCloseIndex + 10, iYOffsetCells - 15);
 							break;
 						}
 				}
-				myDrawingCell.myGraphics.DrawLine(penHigh, myDrawingCell.x - 2, iYOffsetCells, myDrawingCell.x + fSplit * iOpenIndex, iYOffsetCells);
-				myDrawingCell.myGraphics.DrawLine(penLow, myDrawingCell.x - 2, iYOffsetCells, myDrawingCell.x + fSplit * iOpenIndex, iYOffsetCells);
+				myDrawingCell.myGraphics.DrawLine(penHigh, myDrawingCell.x - 2, iYOffsetCells, myDrawingCell.x + iSplit * iOpenIndex, iYOffsetCells);
+				myDrawingCell.myGraphics.DrawLine(penLow, myDrawingCell.x - 2, iYOffsetCells, myDrawingCell.x + iSplit * iOpenIndex, iYOffsetCells);
 
-				myDrawingCell.myGraphics.DrawLine(penHigh, myDrawingCell.x + fSplit * iCloseIndex, iYOffsetCells, myDrawingCell.x + getCellWidth(myType), iYOffsetCells);
-				myDrawingCell.myGraphics.DrawLine(penLow, myDrawingCell.x + fSplit * iCloseIndex, iYOffsetCells, myDrawingCell.x + getCellWidth(myType), iYOffsetCells);
+				myDrawingCell.myGraphics.DrawLine(penHigh, myDrawingCell.x + iSplit * iCloseIndex, iYOffsetCells, myDrawingCell.x + getCellWidth(myType), iYOffsetCells);
+				myDrawingCell.myGraphics.DrawLine(penLow, myDrawingCell.x + iSplit * iCloseIndex, iYOffsetCells, myDrawingCell.x + getCellWidth(myType), iYOffsetCells);
 
-				myDrawingCell.myGraphics.DrawLine(penHigh, myDrawingCell.x + fSplit * iOpenIndex, iYOffsetCells - 15, myDrawingCell.x + fSplit * iOpenIndex, iYOffsetCells + 15);
-				myDrawingCell.myGraphics.DrawLine(penLow, myDrawingCell.x + fSplit * iOpenIndex, iYOffsetCells - 15, myDrawingCell.x + fSplit * iOpenIndex, iYOffsetCells + 15);
+				myDrawingCell.myGraphics.DrawLine(penHigh, myDrawingCell.x + iSplit * iOpenIndex, iYOffsetCells - 15, myDrawingCell.x + iSplit * iOpenIndex, iYOffsetCells + 15);
+				myDrawingCell.myGraphics.DrawLine(penLow, myDrawingCell.x + iSplit * iOpenIndex, iYOffsetCells - 15, myDrawingCell.x + iSplit * iOpenIndex, iYOffsetCells + 15);
 
-				myDrawingCell.myGraphics.DrawLine(penHigh, myDrawingCell.x + fSplit * iCloseIndex, iYOffsetCells - 15, myDrawingCell.x + fSplit * iCloseIndex, iYOffsetCells + 15);
-				myDrawingCell.myGraphics.DrawLine(penLow, myDrawingCell.x + fSplit * iCloseIndex, iYOffsetCells - 15, myDrawingCell.x + fSplit * iCloseIndex, iYOffsetCells + 15);
+				myDrawingCell.myGraphics.DrawLine(penHigh, myDrawingCell.x + iSplit * iCloseIndex, iYOffsetCells - 15, myDrawingCell.x + iSplit * iCloseIndex, iYOffsetCells + 15);
+				myDrawingCell.myGraphics.DrawLine(penLow, myDrawingCell.x + iSplit * iCloseIndex, iYOffsetCells - 15, myDrawingCell.x + iSplit * iCloseIndex, iYOffsetCells + 15);
 
-				myDrawingCell.myGraphics.DrawLine(pLight, myDrawingCell.x - 2, iYOffsetCells - 1, myDrawingCell.x + fSplit * iOpenIndex, iYOffsetCells - 1);
-				myDrawingCell.myGraphics.DrawLine(pLight, myDrawingCell.x + fSplit * iCloseIndex, iYOffsetCells - 1, myDrawingCell.x + getCellWidth(myType), iYOffsetCells - 1);
-				myDrawingCell.myGraphics.DrawLine(pLight, myDrawingCell.x + fSplit * iOpenIndex - 1, iYOffsetCells - 14, myDrawingCell.x + fSplit * iOpenIndex - 1, iYOffsetCells + 14);
-				myDrawingCell.myGraphics.DrawLine(pLight, myDrawingCell.x + fSplit * iCloseIndex - 1, iYOffsetCells - 14, myDrawingCell.x + fSplit * iCloseIndex - 1, iYOffsetCells + 14);
+				myDrawingCell.myGraphics.DrawLine(pLight, myDrawingCell.x - 2, iYOffsetCells - 1, myDrawingCell.x + iSplit * iOpenIndex, iYOffsetCells - 1);
+				myDrawingCell.myGraphics.DrawLine(pLight, myDrawingCell.x + iSplit * iCloseIndex, iYOffsetCells - 1, myDrawingCell.x + getCellWidth(myType), iYOffsetCells - 1);
+				myDrawingCell.myGraphics.DrawLine(pLight, myDrawingCell.x + iSplit * iOpenIndex - 1, iYOffsetCells - 14, myDrawingCell.x + iSplit * iOpenIndex - 1, iYOffsetCells + 14);
+				myDrawingCell.myGraphics.DrawLine(pLight, myDrawingCell.x + iSplit * iCloseIndex - 1, iYOffsetCells - 14, myDrawingCell.x + iSplit * iCloseIndex - 1, iYOffsetCells + 14);
 			}
 			else if (myType == Form2.ProjectType.FlowChart)
 			{
@@ -337,7 +337,7 @@ namespace Renrorio
 				{
 					case cell.types.NC:
 						{
-							myDrawingCell.myGraphics.DrawLine(pLight, myDrawingCell.x + fSplit * iOpenIndex - 9, iYOffsetCells + 14, myDrawingCell.x + fSplit * iCloseIndex + 9, iYOffsetCells - 15);
+							myDrawingCell.myGraphics.DrawLine(pLight, myDrawingCell.x + iSplit * iOpenIndex - 9, iYOffsetCells + 14, myDrawingCell.x + iSplit * iCloseIndex + 9, iYOffsetCells - 15);
 							break;
 						}
 				}
@@ -437,17 +437,17 @@ namespace Renrorio
 
 			if (bDrawBorder == true)
 			{
-				System.Drawing.Drawing2D.GraphicsPath PathProposedEquation = getRoundedRectangle(pointFarthest.X + 4, pointFarthest.Y + 2, 4, 162, iHeight - 4);
+				System.Drawing.Drawing2D.GraphicsPath PathNoteBorder = getRoundedRectangle(pointFarthest.X + 4, pointFarthest.Y + 2, 4, 162, iHeight - 4);
 				System.Drawing.SolidBrush brushWhite = new System.Drawing.SolidBrush(Color.FromArgb(255, 255, 255));
 				System.Drawing.SolidBrush brushGray = new System.Drawing.SolidBrush(Color.FromArgb(120, 120, 120));
 				System.Drawing.Pen penGray = new System.Drawing.Pen(brushGray, 4);
 
-				inputGraphics.DrawPath(penGray, PathProposedEquation);
-				inputGraphics.FillPath(brushWhite, PathProposedEquation);
+				inputGraphics.DrawPath(penGray, PathNoteBorder);
+				inputGraphics.FillPath(brushWhite, PathNoteBorder);
 				penGray.Dispose();
 				brushGray.Dispose();
 				brushWhite.Dispose();
-				PathProposedEquation.Dispose();
+				PathNoteBorder.Dispose();
 			}
 
 			if (bDrawBorder == true)
@@ -554,12 +554,12 @@ namespace Renrorio
 			pointFarthest.X += iXOffsetProposed;
 			pointFarthest.Y += iYOffsetProposed;
 
-			System.Drawing.Drawing2D.GraphicsPath PathProposedEquation = getRoundedRectangle(pointFarthest.X + 4, pointFarthest.Y + 2, 4, iHeight - 4, iHeight - 4);
+			System.Drawing.Drawing2D.GraphicsPath PathCheckBox = getRoundedRectangle(pointFarthest.X + 4, pointFarthest.Y + 2, 4, iHeight - 4, iHeight - 4);
 			System.Drawing.Pen penGray = new System.Drawing.Pen(brushOuter, 2);
-			inputGraphics.DrawPath(penGray, PathProposedEquation);
-			inputGraphics.FillPath(System.Drawing.Brushes.White, PathProposedEquation);
+			inputGraphics.DrawPath(penGray, PathCheckBox);
+			inputGraphics.FillPath(System.Drawing.Brushes.White, PathCheckBox);
 			penGray.Dispose();
-			PathProposedEquation.Dispose();
+			PathCheckBox.Dispose();
 
 			if (bValue == true)
 			{
