@@ -23,11 +23,11 @@ namespace Renrorio
             tmpCalcData.eStoreIn = Element.transferDataOnly(myCalcData.eStoreIn);
             for (int i = 0; i < myCalcData.alElementMath.Count; i++)
             {
-                Element tmpAddTo1 = new Element();
+                Element tmpAddTo = new Element();
                 Element tmpElement = (Element)myCalcData.alElementMath[i];
                 
-                tmpAddTo1 = Element.transferDataOnly(tmpElement);
-                tmpCalcData.alElementMath.Add(tmpAddTo1);
+                tmpAddTo = Element.transferDataOnly(tmpElement);
+                tmpCalcData.alElementMath.Add(tmpAddTo);
             }
             return tmpCalcData;
         }
@@ -50,10 +50,10 @@ namespace Renrorio
         }
         public static void removeExcessParens(CalcData myCalcData, dictionaryConnections inputDictConns)
         {
-            int cc = -1;
-            while (cc != myCalcData.alElementMath.Count)
+            int iPreviousCount = -1;
+            while (iPreviousCount != myCalcData.alElementMath.Count)
             {
-                cc = myCalcData.alElementMath.Count;
+                iPreviousCount = myCalcData.alElementMath.Count;
                 for (int i = 1; i < myCalcData.alElementMath.Count-1 ; i++)
                 {
                     string sMathAddress1 = Element.getText((Element)myCalcData.alElementMath[i-1], true, inputDictConns);
@@ -201,9 +201,9 @@ namespace Renrorio
                     conn2.bUsedInCell = false;
                 }
                 Element tmpAddTo = new Element();
-                int cc = 0;
-                int cc2 = 0;
-                int cc3 = 0;
+                int iFloatTempsUsed = 0;
+                int iUI16TempsUsed = 0;
+                int iI32TempsUsed = 0;
                 if (Element.getDataTypeAddress(tmpOperation.eConn1, inputdictConns) == dataTypes._float || Element.getDataTypeAddress(tmpOperation.eConn2, inputdictConns) == dataTypes._float)
                 {
                     for (int i = 0; i < 6; i++)
@@ -218,7 +218,7 @@ namespace Renrorio
                             tmpOperation.eConnResult.dtAddress = dataTypes._float;
                             break;
                         }
-                        cc++;
+                        iFloatTempsUsed++;
                     }
                 }
                 else if (bOr16Bit == true && getOperators16Bits(Element.getDataTypeAddress(tmpOperation.eConn1, inputdictConns)) == true && (getOperators16Bits(Element.getDataTypeAddress(tmpOperation.eConn2, inputdictConns)) == true) )
@@ -235,7 +235,7 @@ namespace Renrorio
                             tmpOperation.eConnResult.dtAddress = dataTypes._ui16;
                             break;
                         }
-                        cc2++;
+                        iUI16TempsUsed++;
                     }
                 }
                 else
@@ -252,10 +252,10 @@ namespace Renrorio
                             tmpOperation.eConnResult.dtAddress = dataTypes._i32;
                             break;
                         }
-                        cc3++;
+                        iI32TempsUsed++;
                     }
                 }
-                if (cc == 6 || cc3 == 6 || cc2 ==6)
+                if (iFloatTempsUsed == 6 || iI32TempsUsed == 6 || iUI16TempsUsed ==6)
                 {
                     bIsWithinTempRegisterLimit = false;
                 }
