@@ -829,11 +829,11 @@ namespace Renrorio
 
         public static System.Drawing.Drawing2D.GraphicsPath getRoundedGloss(int iX, int iY, int iRadius, int iWidth, int iHeight)
         {
-            int x = (int)(iX);
-            int y = (int)(iY);
-            int width = (int)(iWidth);
-            int height = (int)(iHeight);
-            int radius = (int)(iRadius);
+            int x = iX;
+            int y = iY;
+            int width = iWidth;
+            int height = iHeight;
+            int radius = iRadius;
 
             int rightEdge = x + width;
             int bottomEdge = y + height;
@@ -844,16 +844,16 @@ namespace Renrorio
             int leftSideTranslatedForArcs = x + radius;
             int topTranslatedForArcs = y + radius;
 
-            int width2 = radius * 2;
-            int widthTranslatedForArc = rightEdge - width2;
+            int diameter = radius * 2;
+            int widthTranslatedForArc = rightEdge - diameter;
 
             GraphicsPath path = new GraphicsPath();
             path.StartFigure();
             // first arc and line
-            path.AddArc(x, y, width2, width2, 180, 90);
+            path.AddArc(x, y, diameter, diameter, 180, 90);
             path.AddLine(leftSideTranslatedForArcs, y, rightSideTranslatedForArcs, y);
             // Second arc and line
-            path.AddArc(widthTranslatedForArc, y, width2, width2, 270, 90);
+            path.AddArc(widthTranslatedForArc, y, diameter, diameter, 270, 90);
             path.AddLine(rightEdge, topTranslatedForArcs, rightEdge, y + height / 3);
             // left side line
             path.AddLine(x, bottomTranslatedForArcs, x, topTranslatedForArcs);
@@ -873,8 +873,8 @@ namespace Renrorio
         {
             gfx.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
             float fBorderWidth = iLength / 35;
-            int k = (int)(fBorderWidth / 2);
-            GraphicsPath buttonPath = drawingMain.getRoundedRectangle(k + ptLocation.X, k + ptLocation.Y, iLength / 8, iLength - (int)(fBorderWidth), iLength - (int)(fBorderWidth));
+            int iHalfBorderWidth = (int)(fBorderWidth / 2);
+            GraphicsPath buttonPath = drawingMain.getRoundedRectangle(iHalfBorderWidth + ptLocation.X, iHalfBorderWidth + ptLocation.Y, iLength / 8, iLength - (int)(fBorderWidth), iLength - (int)(fBorderWidth));
             int iHeightFontSize = 1;
             while (getTahomaHeight((float)iHeightFontSize + 1) < ((int)(iLength - 3 * fBorderWidth) / 5))
             {
@@ -903,7 +903,7 @@ namespace Renrorio
                 buttonBrush.Dispose();
                 buttonBrush = new SolidBrush(Color.FromArgb(200, 200, 200));
             }
-            Pen buttonPen = new Pen(Brushes.Black, (float)fBorderWidth);
+            Pen buttonPen = new Pen(Brushes.Black, fBorderWidth);
 
             gfx.FillPath(buttonBrush, buttonPath);
             gfx.DrawPath(buttonPen, buttonPath);
@@ -911,8 +911,8 @@ namespace Renrorio
 
             if (!(IsCPU && Selected))
             {
-                GraphicsPath gloss = getRoundedGloss(k * 3 + ptLocation.X, k * 3 + ptLocation.Y, iLength / 8, iLength - ((int)fBorderWidth * 3), iLength * 2 / 3);
-                Rectangle rect = new Rectangle(k * 3 + ptLocation.X, k * 3 + ptLocation.Y, (int)(iLength - ((int)fBorderWidth * 10)), (int)((double)iLength / (double)((double)3)));
+                GraphicsPath gloss = getRoundedGloss(iHalfBorderWidth * 3 + ptLocation.X, iHalfBorderWidth * 3 + ptLocation.Y, iLength / 8, iLength - ((int)fBorderWidth * 3), iLength * 2 / 3);
+                Rectangle rect = new Rectangle(iHalfBorderWidth * 3 + ptLocation.X, iHalfBorderWidth * 3 + ptLocation.Y, iLength - ((int)fBorderWidth * 10), (int)((double)iLength / (double)3));
                 Color color1 = Color.FromArgb(180, 180, 180);
                 Color color2 = Color.FromArgb(250, 250, 250);
 
@@ -934,7 +934,7 @@ namespace Renrorio
             {
                 GraphicsPath pathInset = drawingMain.getRoundedRectangle(ptLocation.X + 3, ptLocation.Y + 3, iLength / 8, iLength - 3 * 2, iLength - 3 * 2);
                 // draw inset
-                Pen penInset = new Pen(Brushes.WhiteSmoke, (float)(k * 2));
+                Pen penInset = new Pen(Brushes.WhiteSmoke, (float)(iHalfBorderWidth * 2));
                 gfx.DrawPath(penInset, pathInset);
                 penInset.Dispose();
                 pathInset.Dispose();
