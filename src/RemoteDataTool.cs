@@ -123,11 +123,11 @@ namespace Renrorio
             bHaltIncreaseSizeForDelete = true;
             if (String.Compare(sText, "") != 0)
             {
-                int iSB = 0;
+                int iScrollBarLocation = 0;
                 if(vScrollBar1.Visible)
-                    iSB = vScrollBar1.Value;
+                    iScrollBarLocation = vScrollBar1.Value;
                 
-                alRemoteAddressConnections.RemoveAt(iRowNum - 1 + iSB);
+                alRemoteAddressConnections.RemoveAt(iRowNum - 1 + iScrollBarLocation);
 
                 adjustNumOfEntries();
                 arraySizeChanged();
