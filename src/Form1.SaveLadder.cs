@@ -60,18 +60,18 @@ namespace Renrorio
 
                         String sEsub0 = (String)ladderToSave.myRuntimeInfo.alAttachedESubs[0];
                         ESub esub0 = (ESub)dictESubs[sEsub0];
-                        ArrayList al0 = esub0.alSWTKs;
-                        for (int i = 0; i < al0.Count; i++)
+                        ArrayList alSWTKs = esub0.alSWTKs;
+                        for (int i = 0; i < alSWTKs.Count; i++)
                         {
-                            SubWithTagKeys swtk = (SubWithTagKeys)al0[i];
+                            SubWithTagKeys swtk = (SubWithTagKeys)alSWTKs[i];
                             if (!swtk.bIsProjectFile)
                             {
                                 writer.WriteStartElement("Subroutine");
                                 linkedSub ls = (linkedSub)swtk.alLinkedSubs[0];
-                                FileInfo info2 = new FileInfo(ls.myF2.Text);
+                                FileInfo infoSub = new FileInfo(ls.myF2.Text);
 
                                 writer.WriteStartAttribute("Name");
-                                writer.WriteString(info2.Name);
+                                writer.WriteString(infoSub.Name);
                                 writer.WriteEndAttribute();
 
                                 writer.WriteStartAttribute("iObjectInstances");
@@ -109,9 +109,9 @@ namespace Renrorio
                 {
                     writer.WriteStartElement("LinkChild");
                     Form2 f2Child = (Form2)ladderToSave.alLinkedF2s[i];
-                    FileInfo info2 = new FileInfo(f2Child.Text);
+                    FileInfo infoChild = new FileInfo(f2Child.Text);
                     writer.WriteStartAttribute("child");
-                    writer.WriteString(info2.Name);
+                    writer.WriteString(infoChild.Name);
                     writer.WriteEndAttribute();
                     writer.WriteEndElement();
                 }
@@ -149,7 +149,7 @@ namespace Renrorio
                     foreach (KeyValuePair<String, connection> kvp in ladderToSave.dictTagsSoftwareLocal.dict)
                     {
                         //write connections - Shouldn't need to do this if rungs exist...but it's here in case there are unattached connections
-                        connection connectTemp = (connection)kvp.Value;
+                        connection connectTemp = kvp.Value;
                         {
                             writer.WriteStartElement("Connection");
                             writer.WriteStartAttribute("sKey");
@@ -335,19 +335,19 @@ namespace Renrorio
                             }
                             break;
                         case cell.types.coilCopy:
-                            CopyData cd1 = (CopyData)cTemp.specific;
-                            writeAttribute("CopyType", cd1.myType.ToString(), writer);
-                            for(int j = 0;j < cd1.alElementSource.Count;j++)
-                                writeElement("eKeySource",(Element)cd1.alElementSource[j],writer, true, ladderToSave.dictTagsSoftwareLocal);
-                            for (int j = 0; j < cd1.alElementDestination.Count; j++)
-                                writeElement("eKeyDestination", (Element)cd1.alElementDestination[j], writer, true, ladderToSave.dictTagsSoftwareLocal);
+                            CopyData copy = (CopyData)cTemp.specific;
+                            writeAttribute("CopyType", copy.myType.ToString(), writer);
+                            for(int j = 0;j < copy.alElementSource.Count;j++)
+                                writeElement("eKeySource",(Element)copy.alElementSource[j],writer, true, ladderToSave.dictTagsSoftwareLocal);
+                            for (int j = 0; j < copy.alElementDestination.Count; j++)
+                                writeElement("eKeyDestination", (Element)copy.alElementDestination[j], writer, true, ladderToSave.dictTagsSoftwareLocal);
                             break;
                         case cell.types.coilCounter:
-                            counterDataRemix p = (counterDataRemix)cTemp.specific;
-                            writeAttribute("direction", p.direction.ToString(), writer);
-                            writeElement("eCounter", p.eCounter, writer, ladderToSave.dictTagsSoftwareLocal);
-                            writeElement("eBitCausesCount", p.eBitCausesCount, writer, ladderToSave.dictTagsSoftwareLocal);
-                            writeBool("bRisingEdgeTrigger", p.bRisingEdgeTrigger, writer);
+                            counterDataRemix counter = (counterDataRemix)cTemp.specific;
+                            writeAttribute("direction", counter.direction.ToString(), writer);
+                            writeElement("eCounter", counter.eCounter, writer, ladderToSave.dictTagsSoftwareLocal);
+                            writeElement("eBitCausesCount", counter.eBitCausesCount, writer, ladderToSave.dictTagsSoftwareLocal);
+                            writeBool("bRisingEdgeTrigger", counter.bRisingEdgeTrigger, writer);
                             break;
                         case cell.types.coilCalc:
                             CalcData clcd = (CalcData)cTemp.specific;
@@ -738,16 +738,16 @@ namespace Renrorio
                 writer.WriteStartElement("Comments");
                 for (int i = 0; i < ladderToSave.alComments.Count; i++)
                 {
-                    Comment p = (Comment)ladderToSave.alComments[i];
+                    Comment comment = (Comment)ladderToSave.alComments[i];
                     writer.WriteStartElement("Comment");
                     writer.WriteStartAttribute("Index");
                     writer.WriteString(i.ToString());
                     writer.WriteEndAttribute();
                     writer.WriteStartAttribute("bComment");
-                    writer.WriteString(p.bComment.ToString());
+                    writer.WriteString(comment.bComment.ToString());
                     writer.WriteEndAttribute();
                     writer.WriteStartAttribute("sComment");
-                    writer.WriteString(p.sComment.ToString());
+                    writer.WriteString(comment.sComment.ToString());
                     writer.WriteEndAttribute();
                     writer.WriteEndElement();
                 }
