@@ -34,9 +34,7 @@ namespace Renrorio
                 if (mainLeaf.ioButton == null)
                 {
                     MessageBox.Show("It doesn't look like you've selected any hardware yet.\nClick the 'Start Here' 'Setup Hardware' button on the right side of the screen");
-                    bProgramming = false;
-                    bnRuntimePlay.Enabled = bnRuntimeStop.Enabled = bnRuntimeRestart.Enabled = bnRuntimeDebug.Enabled = bRuntimeAllowed;
-                    updateDebugImage();
+                    stopProgramPressed();
                     return;
 
                 }
@@ -351,9 +349,7 @@ namespace Renrorio
                                         {
                                             MessageBox.Show("To use Serial, you'll need to update your firmware to 2.04 or greater.\nOn the top menu select 'Help' then 'Firmware Update'", "Need to Update Firmware", MessageBoxButtons.OK);
                                             this.removeTemporaryAddresses();
-                                            bProgramming = false;
-                                            bnRuntimePlay.Enabled = bnRuntimeStop.Enabled = bnRuntimeRestart.Enabled = bnRuntimeDebug.Enabled = bRuntimeAllowed;
-                                            updateDebugImage();
+                                            stopProgramPressed();
                                             return;
                                         }
                                     }
@@ -363,9 +359,7 @@ namespace Renrorio
                                         {
                                             MessageBox.Show("To use Ramp, you'll need to update your firmware to 2.03 or greater.\nOn the top menu select 'Help' then 'Firmware Update'", "Need to Update Firmware", MessageBoxButtons.OK);
                                             this.removeTemporaryAddresses();
-                                            bProgramming = false;
-                                            bnRuntimePlay.Enabled = bnRuntimeStop.Enabled = bnRuntimeRestart.Enabled = bnRuntimeDebug.Enabled = bRuntimeAllowed;
-                                            updateDebugImage();
+                                            stopProgramPressed();
                                             return;
                                         }
                                     }
@@ -375,9 +369,7 @@ namespace Renrorio
                                         {
                                             MessageBox.Show("To use Realtime Clock, you'll need to update your firmware to 2.03 or greater.\nOn the top menu select 'Help' then 'Firmware Update'", "Need to Update Firmware", MessageBoxButtons.OK);
                                             this.removeTemporaryAddresses();
-                                            bProgramming = false;
-                                            bnRuntimePlay.Enabled = bnRuntimeStop.Enabled = bnRuntimeRestart.Enabled = bnRuntimeDebug.Enabled = bRuntimeAllowed;
-                                            updateDebugImage();
+                                            stopProgramPressed();
                                             return;
                                         }
                                     }
@@ -630,9 +622,7 @@ namespace Renrorio
                                         myBinaryWriter.Write(final);
                                         myFileStream.Close();
                                         this.removeTemporaryAddresses();
-                                        bProgramming = false;
-                                        bnRuntimePlay.Enabled = bnRuntimeStop.Enabled = bnRuntimeRestart.Enabled = bnRuntimeDebug.Enabled = bRuntimeAllowed;
-                                        updateDebugImage();
+                                        stopProgramPressed();
                                         return;
                                     }
                                 }
@@ -657,6 +647,14 @@ namespace Renrorio
                 }
             }
 
+        }
+
+        // A download that stops early leaves the runtime buttons as they were before it
+        void stopProgramPressed()
+        {
+            bProgramming = false;
+            bnRuntimePlay.Enabled = bnRuntimeStop.Enabled = bnRuntimeRestart.Enabled = bnRuntimeDebug.Enabled = bRuntimeAllowed;
+            updateDebugImage();
         }
 
     }
