@@ -1172,7 +1172,9 @@ namespace Renrorio
                             }
                             //
                             remoteAddressConnection mySubConn = new remoteAddressConnection();
-                            while (textReader.Read())
+                            textReader.MoveToElement();
+                            bool bEmptyRemoteConnection = textReader.IsEmptyElement;
+                            while (!bEmptyRemoteConnection && textReader.Read() && textReader.NodeType != XmlNodeType.EndElement)
                             {
                                 switch (textReader.Name)
                                 {
@@ -1284,8 +1286,9 @@ namespace Renrorio
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                System.Windows.Forms.MessageBox.Show("The file " + sInput + " could not be read completely.\n" + ex.Message);
             }
 
             textReader.Close();

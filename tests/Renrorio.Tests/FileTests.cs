@@ -55,6 +55,22 @@ namespace Renrorio.Tests
             Assert.True(comment.bComment);
             Assert.Equal("fill the tank", comment.sComment);
             reopened.Close();
+
+            // remote connections, one with a tag and one without, before the wires and comments
+            string viol = Path.Combine(folder, "mixer.viol"), saved = File.ReadAllText(viol);
+            string remote = "<RemoteConnection ip=\"127.0.0.1\" dataFrequency=\"5\" linkFrequency=\"5\">";
+            File.WriteAllText(viol, saved.Replace("<Wires", remote + "<dataFail sAddress=\"Start\" /></RemoteConnection>" + remote.Replace(">", " />") + "<Wires"));
+            openRecent(folder, "mixer");
+            Assert.Equal(2, form.ladderProject.dictTagsSoftwareLocal.alRemoteConnections.Count);
+            Assert.Equal("fill the tank", ((Comment)form.ladderProject.alComments[0]).sComment);
+            form.ladderProject.Close();
+
+            // a file that cannot be read to its end is reported
+            File.WriteAllText(viol, saved.Replace("<Wires", "<RemoteConnection ip=\"x\" /><Wires"));
+            bool reported = false;
+            User.Answer<Form>(box => { reported = true; box.Close(); }, () => openRecent(folder, "mixer"), f => f.GetType().Name == "MessageBoxForm");
+            Assert.True(reported);
+            form.ladderProject.Close();
         }
 
         /// <summary>
