@@ -408,8 +408,8 @@ namespace Renrorio
                             int.TryParse(moduleChars[2].ToString(), out iDigit3);
                             byModule3 = (byte) iDigit3;
                         }
-                        alToSend.Add((byte) (byModule1*256 + byModule2));
-                        alToSend.Add((byte) (byModule3*256 + byModule4));
+                        alToSend.Add((byte) (byModule1*16 | byModule2));
+                        alToSend.Add((byte) (byModule3*16 | byModule4));
                         if (kvp.Value.bRemoteWritable)
                         {
                             byPort |= 0x80;

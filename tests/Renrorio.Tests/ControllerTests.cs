@@ -61,6 +61,8 @@ namespace Renrorio.Tests
             string folder = openProjectWithController();
             try
             {
+                // an input of expansion module 12, as a project file names it
+                form.ladderProject.dictTagsSoftwareLocal.dict.Add("Level", new connection { dataType = dataTypes._bit, dataSource = dataSources.input, sModule = "12", iPort = 2, iPin = 1 });
                 User.MenuItem(form, "sendProgramToFileToolStripMenuItem").PerformClick();
 
                 byte[] bin = File.ReadAllBytes(Path.Combine(folder, "pump.bin"));
@@ -77,6 +79,8 @@ namespace Renrorio.Tests
                 Assert.Equal(new byte[] { 0xF1, 2 }, frames[0].Skip(Form1.iFrameTypeIndex).Take(2));      // stop, then erase
                 Assert.Equal(0xAA, frames[1][Form1.iFrameTypeIndex]);
                 Assert.Contains(frames, f => System.Text.Encoding.ASCII.GetString(f).Contains("pump.viol"));
+                byte[] level = frames.Single(f => f[Form1.iFrameTypeIndex] == 9 && System.Text.Encoding.ASCII.GetString(f).Contains("Level"));
+                Assert.Equal(new byte[] { 0x12, 0x00 }, level.Skip(level.Length - 4).Take(2));          // module digits, 4 bits each
                 byte[] sum = frames.Last();                                                                // program checksum last:
                 Assert.Equal(0xF6, sum[Form1.iFrameTypeIndex]);                                          // byte sum of the frames
                 long value = sum[7] | (sum[6] << 8) | (sum[9] << 16) | ((long)sum[8] << 24);               // * 256 + module, low word first
