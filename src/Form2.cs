@@ -420,8 +420,8 @@ namespace Renrorio
         public byte Ports;
         public System.Collections.ArrayList alPorts = new System.Collections.ArrayList();
         public ushort SoftwareVersion;
-        public ushort MaxCode;
-        public ushort MaxBlock; 
+        public uint MaxCode;
+        public uint MaxBlock; 
         public ushort MaxTags; 
         public ushort MaxGlobalBits; 
         public ushort MaxGlobalU8s; 

@@ -1024,8 +1024,8 @@ namespace Renrorio
                 {
                     myModlueGeneralDef.ModuleName += ((char)inputArray[i]).ToString();
                 }
-                myModlueGeneralDef.MaxCode = (ushort)(((inputArray[27] * 256) + inputArray[28]) * 1024);
-                myModlueGeneralDef.MaxBlock = (ushort)(((inputArray[29] * 256) + inputArray[30]) * 256);
+                myModlueGeneralDef.MaxCode = (uint)(((inputArray[27] * 256) + inputArray[28]) * 1024);
+                myModlueGeneralDef.MaxBlock = (uint)(((inputArray[29] * 256) + inputArray[30]) * 256);
                 myModlueGeneralDef.MaxTags = (ushort)(inputArray[31] * 256 + inputArray[32]);
                 myModlueGeneralDef.MaxGlobalBits = (ushort)(inputArray[33] * 256 + inputArray[34]);
                 myModlueGeneralDef.MaxGlobalU8s = (ushort)(inputArray[35] * 256 + inputArray[36]);
