@@ -582,6 +582,22 @@ namespace Renrorio
                     }
 
                     break;
+
+                case unitTypes.io9:
+                    tempUnit.bHasEthernet = false;
+                    tempUnit.bHasRS232 = false;
+                    tempUnit.bHasUSB = false;
+
+                    for (int cnt = 1; cnt <= 9; cnt++)
+                    {
+                        addPinToDict(cnt, dataTypes._bit, dataSources.input, ref dictConnsLocal, ref tempUnit);
+                    }
+                    for (int cnt = 10; cnt <= 18; cnt++)
+                    {
+                        addPinToDict(cnt, dataTypes._bit, dataSources.output, ref dictConnsLocal, ref tempUnit);
+                    }
+
+                    break;
             }
 
             dictUnitsPlaced.Add(tempUnit.dRungIndex, tempUnit);
