@@ -49,6 +49,7 @@ namespace Renrorio
             this.tpLinkValid.bAllowErrorMessageUpdate = false;
             tbRefreshValid();
             myConnection.remoteElement = Element.transferTagPickerDataToElement(tpdRemote);
+            remoteDataTextChanged();
             this.tpLocal.bAllowErrorMessageUpdate = true;
             this.tpLinkValid.bAllowErrorMessageUpdate = true;
         }
