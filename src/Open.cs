@@ -1173,10 +1173,10 @@ namespace Renrorio
                             //
                             remoteAddressConnection mySubConn = new remoteAddressConnection();
                             textReader.MoveToElement();
-                            bool bEmptyRemoteConnection = textReader.IsEmptyElement;
-                            while (!bEmptyRemoteConnection && textReader.Read() && textReader.NodeType != XmlNodeType.EndElement)
+                            XmlReader xmlRemoteTree = textReader.ReadSubtree();
+                            while (xmlRemoteTree.Read())
                             {
-                                switch (textReader.Name)
+                                switch (xmlRemoteTree.Name)
                                 {
                                     case "dataFail":
                                         myRC.elDataCurrent = getElementFromReader(textReader);
